@@ -1,0 +1,7 @@
+namespace StandardPeckerCADAddIn.Program
+{
+    public partial class ucStdResultWPF : System.Windows.Controls.UserControl
+    {
+          
+    }
+}

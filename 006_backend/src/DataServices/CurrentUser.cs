@@ -1,0 +1,14 @@
+using System;
+
+namespace Lorrazo.StandardPecker.DataServices
+{
+    public class CurrentUser : DataServices.ICurrentUser
+    {
+        public long? Id { get; set; }
+
+        public UserProfileDTO GetProfile()
+        {
+            throw new NotImplementedException();
+        }
+    }
+}
