@@ -1,4 +1,5 @@
 using System;
+using Lorrazo.StandardPecker.Common;
 
 namespace Lorrazo.StandardPecker.DataServices
 {

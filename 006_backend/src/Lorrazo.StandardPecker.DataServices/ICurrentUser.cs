@@ -1,3 +1,5 @@
+using Lorrazo.StandardPecker.Common;
+
 namespace Lorrazo.StandardPecker.DataServices
 {
 	/// <summary>

@@ -24,5 +24,7 @@ namespace Lorrazo.StandardPecker.Common
         即将实施,
         即将作废,
         被替代,
+        已作废 = 作废,
+        已被代替 = 被替代,
     }
 }

@@ -1,6 +1,6 @@
 using FreeSql;
 using FreeSql.DataAnnotations;
-using Lorrazo.StandardPecker.Common.Helpers;
+using Lorrazo.StandardPecker.Common;
 using Lorrazo.StandardPecker.DataServices.Entity;
 using System;
 using System.ComponentModel.DataAnnotations;

@@ -12,6 +12,12 @@ namespace Lorrazo.StandardPecker.Common
     /// <param name="str2">对比文本</param>
     public static class StrCompare2ColorTool
     {
+        /// <summary>标准名称、标准代号、法规名称、法规文号不同处的颜色</summary>
+        public static string Nameiid = "#ff0000";
+        public static string Codeiid = "#ff0000";
+        public static string Law_Nameiid = "#ff0000";
+        public static string Law_Codeiid = "#ff0000";
+
         public static IList<int[]> CompareStrOffset(this string str1, string str2)
         {
             IList<int[]> list = new List<int[]>();

@@ -1,4 +1,5 @@
 using FreeSql.DataAnnotations;
+using System.ComponentModel.DataAnnotations;
 
 namespace Lorrazo.StandardPecker.DataServices.Entity
 {
