@@ -57,7 +57,7 @@ public class DocumentCollection : IEnumerable
     public IEnumerator GetEnumerator() => documents.GetEnumerator();
 }
 
-public class Document
+public partial class Document
 {
     internal Document(Database db) { Database = db; Editor = new Editor(this); }
     public Database Database { get; }
