@@ -224,7 +224,8 @@ public class BlockTableRecord : SymbolTableRecord, IEnumerable
     }
     public ObjectIdCollection GetBlockReferenceIds(bool directOnly, bool forceValidity) =>
         new ObjectIdCollection(Database.Objects.OfType<BlockReference>().Where(b => !b.IsErased && b.BlockTableRecord.Obj == this).Select(b => b.ObjectId).ToArray());
-    public IEnumerator GetEnumerator() => Entities().Select(e => e.ObjectId).GetEnumerator();
+    public IEnumerator<ObjectId> GetEnumerator() => Entities().Select(e => e.ObjectId).GetEnumerator();
+    IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
 }
 
 public class ViewTableRecord : SymbolTableRecord
