@@ -1,0 +1,108 @@
+// CAD helpers several plug-ins miss alike (compiled into each CAD plug-in by <Compile Include="..\CadCommon\*.cs" />):
+// the temporary highlight layer and the rectangle drawn on it. Host namespaces picked by GSTARCAD / ZWCAD / (AutoCAD).
+using Lorrazo.StandardPecker.Common;
+#if GSTARCAD
+using Gssoft.Gscad.DatabaseServices;
+using Gssoft.Gscad.Geometry;
+#elif ZWCAD
+using ZwSoft.ZwCAD.DatabaseServices;
+using ZwSoft.ZwCAD.Geometry;
+#else
+using Autodesk.AutoCAD.DatabaseServices;
+using Autodesk.AutoCAD.Geometry;
+#endif
+
+namespace ZalterioDll.Globle
+{
+    /// <summary>Result of a layer operation: statuts (sic, as the callers read it) and the layer's id.</summary>
+    public class LayerResult
+    {
+        public OperationResult statuts;
+        public ObjectId LayerId;
+    }
+
+    public static class LayerTool
+    {
+        /// <summary>Adds the layer (or finds it) and returns its id with Success.</summary>
+        public static LayerResult AddLayer(Database db, string layerName)
+        {
+            var result = new LayerResult { statuts = OperationResult.Failure };
+            if (string.IsNullOrWhiteSpace(layerName)) return result;
+            using (var tr = db.TransactionManager.StartTransaction())
+            {
+                var lt = (LayerTable)tr.GetObject(db.LayerTableId, OpenMode.ForRead);
+                if (lt.Has(layerName))
+                {
+                    result.LayerId = lt[layerName];
+                }
+                else
+                {
+                    lt.UpgradeOpen();
+                    var ltr = new LayerTableRecord { Name = layerName };
+                    result.LayerId = lt.Add(ltr);
+                    tr.AddNewlyCreatedDBObject(ltr, true);
+                }
+                tr.Commit();
+            }
+            result.statuts = OperationResult.Success;
+            return result;
+        }
+
+        /// <summary>Erases the entities of model space on the layer, then the layer; nothing when it is absent.</summary>
+        public static void EraseLayer(Database db, string layerName)
+        {
+            using (var tr = db.TransactionManager.StartTransaction())
+            {
+                var lt = (LayerTable)tr.GetObject(db.LayerTableId, OpenMode.ForRead);
+                if (string.IsNullOrWhiteSpace(layerName) || !lt.Has(layerName))
+                {
+                    tr.Commit();
+                    return;
+                }
+                var bt = (BlockTable)tr.GetObject(db.BlockTableId, OpenMode.ForRead);
+                var space = (BlockTableRecord)tr.GetObject(bt[BlockTableRecord.ModelSpace], OpenMode.ForRead);
+                foreach (ObjectId id in space)
+                {
+                    if (tr.GetObject(id, OpenMode.ForRead) is Entity ent && string.Equals(ent.Layer, layerName, System.StringComparison.OrdinalIgnoreCase))
+                    {
+                        ent.UpgradeOpen();
+                        ent.Erase();
+                    }
+                }
+                if (db.Clayer != lt[layerName])
+                {
+                    tr.GetObject(lt[layerName], OpenMode.ForWrite).Erase();
+                }
+                tr.Commit();
+            }
+        }
+    }
+
+    public static class AddEntityTool
+    {
+        /// <summary>Layer of the entities added next.</summary>
+        public static string LayerName { get; set; }
+
+        /// <summary>Adds to model space a closed red rectangle with the diagonal p1-p2 on LayerName.</summary>
+        public static ObjectId AddRectToModelSpace(Database db, Point2d p1, Point2d p2)
+        {
+            var pl = new Polyline();
+            pl.AddVertexAt(0, p1, 0, 0, 0);
+            pl.AddVertexAt(1, new Point2d(p2.X, p1.Y), 0, 0, 0);
+            pl.AddVertexAt(2, p2, 0, 0, 0);
+            pl.AddVertexAt(3, new Point2d(p1.X, p2.Y), 0, 0, 0);
+            pl.Closed = true;
+            pl.ColorIndex = 1;
+            if (!string.IsNullOrWhiteSpace(LayerName)) pl.Layer = LayerName;
+            using (var tr = db.TransactionManager.StartTransaction())
+            {
+                var bt = (BlockTable)tr.GetObject(db.BlockTableId, OpenMode.ForRead);
+                var space = (BlockTableRecord)tr.GetObject(bt[BlockTableRecord.ModelSpace], OpenMode.ForWrite);
+                var id = space.AppendEntity(pl);
+                tr.AddNewlyCreatedDBObject(pl, true);
+                tr.Commit();
+                return id;
+            }
+        }
+    }
+}
