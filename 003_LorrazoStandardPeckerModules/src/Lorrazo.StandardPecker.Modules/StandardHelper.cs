@@ -101,14 +101,14 @@ namespace Lorrazo.StandardPecker.Modules
         /// <returns>返回联合规则</returns>
         public static string GetHyperPattern(bool isEnterprise = false, IList<string> enterpriseRegexData = null)
         {
-            var pattern = pattern_name + @".{0}" + pattern_code_2 + @".{44}";
-            pattern += pattern_name + @".{0}" + pattern_code_1 + @".{44}";
-            pattern += pattern_name + @".{50}" + pattern_code_2 + @".{104}";
-            pattern += pattern_name + @".{50}" + pattern_code_1 + @".{104}";
-            pattern += pattern_code_2 + @".{0}" + pattern_name + @".{44}";
-            pattern += pattern_code_1 + @".{0}" + pattern_name + @".{44}";
-            pattern += pattern_code_2 + @".{44}";
-            pattern += pattern_code_1 + @".{44}" + pattern_name;
+            var pattern = pattern_name + pattern_code_2 + @"|";
+            pattern += pattern_name + pattern_code_1 + @"|";
+            pattern += pattern_name + @".{0,50}" + pattern_code_2 + @"|";
+            pattern += pattern_name + @".{0,50}" + pattern_code_1 + @"|";
+            pattern += pattern_code_2 + pattern_name + @"|";
+            pattern += pattern_code_1 + pattern_name + @"|";
+            pattern += pattern_code_2 + @"|";
+            pattern += pattern_code_1 + @"|" + pattern_name;
 
             pattern = pattern.TrimEnd(new[] { '|' });
 
@@ -118,13 +118,13 @@ namespace Lorrazo.StandardPecker.Modules
 
                 foreach (var regex in enterpriseRegexData)
                 {
-                    matchStrings.Add(pattern_name + @".{0}" + regex);
-                    matchStrings.Add(pattern_name + @".{50}" + regex + @".{120}");
-                    matchStrings.Add(regex + @".{0}" + pattern_name);
+                    matchStrings.Add(pattern_name + regex);
+                    matchStrings.Add(pattern_name + @".{0,50}" + regex);
+                    matchStrings.Add(regex + pattern_name);
                     matchStrings.Add(regex);
                 }
 
-                pattern = string.Join(@".{44}", matchStrings.ToArray());
+                pattern = string.Join(@"|", matchStrings.ToArray());
             }
 
             return pattern;
@@ -161,14 +161,14 @@ namespace Lorrazo.StandardPecker.Modules
                         code = GetByRegex(content, regex);
                         if (!code.IsNullOrWhiteSpace())
                         {
-                            return new StandardStructResult { IsSuccess = false };
+                            break;
                         }
                     }
                 }
                 else
                 {
-                    name = GetByRegex(content, pattern_name).Replace(@"：", "").Replace(@":", "");
-                    var temp = Regex.Replace(content, pattern_name, "");
+                    name = GetByRegex(content.Substring(0, content.IndexOf(@"：")), pattern_name).Replace(@"：", "").Replace(@":", "");
+                    var temp = content.Substring(content.IndexOf(@"：") + 1);
                     code = GetByRegex(temp, pattern_code_2);
                     if (string.IsNullOrWhiteSpace(code))
                     {
@@ -185,15 +185,20 @@ namespace Lorrazo.StandardPecker.Modules
                     IsSuccess = true,
                     Code = code,
                     Name = name,
-                    YearCode = GetByRegex(content, @"[: +：]-[0-9]{4}")
+                    YearCode = GetByRegex(content, @"(?<=[\d: +：])-[0-9]{4}")
                 };
+            }
+            var found = GetByRegex(content, pattern_code_2);
+            if (string.IsNullOrWhiteSpace(found))
+            {
+                found = GetByRegex(content, pattern_code_1);
             }
             return new StandardStructResult
             {
-                Code = content,
-                Name = "",
+                Code = found.IsNullOrWhiteSpace() ? content : found,
+                Name = found.IsNullOrWhiteSpace() ? "" : content.Replace(found, "").Trim(' ', '《', '》', ':'),
                 IsSuccess = true,
-                YearCode = GetByRegex(content, @"[: +：]-[0-9]{4}")
+                YearCode = GetByRegex(content, @"(?<=[\d: +：])-[0-9]{4}")
             };
         }
 

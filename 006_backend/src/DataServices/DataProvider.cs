@@ -2,6 +2,7 @@ using FreeSql;
 using Lorrazo.StandardPecker.Common;
 using System;
 using System.Data.Common;
+using System.IO;
 
 namespace Lorrazo.StandardPecker.DataServices
 {
@@ -20,7 +21,8 @@ namespace Lorrazo.StandardPecker.DataServices
                 {
                     throw new Exception("LorrazoGlobal.AppDataPath属性为空 该属性在Program.cs的静态构造函数中进行初始化");
                 }
-                return LorrazoGlobal.AppDataPath + @"\StandardPecker.db";
+                Directory.CreateDirectory(LorrazoGlobal.AppDataPath);
+                return Path.Combine(LorrazoGlobal.AppDataPath, "StandardPecker.db");
             }
         }
 

@@ -127,7 +127,7 @@ namespace Lorrazo.StandardPecker.DataServices
                         //核查对象应为修改了的对象，核对代码应为修改后的代码，所以修改代码需要为核对代码
                         try
                         {
-                            if (item.Name.IsNotNullOrWhiteSpace() && sCompare(q.Result.Title.FormatStdName().CleanSpace(), item.Name.FormatStdName().CleanSpace()))
+                            if (item.Name.IsNotNullOrWhiteSpace() && !sCompare(q.Result.Title.FormatStdName().CleanSpace(), item.Name.FormatStdName().CleanSpace()))
                             {
                                 tags.Clear();
                                 if (q.Result.CommandMode < 200)
@@ -187,8 +187,8 @@ namespace Lorrazo.StandardPecker.DataServices
                                     CompareResultDTO r7_1 = StandardExtensionsEx.CompareYearVersion(item.Code, q.Result.Code);
                                     if (r7_1 != null)
                                     {
-                                        explain = explain.Concat(r7.Explain).ToHashSet();
-                                        tags = tags.Concat(r7.Tags).ToHashSet();
+                                        explain = explain.Concat(r7_1.Explain).ToHashSet();
+                                        tags = tags.Concat(r7_1.Tags).ToHashSet();
                                     }
                                     if (item.Code.ToStandardCode().GetStdYearCode().IsNotNullOrWhiteSpace() && q.Result.Code.ToStandardCode().RemoveYearCodeByFlag() != item.Code.ToStandardCode().RemoveYearCodeByFlag())
                                         tags.Add(StandardName.SituBad);
@@ -211,8 +211,8 @@ namespace Lorrazo.StandardPecker.DataServices
                                 CompareResultDTO r7_1 = StandardExtensionsEx.CompareYearVersion(item.Code, q.Result.Code);
                                 if (r7_1 != null)
                                 {
-                                    explain = explain.Concat(r7.Explain).ToHashSet();
-                                    tags = tags.Concat(r7.Tags).ToHashSet();
+                                    explain = explain.Concat(r7_1.Explain).ToHashSet();
+                                    tags = tags.Concat(r7_1.Tags).ToHashSet();
                                 }
                             }
                             else if (item.Code.IsNotNullOrWhiteSpace() && q.Result.Code.StartsWith(StandardName.NyName) && StandardExtensionsEx.ToCodeId(item.Code) == StandardExtensionsEx.ToCodeId(q.Result.Code.Replace("-XG", "")))
@@ -230,8 +230,8 @@ namespace Lorrazo.StandardPecker.DataServices
                                 CompareResultDTO r7_1 = StandardExtensionsEx.CompareYearVersion(item.Code, q.Result.Code);
                                 if (r7_1 != null)
                                 {
-                                    explain = explain.Concat(r7.Explain).ToHashSet();
-                                    tags = tags.Concat(r7.Tags).ToHashSet();
+                                    explain = explain.Concat(r7_1.Explain).ToHashSet();
+                                    tags = tags.Concat(r7_1.Tags).ToHashSet();
                                 }
                             }
                             else
@@ -437,7 +437,7 @@ namespace Lorrazo.StandardPecker.DataServices
             else
             {
                 doc.LastCheckTime = doc.CreateTime;
-                DataProvider.fsql.Update<DocFileInfo>(doc);
+                DataProvider.fsql.Update<DocFileInfo>().SetSource(doc).ExecuteAffrows();
             }
             DataProvider.fsql.Select<StandardInfo>().Where(x => x.File == doc.Id)
                     .ToDelete().ExecuteAffrows();
