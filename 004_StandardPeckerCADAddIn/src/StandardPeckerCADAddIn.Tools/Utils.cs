@@ -1,7 +1,10 @@
 using Autodesk.AutoCAD.ApplicationServices;
 using Autodesk.AutoCAD.Customization;
 using Autodesk.AutoCAD.EditorInput;
+using Autodesk.AutoCAD.DatabaseServices;
+using Autodesk.AutoCAD.Geometry;
 using System;
+using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Drawing.Imaging;
 using System.IO;
@@ -172,6 +175,29 @@ namespace StandardPeckerCADAddIn.Program
             Application.LoadPartialMenu(menuFileName);
         }
 
+
+        /// <summary>
+        /// 加载局部菜单：path 为 .cuix 文件或其所在目录（取目录中的 .cuix）；没有菜单文件时不加载
+        /// </summary>
+        internal static void LoadMenu(string path, string group)
+        {
+            if (Directory.Exists(path))
+            {
+                path = Directory.GetFiles(path, "*.cuix").FirstOrDefault();
+            }
+            if (File.Exists(path))
+            {
+                RefreshCUI(path, path);
+            }
+        }
+
+        /// <summary>
+        /// 实体范围的四个角点（依次相连，[0] 与 [2] 为对角）
+        /// </summary>
+        internal static IEnumerable<Point3d> GetMinAndMaxByPoints(this Entity entity)
+        {
+            return GeometryHelpers.EntityPoints.GetBoundingPoints(entity);
+        }
 
         //正确获取当前CUI文件的方式
         internal static CustomizationSection GetCurrentMenu(this Document doc)

@@ -14,6 +14,8 @@ using Lorrazo.StandardPecker.DataServices.Entity;
 using Lorrazo.StandardPecker.Modules;
 using Serilog;
 using Z.ExtensionMethods;
+using CadCommon;
+using AcApp = Autodesk.AutoCAD.ApplicationServices.Application;
 
 namespace StandardPeckerCADAddIn.Program
 {
@@ -192,7 +194,7 @@ namespace StandardPeckerCADAddIn.Program
             var regStr = StandardHelper.GetHyperPattern();
             ComandTZAbs theZhuComand;
             var var = CADVersionHelper.GetAcadVersion();
-            if (var == "R20")
+            if (var == "19")
             {
                 theZhuComand = new CommandTZ19();
             }
@@ -284,7 +286,7 @@ namespace StandardPeckerCADAddIn.Program
                                     default:
                                         {
                                             var mtext = "";
-                                            if (theZhuComand != null && theZhuComand.GetTch_Text(entity.ObjectId, ref mtext))
+                                            if (theZhuComand != null && theZhuComand.GetTch_Text(ent.ObjectId, ref mtext))
                                             {
                                                 var values = Regex
                                         .Matches(mtext.Replace("<换行>", " ").Replace("<换行符>", " ")
@@ -292,7 +294,7 @@ namespace StandardPeckerCADAddIn.Program
                                     .Select((Match m) => m.Value);
                                                 if (values.Any())
                                                 {
-                                                    var aa = entity.GetMinAndMaxByPoints().Select(IFoxCAD.Cad.GeometryEx.Point2d);
+                                                    var aa = ent.GetMinAndMaxByPoints().Select(p => p.TransformBy(mt)).Select(IFoxCAD.Cad.GeometryEx.Point2d);
                                                     arrResult.Add(new BlockResult()
                                                     {
                                                         Type = 1,

@@ -69,6 +69,13 @@ namespace StandardPeckerCADAddIn
                 throw e;
             }
 
+            if (LorrazoGlobal.AppCurrentPath.IsNullOrWhiteSpace())
+            {
+                //单独开发时，需要手动创建数据库目录
+                LorrazoGlobal.AppCurrentPath = Path.Combine(Directory.GetParent(Environment.CurrentDirectory).FullName,
+                    "DesinerApp");
+            }
+
             try
             {
                 MenuDLL.Start.StartMenu();
@@ -96,16 +103,10 @@ namespace StandardPeckerCADAddIn
 
             Varaint.ClientId = HardwareInfo.GetClientId();
 
-            if (LorrazoGlobal.AppCurrentPath.IsNullOrWhiteSpace())
-            {
-                //单独开发时，需要手动创建数据库目录
-                LorrazoGlobal.AppCurrentPath = Path.Combine(Directory.GetParent(Environment.CurrentDirectory).FullName,
-                    "DesinerApp");
-            }
-
             try
             {
                 var dbDir = new DirectoryInfo(LorrazoGlobal.AppCurrentPath);
+                Directory.CreateDirectory(LorrazoGlobal.AppDataPath);
                 CreateDataBase();
                 DataProvider.InitDBOrm();
 

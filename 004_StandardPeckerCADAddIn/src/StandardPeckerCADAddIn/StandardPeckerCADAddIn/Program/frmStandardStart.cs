@@ -149,9 +149,9 @@ namespace StandardPeckerCADAddIn.Program
                     btnStartAddin.Text = "启动扫描器";
                     btnStartAddin.BackColor = System.Drawing.Color.DodgerBlue;
 
-                    if (th != null)
+                    if (thread != null)
                     {
-                        th.Abort();
+                        thread.Abort();
                     }
                 }
             }
@@ -270,7 +270,7 @@ namespace StandardPeckerCADAddIn.Program
         {
             dynamic progressState = state;
             labelProgress.Text = progressState.Message;
-            progress.Value = progressState.Percent;
+            progress.Value = progressState.Progress;
 
             System.Windows.Forms.Application.DoEvents();
         }
