@@ -11,7 +11,7 @@ using StandardPeckerGstarCAD2026.Program;
 using System.Windows.Forms;
 using System.IO;
 using Microsoft.Win32;
-using Lorrazo.StandardPecker.Common.UCs;
+using Exception = System.Exception;
 namespace StandardPeckerGstarCAD2026
 {
     public class Init : IExtensionApplication

@@ -5,6 +5,7 @@ using Serilog;
 using StandardPeckerGstarCAD2026.Program;
 using System;
 using MessageBox = System.Windows.Forms.MessageBox;
+using Exception = System.Exception;
 
 namespace StandardPeckerGstarCAD2026
 {

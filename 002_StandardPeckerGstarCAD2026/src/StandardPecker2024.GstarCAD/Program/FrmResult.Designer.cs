@@ -1,3 +1,4 @@
+using DataGridViewColumns = StandardPeckerCADAddIn.DataGridViewColumns;
 namespace StandardPeckerGstarCAD2026.Program
 {
     partial class FrmResult
@@ -42,16 +43,16 @@ namespace StandardPeckerGstarCAD2026.Program
             序号 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             标签 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             标准名称 = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            Column1 = new StandardPeckerGstarCAD2026.DataGridViewColumns.DataGridViewRichTextBoxColumn();
+            Column1 = new DataGridViewColumns.DataGridViewRichTextBoxColumn();
             推荐做法 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             Column21 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             Column31 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             Column41 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             txtMod = new System.Windows.Forms.TextBox();
             zDy = new System.Windows.Forms.Label();
-            dataGridViewRichTextBoxColumn1 = new StandardPeckerGstarCAD2026.DataGridViewColumns.DataGridViewRichTextBoxColumn();
-            dataGridViewRichTextBoxColumn2 = new StandardPeckerGstarCAD2026.DataGridViewColumns.DataGridViewRichTextBoxColumn();
-            dataGridViewRichTextBoxColumn3 = new StandardPeckerGstarCAD2026.DataGridViewColumns.DataGridViewRichTextBoxColumn();
+            dataGridViewRichTextBoxColumn1 = new DataGridViewColumns.DataGridViewRichTextBoxColumn();
+            dataGridViewRichTextBoxColumn2 = new DataGridViewColumns.DataGridViewRichTextBoxColumn();
+            dataGridViewRichTextBoxColumn3 = new DataGridViewColumns.DataGridViewRichTextBoxColumn();
             ((System.ComponentModel.ISupportInitialize)tbl).BeginInit();
             SuspendLayout();
             // 

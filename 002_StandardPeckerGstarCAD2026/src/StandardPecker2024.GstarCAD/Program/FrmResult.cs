@@ -381,7 +381,7 @@ namespace StandardPeckerGstarCAD2026.Program
                     {
                         if (text.IndexOf(key) > -1)
                         {
-                            IFoxCAD.Cad.Env.Editor.ZoomWindow(ext.Value.MinPoint, ext.Value.MaxPoint, ext.Value.MaxPoint.u7UI2fRoQM().DistanceTo(ext.Value.MinPoint.u7UI2fRoQM()) * 0.5);
+                            IFoxCAD.Cad.Env.Editor.ZoomWindow(ext.Value.MinPoint, ext.Value.MaxPoint, ext.Value.MaxPoint.Z20().DistanceTo(ext.Value.MinPoint.Z20()) * 0.5);
                         }
 
                     }
@@ -414,7 +414,7 @@ namespace StandardPeckerGstarCAD2026.Program
                         {
 
                             text = t?.TextString;
-                            pts = t.Box().Select(x => x.TransformBy(mt)).Select(x => x.Point2d()).ToList();
+                            pts = t.GetBoundingPoints().Select(x => x.TransformBy(mt)).Select(x => x.Point2d()).ToList();
                         }
 
 
@@ -422,7 +422,7 @@ namespace StandardPeckerGstarCAD2026.Program
                         {
 
                             text = t1.Contents;
-                            pts = t1.BoundingBox().Select(x => x.TransformBy(mt)).Select(x => x.Point2d()).ToList();
+                            pts = t1.GetBoundingPoints().Select(x => x.TransformBy(mt)).Select(x => x.Point2d()).ToList();
                         }
 
 
@@ -432,7 +432,7 @@ namespace StandardPeckerGstarCAD2026.Program
                 {
 
                     text = t?.TextString;
-                    pts = t.Box().Select(x => x.Point2d()).ToList();
+                    pts = t.GetBoundingPoints().Select(x => x.Point2d()).ToList();
                     if (text != null && text.IndexOf(key) > -1)
                     {
                         break ;
@@ -442,7 +442,7 @@ namespace StandardPeckerGstarCAD2026.Program
                 {
 
                     text = t1.Contents;
-                    pts = t1.BoundingBox().Select(x => x.Point2d()).ToList();
+                    pts = t1.GetBoundingPoints().Select(x => x.Point2d()).ToList();
                     if (text != null && text.IndexOf(key) > -1)
                     {
                         break ;
@@ -451,8 +451,8 @@ namespace StandardPeckerGstarCAD2026.Program
             }
             if (text.IsNotNullOrWhiteSpace() && pts != null && text.IndexOf(key) > -1)
             {
-                var extent = kVXBrPImOu5qdBCGcLr.XHQIPlIjftV1QVd2n0N.VYyI48S59Q(pts, 0, false).GeometricExtents;
-                IFoxCAD.Cad.Env.Editor.ZoomWindow(extent.MinPoint, extent.MaxPoint, extent.MaxPoint.u7UI2fRoQM().DistanceTo(extent.MinPoint.u7UI2fRoQM()) * 0.5);
+                var extent = pts.ToPolyline(0, false).GeometricExtents;
+                IFoxCAD.Cad.Env.Editor.ZoomWindow(extent.MinPoint, extent.MaxPoint, extent.MaxPoint.Z20().DistanceTo(extent.MinPoint.Z20()) * 0.5);
 
             }
             IFoxCAD.Cad.Env.Editor.Regen();
@@ -484,7 +484,7 @@ namespace StandardPeckerGstarCAD2026.Program
                         return;
                     }
                     var pts = ptstr.Select(x => new Point2d(double.Parse(x.Split(',')[0]), double.Parse(x.Split(',')[1]))).ToList();
-                    var l = kVXBrPImOu5qdBCGcLr.XHQIPlIjftV1QVd2n0N.VYyI48S59Q(pts, 0, true);
+                    var l = pts.ToPolyline(0, true);
                     var ext = l.GeometricExtents;
                     l.ColorIndex = 1;
                     //删掉之前的
@@ -503,7 +503,7 @@ namespace StandardPeckerGstarCAD2026.Program
                     }
                     AddEntityTool.LayerName = _tempLayerName;
                     AddEntityTool.AddRectToModelSpace(DB, pts[0], pts[2]);
-                    IFoxCAD.Cad.Env.Editor.ZoomWindow(ext.MinPoint, ext.MaxPoint, ext.MaxPoint.u7UI2fRoQM().DistanceTo(ext.MinPoint.u7UI2fRoQM()) * 0.5);
+                    IFoxCAD.Cad.Env.Editor.ZoomWindow(ext.MinPoint, ext.MaxPoint, ext.MaxPoint.Z20().DistanceTo(ext.MinPoint.Z20()) * 0.5);
 
                 }
                 catch (System.Exception )
@@ -719,6 +719,7 @@ namespace StandardPeckerGstarCAD2026.Program
         private void tbl_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
             // 获取双击的单元格
+            if (e.RowIndex < 0) return;
             if (e.ColumnIndex == 3)
             {
                 Rectangle cellBounds = tbl.GetCellDisplayRectangle(e.ColumnIndex, e.RowIndex, true);

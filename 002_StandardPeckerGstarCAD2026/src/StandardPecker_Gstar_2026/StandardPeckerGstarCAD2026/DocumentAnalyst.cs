@@ -172,13 +172,13 @@ namespace StandardPeckerGstarCAD2026.Program
                         {
                             IEnumerable<string> keys = Regex.Matches(dbText.TextString, hyperReg as string).Cast<Match>().Select(m => m.Value);
                             if (!keys.Any()) return;
-                            var ptList = dbText.GetOCSPoints().Select(p => p.TransformBy(mt)).Select(p => p.Point2d()).ToList();
+                            var ptList = dbText.GetBoundingPoints().Select(p => p.TransformBy(mt)).Select(p => p.Point2d()).ToList();
                             result.Add(new BlockResult()
                             {
                                 Type = 0,
                                 Keys = keys,
                                 ptList1 = ptList,
-                                rqX2mLWehg = ent
+                                SourceEntity = ent
                             });
                             return;
                         }
@@ -193,13 +193,13 @@ namespace StandardPeckerGstarCAD2026.Program
                         {
                             IEnumerable<string> keys = Regex.Matches(clearCodeKey(mText.Contents), hyperReg as string).Cast<Match>().Select(m => m.Value);
                             if (!keys.Any()) return;
-                            var ptList = mText.GetOCSPoints().Select(p => p.TransformBy(mt)).Select(p => p.Point2d()).ToList();
+                            var ptList = mText.GetBoundingPoints().Select(p => p.TransformBy(mt)).Select(p => p.Point2d()).ToList();
                             result.Add(new BlockResult()
                             {
                                 Type = 1,
                                 Keys = keys,
                                 ptList1 = ptList,
-                                rqX2mLWehg = ent
+                                SourceEntity = ent
                             });
                             return;
                         }
@@ -226,7 +226,7 @@ namespace StandardPeckerGstarCAD2026.Program
                             {
                                 Type = 0,
                                 Keys = keys,
-                                ptList1 = dbText.GetOCSPoints().Select(p => p.Point2d()).ToList()
+                                ptList1 = dbText.GetBoundingPoints().Select(p => p.Point2d()).ToList()
                             });
                             continue;
                         }
@@ -247,7 +247,7 @@ namespace StandardPeckerGstarCAD2026.Program
                             {
                                 Type = 1,
                                 Keys = keys,
-                                ptList1 = mText.GetOCSPoints().Select(p => p.Point2d()).ToList()
+                                ptList1 = mText.GetBoundingPoints().Select(p => p.Point2d()).ToList()
                             });
                         }
                         catch (Exception ex)
@@ -279,7 +279,7 @@ namespace StandardPeckerGstarCAD2026.Program
                             ParaStartIndex = 0,
                             ParaStartEnd = 0,
 
-                            Points = std.ptList1.Select(x => x.X + "," + x.Y).ToArray().JoinString("#")
+                            Points = std.ptList1.Select(x => x.X + "," + x.Y).ToArray().JoinString("|")
                         };
                         var res = StandardHelper.GetStandardCodeAndName(sinfo.Content, null, false);
 
