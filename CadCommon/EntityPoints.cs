@@ -24,5 +24,12 @@ namespace GeometryHelpers
             Point3d min = ext.MinPoint, max = ext.MaxPoint;
             return new[] { min, new Point3d(max.X, min.Y, min.Z), max, new Point3d(min.X, max.Y, min.Z) };
         }
+
+        /// <summary>The same 4 corners of an extents (008 DocumentAnalyst).</summary>
+        public static Point3d[] GetPoints(this Extents3d ext)
+        {
+            Point3d min = ext.MinPoint, max = ext.MaxPoint;
+            return new[] { min, new Point3d(max.X, min.Y, min.Z), max, new Point3d(min.X, max.Y, min.Z) };
+        }
     }
 }

@@ -1,7 +1,6 @@
 using Lorrazo.StandardPecker.Common;
 using Lorrazo.StandardPecker.DataServices;
 using Lorrazo.StandardPecker.DataServices.Entity;
-using StandardPeckerZWCADAddIn.Forms;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

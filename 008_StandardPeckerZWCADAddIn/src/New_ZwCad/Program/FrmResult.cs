@@ -1,5 +1,6 @@
 using ZalterioDll.Globle;
 using CadUtilities;
+using GeometryHelpers;
 using IFoxCAD.Cad;
 using Lorrazo.StandardPecker.Common;
 using Lorrazo.StandardPecker.DataServices;
@@ -393,7 +394,7 @@ namespace StandardPeckerZWCADAddIn.Program
                             if (ent is DBText entText)
                             {
                                 entContent = entText?.TextString;
-                                p2d = entText.Bounds().Select(t => t.TransformBy(mt)).Select(t => t.Point2d()).ToList();
+                                p2d = entText.GetBoundingPoints().Select(t => t.TransformBy(mt)).Select(t => t.Point2d()).ToList();
                                 if (entContent?.IndexOf(key) > -1)
                                 {
                                     return;
@@ -402,7 +403,7 @@ namespace StandardPeckerZWCADAddIn.Program
                             else if (ent is MText entMText)
                             {
                                 entContent = entMText?.Contents;
-                                p2d = entMText.Bounds().Select(t => t.TransformBy(mt)).Select(t => t.Point2d()).ToList();
+                                p2d = entMText.GetBoundingPoints().Select(t => t.TransformBy(mt)).Select(t => t.Point2d()).ToList();
 
                                 if (entContent?.IndexOf(key) > -1)
                                 {
@@ -414,7 +415,7 @@ namespace StandardPeckerZWCADAddIn.Program
                     else if (ent is DBText entText)
                     {
                         entContent = entText?.TextString;
-                        p2d = entText.Bounds().Select(t => t.Point2d()).ToList();
+                        p2d = entText.GetBoundingPoints().Select(t => t.Point2d()).ToList();
 
                         if (entContent?.IndexOf(key) > -1)
                         {
@@ -424,7 +425,7 @@ namespace StandardPeckerZWCADAddIn.Program
                     else if (ent is MText entMText)
                     {
                         entContent = entMText?.Contents;
-                        p2d = entMText.Bounds().Select(t => t.Point2d()).ToList();
+                        p2d = entMText.GetBoundingPoints().Select(t => t.Point2d()).ToList();
 
                         if (entContent?.IndexOf(key) > -1)
                         {
@@ -705,6 +706,7 @@ namespace StandardPeckerZWCADAddIn.Program
 
         private void dataGridView1_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
+            if (e.RowIndex < 0) return;
             if (e.ColumnIndex == 3)
             {
                 Rectangle rect = dataGridView1.GetCellDisplayRectangle(e.ColumnIndex, e.RowIndex, true);

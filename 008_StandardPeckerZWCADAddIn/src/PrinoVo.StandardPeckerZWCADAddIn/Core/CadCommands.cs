@@ -135,7 +135,7 @@ internal static class CadCommands
                 @"Res\ribbon.dll");
         }
 
-        Utils.ReloadPartialMenu(dllPath,
+        StandardPeckerZWCADAddIn.Program.Utils.ReloadPartialMenu(dllPath,
             @"StandardPecker.ZW.Ribbon.RibbonEventHandler_"); //这是修改ribn界面
     }
 }

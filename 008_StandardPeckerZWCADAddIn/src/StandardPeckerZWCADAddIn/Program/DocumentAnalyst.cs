@@ -1,3 +1,5 @@
+using CadCommon;
+using GeometryHelpers;
 using IFoxCAD.Cad;
 using Lorrazo.StandardPecker.Common;
 using Lorrazo.StandardPecker.DataServices;
@@ -122,7 +124,7 @@ namespace StandardPeckerZWCADAddIn.Program
             try
             {
                 var stopwatch = Stopwatch.StartNew();
-                uc.BeginInvoke(this._updateProgress, new Progress<int, string>(2, "开始解析标准文档，生成过程中请不要关闭CAD，请耐心等待..."));
+                uc.BeginInvoke(this._updateProgress, new ProgressMessage<int, string>(2, "开始解析标准文档，生成过程中请不要关闭CAD，请耐心等待..."));
                 var path = Application.DocumentManager.MdiActiveDocument.Name;
                 var docinfo = new DocFileInfo()
                 {
@@ -138,7 +140,7 @@ namespace StandardPeckerZWCADAddIn.Program
                 {
                     throw new Exception("文档分析出现异常，请联系管理员，" + result);
                 }
-                uc.BeginInvoke(this._updateProgress, new Progress<int, string>(10, "开始解析标准文档，生成过程中请不要关闭CAD，请耐心等待..."));
+                uc.BeginInvoke(this._updateProgress, new ProgressMessage<int, string>(10, "开始解析标准文档，生成过程中请不要关闭CAD，请耐心等待..."));
                 Console.WriteLine("cost time " + stopwatch.ElapsedMilliseconds);
                 uc.BeginInvoke(this._taskCallBack, new object[] { true, "" });
             }
@@ -250,7 +252,7 @@ namespace StandardPeckerZWCADAddIn.Program
                             ParaIndex = 0,
                             ParaStartIndex = 0,
                             ParaStartEnd = 0,
-                            Points = String.Join(";", br.ptList1.Select(x => x.X.ToString() + "," + x.Y.ToString()).ToArray())
+                            Points = String.Join("|", br.ptList1.Select(x => x.X.ToString() + "," + x.Y.ToString()).ToArray())
                         };
                         var resultStdList = StandardHelper.GetStandardCodeAndName(std.Content);
                         if (!resultStdList.IsSuccess)
