@@ -68,16 +68,16 @@ namespace StandardPeckerGstarCAD2025
             }
 
             var di = new DirectoryInfo(LorrazoGlobal.AppCurrentPath);
-            string fileinspector = Path.Combine(di.Parent.FullName, @"\Gstarinspector");
+            string fileinspector = Path.Combine(di.Parent.FullName, "Gstarinspector");
 
             #endregion
 
             //添加参照
             try
             {
-                Wettwks9h3wUMCSp8IY.BfxeQ9s2y5np8M6gjSk.bDushYWUpg(Path.Combine(fileinspector, @"Interop.cadZoen_ax60lib.dll"));
+                ReferenceLoader.AddReference(Path.Combine(fileinspector, @"Interop.cadZoen_ax60lib.dll"));
                 EventEx.AddEvent();
-                RRybP6WXHCuQoxgPRkW.tqbTl5Wvai2DChVYNNd.tgtWqprJAx();
+                MiniprogramEx.UpdateAboutText();
 
             }
             catch (Exception ex)

@@ -30,21 +30,21 @@ namespace StandardPeckerGstarCAD2025
         [CommandMethod("StdCheck")]
         public static void StdCheck()
         {
-            RRybP6WXHCuQoxgPRkW.tqbTl5Wvai2DChVYNNd.gAZW93yT8R();
+            MiniprogramEx.OpenCheckHosts();
         }
 
         // 法规检查
         [CommandMethod("LawCheck")]
         public static void LawCheck()
         {
-            RRybP6WXHCuQoxgPRkW.tqbTl5Wvai2DChVYNNd.SKGW2bg4Gh();
+            MiniprogramEx.OpenCheckLaw();
         }
 
         // 打开网站
         [CommandMethod("WebSiteCheck")]
         public static void WebSiteCheck() //查看法规
         {
-            RRybP6WXHCuQoxgPRkW.tqbTl5Wvai2DChVYNNd.EKqW0Vwol3(LorrazoGlobal.AppSettings.Site);
+            MiniprogramEx.OpenWeb(LorrazoGlobal.AppSettings.Site);
         }
 
         // 关键词检索
@@ -70,7 +70,7 @@ namespace StandardPeckerGstarCAD2025
                     return;
                 }
 
-                RRybP6WXHCuQoxgPRkW.tqbTl5Wvai2DChVYNNd.EKqW0Vwol3(
+                MiniprogramEx.OpenWeb(
                     LorrazoGlobal.AppSettings.ServerPath + "/iframe/search?t=menu&token=" +
                     Uri.EscapeDataString(text));
             }

@@ -21,6 +21,7 @@ using System.Diagnostics;
 using System.IO;
 using Lorrazo.StandardPecker.Modules;
 using GeometryHelpers;
+using Exception = System.Exception;
 
 namespace StandardPeckerGstarCAD2025.Program
 {

@@ -11,7 +11,7 @@ using Lorrazo.StandardPecker.Common;
 using Lorrazo.StandardPecker.DataServices;
 using Lorrazo.StandardPecker.DataServices.Entity;
 using Serilog;
-using StandardPeckerGstarCAD2025.DataGridViewColumns;
+using DataGridViewColumns = StandardPeckerCADAddIn.DataGridViewColumns;
 using Application = Gssoft.Gscad.ApplicationServices.Core.Application;
 
 namespace StandardPeckerGstarCAD2025.Program;
@@ -363,14 +363,14 @@ public partial class FrmResult : Form
                 if (ent is DBText DBText)
                 {
                     ntext = DBText?.TextString;
-                    range = GeometryHelpers.EntityPoints.GetTextCorners(DBText).Select(p => p.TransformBy(mt)) // 需要变换回实际世界视图 然后算为全局xy
+                    range = GeometryHelpers.EntityPoints.GetBoundingPoints(DBText).Select(p => p.TransformBy(mt)) // 需要变换回实际世界视图 然后算为全局xy
                         .Select(p => IFoxCAD.Cad.GeometryEx.Point2d(p)).ToList();
                     ntext?.IndexOf(key);
                 }
                 else if (ent is MText MText)
                 {
                     ntext = MText?.Contents;
-                    range = GeometryHelpers.EntityPoints.GetMTextCorners(MText).Select(p => p.TransformBy(mt))
+                    range = GeometryHelpers.EntityPoints.GetBoundingPoints(MText).Select(p => p.TransformBy(mt))
                         .Select(p => IFoxCAD.Cad.GeometryEx.Point2d(p)).ToList();
                     ntext?.IndexOf(key);
                 }
@@ -384,7 +384,7 @@ public partial class FrmResult : Form
                 else if (ent is DBText text)
                 {
                     ntext = text?.TextString;
-                    range = GeometryHelpers.EntityPoints.GetTextCorners(text).Select(p => IFoxCAD.Cad.GeometryEx.Point2d(p)).ToList();
+                    range = GeometryHelpers.EntityPoints.GetBoundingPoints(text).Select(p => IFoxCAD.Cad.GeometryEx.Point2d(p)).ToList();
                     if (ntext != null && ntext.IndexOf(key) > -1)
                     {
                         break;
@@ -393,7 +393,7 @@ public partial class FrmResult : Form
                 else if (ent is MText mtext)
                 {
                     ntext = mtext.Contents;
-                    range = GeometryHelpers.EntityPoints.GetMTextCorners(mtext).Select(p => IFoxCAD.Cad.GeometryEx.Point2d(p)).ToList();
+                    range = GeometryHelpers.EntityPoints.GetBoundingPoints(mtext).Select(p => IFoxCAD.Cad.GeometryEx.Point2d(p)).ToList();
                     if (ntext != null && ntext.IndexOf(key) > -1)
                     {
                         break;
@@ -651,7 +651,7 @@ public partial class FrmResult : Form
 
         for (var i = 0; i < dataGridView.SelectedRows.Count; i++)
         {
-            var id = long.Parse(dataGridView.SelectedRows[i].Cells[4].Value.ToString());
+            var id = long.Parse(dataGridView.SelectedRows[i].Cells[5].Value.ToString());
             var result = service.Get(id);
             FixProblem(result);          
         }

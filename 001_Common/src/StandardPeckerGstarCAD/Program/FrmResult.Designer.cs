@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using StandardPeckerGstarCAD2025.DataGridViewColumns;
+using DataGridViewColumns = StandardPeckerCADAddIn.DataGridViewColumns;
 using StandardPeckerGstarCAD2025.Properties;
 
 namespace StandardPeckerGstarCAD2025.Program;
@@ -128,7 +128,7 @@ public partial class FrmResult
         button5.Size = new Size(158, 31);
         button5.TabIndex = 76;
         button5.Tag = "";
-        button5.Text = "12 其他类";
+        button5.Text = "12 其他类 0";
         button5.TextAlign = ContentAlignment.MiddleLeft;
         button5.UseVisualStyleBackColor = true;
         button4.FlatAppearance.BorderSize = 0;
@@ -140,7 +140,7 @@ public partial class FrmResult
         button4.Size = new Size(116, 31);
         button4.TabIndex = 75;
         button4.Tag = "1,2,3";
-        button4.Text = "末端编码";
+        button4.Text = "末端编码 0";
         button4.TextAlign = ContentAlignment.MiddleLeft;
         button4.UseVisualStyleBackColor = true;
         button3.FlatAppearance.BorderSize = 0;
@@ -152,7 +152,7 @@ public partial class FrmResult
         button3.Size = new Size(132, 31);
         button3.TabIndex = 74;
         button3.Tag = "11";
-        button3.Text = "系统中断类";
+        button3.Text = "系统中断类 0";
         button3.TextAlign = ContentAlignment.MiddleLeft;
         button3.UseVisualStyleBackColor = true;
         button2.FlatAppearance.BorderSize = 0;
@@ -164,7 +164,7 @@ public partial class FrmResult
         button2.Size = new Size(181, 31);
         button2.TabIndex = 73;
         button2.Tag = "4,5,6,7,8,9,10";
-        button2.Text = "数据存储类编码";
+        button2.Text = "数据存储类编码 0";
         button2.TextAlign = ContentAlignment.MiddleLeft;
         button2.UseVisualStyleBackColor = true;
         button1.FlatAppearance.BorderSize = 0;
@@ -176,7 +176,7 @@ public partial class FrmResult
         button1.Size = new Size(186, 31);
         button1.TabIndex = 72;
         button1.Tag = "0,13,14,15";
-        button1.Text = "01 标识类编码";
+        button1.Text = "01 标识类编码 0";
         button1.TextAlign = ContentAlignment.MiddleLeft;
         button1.UseVisualStyleBackColor = true;
         dataGridView.AllowUserToAddRows = false;
