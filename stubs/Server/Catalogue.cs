@@ -124,7 +124,7 @@ namespace StandardPeckerServer
         /// <summary>标准检查一项：Result为引用所指版本，Latest为checkTime时现行的另一版本</summary>
         public StandardQueryResultDTO Check(StandardQueryItem item, DateTime t)
         {
-            var dto = new StandardQueryResultDTO { Id = item.Id, Code = item.Code, Name = item.Name };
+            var dto = new StandardQueryResultDTO { Id = item.Id, Code = item.Code, Name = item.Name, Explain = "" };
             var e = FindStandard(item.Code, item.Name, t, out var byName);
             if (e == null) return dto;
             dto.Result = ToItem(e, t, (byte)(byName ? 200 : 1));

@@ -33,6 +33,9 @@ namespace StandardPeckerServer
 
         public string BaseUrl { get; }
 
+        /// <summary>请求日志（默认控制台）</summary>
+        public TextWriter Log { get; set; } = Console.Out;
+
         public Server(int port, string catalogueFile = null)
         {
             catalogueFile = catalogueFile ?? Path.Combine(Path.GetDirectoryName(typeof(Server).Assembly.Location), "catalogue.txt");
@@ -113,7 +116,7 @@ namespace StandardPeckerServer
             context.Response.ContentType = answer is string ? (text.StartsWith("<") ? "text/html; charset=utf-8" : "text/plain; charset=utf-8") : "application/json; charset=utf-8";
             context.Response.OutputStream.Write(bytes, 0, bytes.Length);
             context.Response.Close();
-            Console.WriteLine($"{DateTime.Now:HH:mm:ss} {context.Request.HttpMethod} {context.Request.Url.PathAndQuery} -> {status}");
+            Log.WriteLine($"{DateTime.Now:HH:mm:ss} {context.Request.HttpMethod} {context.Request.Url.PathAndQuery} -> {status}");
         }
 
         static ApiResponse<T> Ok<T>(T data, string message = "") => new ApiResponse<T> { IsSuccess = true, Message = message, Data = data };
@@ -221,7 +224,7 @@ namespace StandardPeckerServer
             if (string.IsNullOrWhiteSpace(r.Body) || r.Body.Trim() == "null") return Fail<object>("提交内容为空");
             var line = $"{DateTime.Now:yyyy-MM-dd HH:mm:ss}\t{r.Path}\t{r.ClientId}\t{r.Body.Replace("\r", "").Replace("\n", " ")}";
             lock (this) File.AppendAllText(feedbackFile, line + Environment.NewLine, Encoding.UTF8);
-            Console.WriteLine("stored: " + line);
+            Log.WriteLine("stored: " + line);
             return Ok<object>(File.ReadAllLines(feedbackFile).Length, "提交成功");
         }
     }

@@ -1,0 +1,87 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Lorrazo.StandardPecker.Common;
+using Newtonsoft.Json;
+using Xunit;
+
+namespace StandardPecker.Tests.Server
+{
+    /// <summary>Job 1: the web client (WebApiClient, UpdateHelper) against the server stand-in.</summary>
+    public class WebClientTests
+    {
+        [Fact]
+        public void PrefixesEnterpriseSettingsUpdateAndLoginCodeComeFromTheServer()
+        {
+            var url = ServerFixture.Start();
+
+            var prefixes = WebApiClient.GetStartPreFix();
+            Assert.Contains("GB/T", prefixes);
+            Assert.Contains("JGJ", prefixes);
+            Assert.DoesNotContain("", prefixes);
+
+            var enterprise = WebApiClient.GetEnterpriseSettings();
+            Assert.Equal(2, enterprise.RegexData.Count);
+            Assert.Equal(new List<string> { "Q/", "QB" }, enterprise.PreFixedData);
+            Assert.Equal(url, enterprise.ServerUrl);
+
+            Assert.True(UpdateHelper.CheckUpdate(out var remoteVer));
+            Assert.Equal("2.6.0", remoteVer);
+
+            // the Word ribbon's log-in: the code, then the page the browser opens with it
+            var text = WebApiClient.Get(LorrazoGlobal.AppSettings.ServerPath + "/api/appNews/GetLoginCodeByUserName", null);
+            var code = JsonConvert.DeserializeObject<ApiResponse<Dictionary<string, string>>>(text).Data["code"];
+            Assert.Contains("登录成功", WebApiClient.Get(url + "iframe/search", new Dictionary<string, string> { ["token"] = code }));
+            Assert.Contains("登录码无效", WebApiClient.Get(url + "iframe/search", new Dictionary<string, string> { ["token"] = "x" + code }));
+        }
+
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void EachCallReachesItsEndpointWithOrWithoutTrailingSlash(bool trailing)
+        {
+            var url = ServerFixture.Start();
+            var root = trailing ? url : url.TrimEnd('/');
+            LorrazoGlobal.AppSettings.ServerPath = root;
+            WebApiClient.serverPath = root;
+            try
+            {
+                Assert.Contains("GB", WebApiClient.GetStartPreFix());   // serverPath + "/api/StartPreFix"
+                Assert.True(UpdateHelper.CheckUpdate(out _));           // ServerPath + "/api/Update/01"
+                Assert.NotNull(WebApiClient.GetEnterpriseSettings());   // "/api/Enterprise/..." (relative)
+                Assert.Contains("2.6.0", WebApiClient.Get(root + "api/Global/GetUpdateSettings", null)); // AppStartup's form
+                var body = new StandardQueryCondition(new List<StandardQueryItem> { new StandardQueryItem { Id = 1, Code = "GB 50016-2014" } });
+                foreach (var path in new[] { "StandardCheck", "api/standardcheck/running", "/api/standardcheck/document" })
+                {
+                    Assert.True(JsonConvert.DeserializeObject<ApiResponse<IList<StandardQueryResultDTO>>>(WebApiClient.PostDataAsync(path, body)).IsSuccess);
+                }
+            }
+            finally
+            {
+                ServerFixture.Start();
+            }
+        }
+
+        [Fact]
+        public void AnUnreachableServerGivesTheCodesErrorPath()
+        {
+            ServerFixture.Start();
+            var dead = $"http://127.0.0.1:{ServerFixture.FreePort()}/";
+            LorrazoGlobal.AppSettings.ServerPath = dead;
+            WebApiClient.serverPath = dead;
+            try
+            {
+                Assert.Equal(new List<string> { "" }, WebApiClient.GetStartPreFix());
+                Assert.Null(WebApiClient.GetEnterpriseSettings());
+                Assert.False(UpdateHelper.CheckUpdate(out var remoteVer));
+                Assert.Equal("", remoteVer);
+                var ex = Assert.Throws<Exception>(() => WebApiClient.PostDataAsync("api/standardcheck/running", new StandardQueryCondition()));
+                Assert.StartsWith("无法连接服务器", ex.Message);
+            }
+            finally
+            {
+                ServerFixture.Start();
+            }
+        }
+    }
+}
