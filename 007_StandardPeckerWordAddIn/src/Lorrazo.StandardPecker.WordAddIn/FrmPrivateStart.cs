@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
-using StandardPeckerWordAddIn.ucUserControl;
 
 using Lorrazo.StandardPecker.Common;
 using Serilog;
@@ -48,6 +47,7 @@ namespace StandardPeckerWordAddIn
                         StartApp(null);
                         return;
                     }
+                    Varaint.StartData_STD = DateTime.Now;
                     startDate = vThumb.Visible ? vThumb.Value : (DateTime?)DateTime.Now.Date;
                     LoadingMsgLabel.Visible = true;
                     pBar.Visible = true;

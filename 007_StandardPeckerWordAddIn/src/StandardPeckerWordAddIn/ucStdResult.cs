@@ -9,7 +9,6 @@ using System.Windows.Forms;
 
 using Microsoft.Office;
 using StandardPeckerWordAddIn.Properties;
-using TheArtOfDev.HtmlRenderer.WinForms;
 using Microsoft.Office.Interop.Word;
 
 using Serilog;

@@ -26,6 +26,8 @@ namespace StandardPeckerWordAddIn
         internal Microsoft.Office.Interop.Word.Application Application;
         [GeneratedCode("Microsoft.VisualStudio.Tools.Office.ProgrammingModel.dll", "17.0.0.0")]
         private object missing = Type.Missing;
+        internal Microsoft.Office.Interop.Word.Application wdaplication => Application;
+        internal static Microsoft.Office.Interop.Word.Application Ref_AddInInstance => Globals.ThisAddIn?.Application;
 
         public static void CreateDataBase(bool isnew = false)
         {
@@ -232,7 +234,7 @@ namespace StandardPeckerWordAddIn
                         try
                         {
                             string value = "";
-                            Varaint.IsCanUpdate = Common.UpdateHelper.CheckUpdate(ref value);
+                            Varaint.IsCanUpdate = Common.UpdateHelper.CheckUpdate(out value);
                             Globals.Ribbons.GetRibbon<StandardRibbon>().ResetBtnUpdate();
                         }
                         catch (Exception exception)

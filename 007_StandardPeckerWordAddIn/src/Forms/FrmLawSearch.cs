@@ -1,0 +1,14 @@
+using System.Windows.Forms;
+
+namespace StandardPeckerWordAddIn
+{
+    // Skeleton (issue 9 fills it in): only what the ribbon calls.
+    public partial class FrmLawSearch : Form
+    {
+        public static bool IsOpen;
+
+        public FrmLawSearch()
+        {
+        }
+    }
+}
