@@ -45,11 +45,11 @@ namespace StandardPeckerServer
             listener.Prefixes.Add(BaseUrl);
         }
 
-        /// <summary>"METHOD /path" (lower case) → handler; a string answer is sent as text, anything else as JSON</summary>
+        /// <summary>"METHOD /path" (lower case; a trailing * matches any rest) → handler; a string answer is sent as text, anything else as JSON</summary>
         Dictionary<string, Func<Request, object>> Routes => new Dictionary<string, Func<Request, object>>
         {
             ["GET /api/startprefix"] = r => string.Join("\n", catalogue.Prefixes),
-            ["GET /api/update/"] = Update,
+            ["GET /api/update/*"] = Update,
             ["GET /api/global/getupdatesettings"] = r => UpdateSettings(r.BaseUrl),
             ["GET /api/enterprise/getmyenterprisesettings"] = EnterpriseSettings,
             ["GET /apis/browser/token"] = r => LoginCode(),
@@ -58,6 +58,7 @@ namespace StandardPeckerServer
             ["GET /menu/article/ghb"] = r => string.IsNullOrEmpty(r.Query["type"]) ? Fail<object>("页面不存在") : LoginCode(),
             ["GET /iframe/search"] = r => Page(r.Query["token"]),
             ["GET /help/article/ghb"] = r => Page(r.Query["code"]),
+            ["GET /"] = Site, ["GET /client.html"] = Site, ["GET /help"] = Site, ["GET /zxssg/audit"] = Site, ["GET /admin/index"] = Site,
             ["POST /api/standardcheck/running"] = StandardCheck,
             ["POST /standardcheck"] = StandardCheck,
             ["POST /api/standardcheck/document"] = StandardCheck,
@@ -97,7 +98,7 @@ namespace StandardPeckerServer
                 Body = new StreamReader(context.Request.InputStream, Encoding.UTF8).ReadToEnd()
             };
             var key = context.Request.HttpMethod + " " + path.ToLowerInvariant();
-            var route = Routes.FirstOrDefault(x => x.Key == key || x.Key.EndsWith("/") && key.StartsWith(x.Key) && key.Length > x.Key.Length);
+            var route = Routes.FirstOrDefault(x => x.Key == key || x.Key.EndsWith("*") && key.StartsWith(x.Key.TrimEnd('*')) && key.Length > x.Key.Length - 1);
             object answer;
             var status = 200;
             try
@@ -155,6 +156,11 @@ namespace StandardPeckerServer
             var valid = code != null && loginCodes.TryGetValue(code, out var issued) && issued > DateTime.Now.AddMinutes(-5);
             return $"<html><head><meta charset=\"utf-8\"><title>StandardPecker</title></head><body><p>{(valid ? "登录成功" : "登录码无效或已过期")}</p></body></html>";
         }
+
+        /// <summary>网站（AppSettings.Site）上插件打开的页面</summary>
+        object Site(Request r) =>
+            $"<html><head><meta charset=\"utf-8\"><title>StandardPecker</title></head><body><h3>StandardPecker {r.Path}</h3>" +
+            $"<p>标准 {catalogue.Standards.Count} 项，法规 {catalogue.Laws.Count} 项</p></body></html>";
 
         object StandardCheck(Request r)
         {
