@@ -1,6 +1,5 @@
 using ZalterioDll.Globle;
 using CadUtilities;
-using GeometryHelpers;
 using IFoxCAD.Cad;
 using Lorrazo.StandardPecker.Common;
 using Lorrazo.StandardPecker.DataServices;

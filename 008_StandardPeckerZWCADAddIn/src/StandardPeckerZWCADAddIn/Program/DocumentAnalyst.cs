@@ -1,5 +1,3 @@
-using CadCommon;
-using GeometryHelpers;
 using IFoxCAD.Cad;
 using Lorrazo.StandardPecker.Common;
 using Lorrazo.StandardPecker.DataServices;
