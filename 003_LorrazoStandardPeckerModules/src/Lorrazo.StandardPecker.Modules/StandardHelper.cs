@@ -67,7 +67,7 @@ namespace Lorrazo.StandardPecker.Modules
                         index2++;
                     }
 
-                    if (index1 == index2)
+                    if (index1 > 0 && index1 == index2)
                     {
                         return result.Substring(0, i + 1);
                     }

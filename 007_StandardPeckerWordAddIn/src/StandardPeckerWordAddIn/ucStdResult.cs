@@ -721,7 +721,7 @@ namespace StandardPeckerWordAddIn
 
                 if (cell.Value.ToString().IndexOf("year") > -1)
                 {
-                    FrmNameSearch frmNameSearch = new FrmNameSearch(dgvResult.Rows[e.RowIndex].Cells[4].Value.ToString());
+                    FrmNameSearch frmNameSearch = new FrmNameSearch(dgvResult.Rows[e.RowIndex].Cells[5].Value.ToString());
                     frmNameSearch.ShowResult();
                     return;
                 }
