@@ -1,0 +1,4 @@
+using System.Runtime.CompilerServices;
+
+// the tests set Varaint (internal setters) as Init does
+[assembly: InternalsVisibleTo("StandardPecker.Tests")]
