@@ -132,7 +132,7 @@ internal static class CadCommands
         if (!File.Exists(dllPath))
         {
             dllPath = Path.Combine(LorrazoGlobal.AppCurrentPath,
-                @"Res\ribbon.dll");
+                "Res", "ribbon.dll");
         }
 
         StandardPeckerZWCADAddIn.Program.Utils.ReloadPartialMenu(dllPath,

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
-using App.Data.Changes;
 
 namespace StandardPeckerZWCADAddIn;
 
@@ -28,7 +27,7 @@ public class ZalterioModel : INotifyPropertyChanged
             if (_index == value)
                 return;
             _index = value;
-            RaisePropertyChanged(PropertyChangedArgsCache.PropertyChangedArgs);
+            RaisePropertyChanged(new PropertyChangedEventArgs(nameof(Index)));
         }
     }
 
