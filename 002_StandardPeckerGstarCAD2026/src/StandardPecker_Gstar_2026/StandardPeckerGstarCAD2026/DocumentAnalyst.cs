@@ -102,7 +102,6 @@ namespace StandardPeckerGstarCAD2026.Program
             if (std.Name.EndsWith("参审")) return false;
             if (std.Name.EndsWith("审定")) return false;
             if (std.Code.IndexOf("\t") > -1) return false;
-            if (std.Code.IndexOf(" ") > -1) return false;
             if (std.Code.Length > 2 && !Regex.IsMatch(std.Code.Substring(0, 2), "[A-Z]{2}")) return false;
             if (std.Code.Length > 2 && varaints.FirstOrDefault(X => X.StartsWith(std.Code.Substring(0, 2))) == null) return false;
             if (std.Code.Length < 3) return false;
