@@ -10,7 +10,7 @@ namespace StandardPecker.Tests.Libraries
         [Fact]
         public void HyperPatternFindsEachReferenceAndSplitsNameCodeAndYear()
         {
-            var text = "《建筑设计防火规范》GB 50016-2014\n建筑抗震设计规范：GB 50011-2010\nGB 50010-2010混凝土结构设计规范";
+            var text = "本工程执行《建筑设计防火规范》GB 50016-2014\n建筑抗震设计规范：GB 50011-2010\nGB 50010-2010混凝土结构设计规范";
             var found = Regex.Matches(text, StandardHelper.GetHyperPattern()).Cast<Match>().Select(m => m.Value).ToList();
             var parsed = found.Select(x => StandardHelper.GetStandardCodeAndName(x)).ToList();
 

@@ -196,7 +196,7 @@ namespace Lorrazo.StandardPecker.Modules
             return new StandardStructResult
             {
                 Code = found.IsNullOrWhiteSpace() ? content : found,
-                Name = found.IsNullOrWhiteSpace() ? "" : content.Replace(found, "").Trim(' ', '《', '》', ':'),
+                Name = found.IsNullOrWhiteSpace() ? "" : content.Replace(found, "").Substring(Math.Max(0, content.Replace(found, "").LastIndexOf('《'))).Trim(' ', '《', '》', ':'),
                 IsSuccess = true,
                 YearCode = GetByRegex(content, @"(?<=[\d: +：])-[0-9]{4}")
             };
