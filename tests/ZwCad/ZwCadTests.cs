@@ -50,7 +50,7 @@ namespace StandardPecker.Tests.ZwCad
             var url = ServerFixture.Start();
             var settings = Path.Combine(Dir, "appsettings.json");
             var shipped = File.ReadAllText(settings);
-            File.WriteAllText(settings, shipped.Replace("http://127.0.0.1:5080/", url));
+            File.WriteAllText(settings, shipped.Replace("http://127.0.0.1:5080", url.TrimEnd('/')));
             try
             {
                 new Init().Initialize();
@@ -80,11 +80,11 @@ namespace StandardPecker.Tests.ZwCad
         {
             bool? ok = null;
             string message = null;
-            var progress = new List<int>();
-            new DocumentAnalyst(frm, p => progress.Add(((ProgressMessage<int, string>)p).Value), (f, m) => { ok = f; message = m; return ""; }).AnalysisDocument();
+            new DocumentAnalyst(frm, frm.UpdateProgress, (f, m) => { ok = f; message = m; return ""; }).AnalysisDocument();
             PumpUntil(() => ok != null);
             Assert.True(ok, message);
-            Assert.Equal(new[] { 2, 10 }, progress);
+            Assert.Equal(10, Find<ProgressBar>(frm, "progressBar").Value);     // the start form reads the analyst's progress
+            Assert.StartsWith("开始解析标准文档", Find<Label>(frm, "lblStatus").Text);
             return service.GetResult(docId);
         }
 
