@@ -47,19 +47,43 @@ namespace WordHost
             var handle = ui.Handle;
             System.Windows.Forms.Application.ThreadException += (s, e) => Console.WriteLine("error: " + e.Exception.Message);
 
-            var assembly = Assembly.LoadFrom(Path.GetFullPath(args[0]));
-            var type = assembly.GetTypes().First(t => typeof(AddInBase).IsAssignableFrom(t) && !t.IsAbstract);
-            var factory = new Microsoft.Office.Tools.Word.ApplicationFactory(app);
-            ribbons = factory.GetRibbonFactory();
-            var addIn = (AddInBase)Activator.CreateInstance(type, factory, null);
-            addIn.Load();
-            Console.WriteLine("Word: " + app.ActiveDocument.FullName + " open, add-in " + type.FullName + " started");
+            var addIn = Start(Assembly.LoadFrom(Path.GetFullPath(args[0])), app);
+            Console.WriteLine("Word: " + app.ActiveDocument.FullName + " open, add-in " + addIn.GetType().FullName + " started");
             PrintRibbon();
 
             new Thread(() => Prompt(addIn)) { IsBackground = true }.Start();
             System.Windows.Forms.Application.Run();
             return 0;
         }
+
+        /// <summary>Starts the add-in of `assembly` in `application` as VSTO does (also used by the tests).</summary>
+        public static AddInBase Start(Assembly assembly, Word.Application application)
+        {
+            app = application;
+            var type = assembly.GetTypes().First(t => typeof(AddInBase).IsAssignableFrom(t) && !t.IsAbstract);
+            var factory = new Microsoft.Office.Tools.Word.ApplicationFactory(app);
+            ribbons = factory.GetRibbonFactory();
+            var addIn = (AddInBase)Activator.CreateInstance(type, factory, null);
+            addIn.Load();
+            return addIn;
+        }
+
+        /// <summary>Word closing: the add-in's Shutdown.</summary>
+        public static void Stop(AddInBase addIn) => addIn.Unload();
+
+        /// <summary>The user clicks the ribbon button with this label (false: no such button shown).</summary>
+        public static bool Click(string label)
+        {
+            var button = ribbons.Ribbons.SelectMany(r => r.Shown()).Select(t => t.Item2).FirstOrDefault(x => x.Label == label);
+            button?.PerformClick();
+            return button != null;
+        }
+
+        /// <summary>The add-in's ribbon of that class.</summary>
+        public static T Ribbon<T>() where T : RibbonBase => ribbons.Ribbons.OfType<T>().First();
+
+        /// <summary>The labels of the ribbon buttons the user sees.</summary>
+        public static IEnumerable<string> Labels() => ribbons.Ribbons.SelectMany(r => r.Shown()).Select(t => t.Item2.Label);
 
         private static void Prompt(AddInBase addIn)
         {
@@ -74,7 +98,7 @@ namespace WordHost
             }
             Run(() =>
             {
-                addIn.Unload();
+                Stop(addIn);
                 Console.WriteLine("Word: add-in shut down");
                 System.Windows.Forms.Application.ExitThread();
             }, Timeout.Infinite);
@@ -133,9 +157,7 @@ namespace WordHost
                     Console.WriteLine($"selection {app.Selection.Start}-{app.Selection.End}: {app.Selection.Range.Text}");
                     return;
             }
-            var button = ribbons.Ribbons.SelectMany(r => r.Shown()).Select(t => t.Item2).FirstOrDefault(x => x.Label == line);
-            if (button == null) { Console.WriteLine("no such button on the ribbon: " + line); return; }
-            button.PerformClick();
+            if (!Click(line)) Console.WriteLine("no such button on the ribbon: " + line);
         }
 
         private static void Raise(Control c, string method, EventArgs e) =>

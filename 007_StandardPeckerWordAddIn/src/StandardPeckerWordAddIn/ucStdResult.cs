@@ -195,7 +195,7 @@ namespace StandardPeckerWordAddIn
                     else
                     {
                         string checker;
-                        if (!HideAllSources.Any(x => x == "三色占"))
+                        if (!HideAllSources.Any(x => x == "未核实"))
                         {
                             checker = (item.Tags ?? "").Split('/').Where(x => x != "标准检查" && x != "用户自定义").FirstOrDefault();
 
@@ -613,8 +613,8 @@ namespace StandardPeckerWordAddIn
 
         private void MarkSingle(StandardInfo curItem, bool IterativeSearch = false)
         {
-            string oldname = curItem.Content.GetName();
-            string oldcode = curItem.Content.GetCode();
+            string oldname = curItem.Name;
+            string oldcode = curItem.Code;
             var replacetxt = curItem.Content;
             if (oldname.IsNotNullOrWhiteSpace() && curItem.Tuijian_Name.IsNotNullOrWhiteSpace())
             {

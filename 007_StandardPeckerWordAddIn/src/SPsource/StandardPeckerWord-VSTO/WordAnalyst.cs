@@ -221,7 +221,12 @@ namespace StandardPeckerWordAddIn
                     var endRange = Varaint.wdapp.ActiveDocument.Content.End;
                     docText = Varaint.wdapp.ActiveDocument.Range(0, endRange).Text;
                 }
-                var re = MatchDataInParagraph(docText, 0, SecurityUtil.MD5(Varaint.wdapp.ActiveDocument.FullName), uc.isArea ? Varaint.wdapp.Selection.Start : 0);
+                // 按段落（Word 以 \r 分段）逐段匹配，匹配不跨段
+                var re = "";
+                var paraStart = uc.isArea ? Varaint.wdapp.Selection.Start : 0;
+                var paras = docText.Split('\r');
+                for (int p = 0; p < paras.Length; paraStart += paras[p].Length + 1, p++)
+                    re += MatchDataInParagraph(paras[p], p, SecurityUtil.MD5(Varaint.wdapp.ActiveDocument.FullName), paraStart);
 
                 if (re.IsNotNullOrWhiteSpace())
                 {

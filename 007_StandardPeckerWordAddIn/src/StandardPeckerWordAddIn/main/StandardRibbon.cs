@@ -121,8 +121,8 @@ namespace StandardPeckerWordAddIn
 
         public string RemoveStdCode(string text)
         {
-            string regularExpressionStr = "(?)\\b[QGB]{1}\\/[TSG][^\n\r\f]{0,50}";
-            string regularExpressionStr2 = "(?)\\b(DB|SGM|SUM|SSM|CBG|GC)[^g]{0,50}";
+            string regularExpressionStr = "(?i)\\b[QGB]{1}\\/[TSG][^\n\r\f]{0,50}";
+            string regularExpressionStr2 = "(?i)\\b(DB|SGM|SUM|SSM|CBG|GC)[^g]{0,50}";
             string byRegex = StandardExtensionsEx.GetByRegex(text, regularExpressionStr, 0);
             if (string.IsNullOrWhiteSpace(byRegex))
             {
@@ -413,7 +413,7 @@ namespace StandardPeckerWordAddIn
             StringBuilder errorcount_HTMLstr = new StringBuilder();
             foreach (KeyValuePair<string, int> item in Varaint.ErrCount)
             {
-                if (item.Key == "Error" || item.Key == "sgErr")
+                if (item.Key == "红色" || item.Key == "橙色" || item.Key == "灰色")
                 {
                     errorcount_HTMLstr.Append(string.Format("{0}：{1}", item.Key, item.Value));
                 }
@@ -457,7 +457,7 @@ namespace StandardPeckerWordAddIn
                             int num = 0;
                             foreach (KeyValuePair<string, int> item in Varaint.ErrCount)
                             {
-                                if (item.Key == "Error" || item.Key == "sgErr")
+                                if (item.Key == "红色" || item.Key == "橙色" || item.Key == "灰色")
                                 {
                                     num += item.Value;
                                 }
