@@ -4,7 +4,8 @@
 // runs Shutdown. A few more lines act as the user at the screen:
 //   select <text> | select all       select text in the document      doc      print the document
 //   click <text> | rclick <text>     (right-)click a control in an open window   forms   list open windows
-//   row <n> | dblclick <row> <col>   select / double-click a cell of a grid   save   write the document back
+//   row <n> | dblclick <row> <col>   select / double-click a cell of a grid   close   close the top window
+//   save   write the document back
 //   ribbon   list the ribbon          wait <seconds>
 using System;
 using System.Collections.Generic;
@@ -128,6 +129,7 @@ namespace WordHost
                     Console.WriteLine(doc.Text.Replace("\r", "\n").TrimEnd('\n'));
                     Console.WriteLine($"(selection {app.Selection.Start}-{app.Selection.End})");
                     return;
+                case "close": System.Windows.Forms.Application.OpenForms.Cast<Form>().Last(f => f.Visible).Close(); return;
                 case "save": doc.Save(); Console.WriteLine("saved " + doc.FullName); return;
                 case "select":
                     int at = arg == "all" ? 0 : doc.Text.IndexOf(arg, StringComparison.Ordinal);
