@@ -176,7 +176,7 @@ namespace StandardPecker.Tests.ZwCad
             Assert.Equal("计算通过！", message);
             var byCode = service.GetResult(docId).ToDictionary(x => x.Code);
             Assert.All(byCode.Values, r => Assert.False(string.IsNullOrEmpty(r.Tags)));
-            Assert.Equal(StandardName.StandardNow_1, byCode["GB 50009-2012"].Tags.Split('/')[0]);
+            Assert.Equal(StandardName.SituGood, byCode["GB 50009-2012"].Tags.Split('/')[0]);
             Assert.Equal("GB 50016-2014", byCode["GB 50016-2014"].Tuijian_Code);
             Assert.StartsWith(StandardName.StandardNow_2, byCode["GB 50017-2017"].Tags);     // not in the catalogue
         }
@@ -202,6 +202,64 @@ namespace StandardPecker.Tests.ZwCad
                 ServerFixture.Start();
             }
             Assert.All(service.GetResult(docId), r => Assert.True(string.IsNullOrEmpty(r.Tags)));
+        }
+
+        /// <summary>
+        /// Runs the command and closes the modal dialogs it shows, topmost first, unless act handles one; returns their
+        /// texts (of a message box: its message).
+        /// </summary>
+        private static List<string> Dialogs(string name, Func<Form, bool> act = null)
+        {
+            var shown = new List<string>();
+            using var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                var f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Modal);
+                if (f == null || act?.Invoke(f) == true) return;
+                shown.Add(f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(f) as string ?? f.Text);
+                f.Close();
+            };
+            timer.Start();
+            Command(name);
+            return shown;
+        }
+
+        [Fact]
+        public void StdCheckStartWithoutATokenStopsAtTheLogInCheck()
+        {
+            Load();
+            var clicked = false;
+
+            var shown = Dialogs("StdCheck", f =>
+            {
+                if (!(f is frmStandardStart) || clicked) return false;
+                clicked = true;
+                f.BeginInvoke(new Action(Find<Button>(f, "startButton").PerformClick));     // outside the tick: Mono's timers don't nest
+                return true;
+            });
+
+            Assert.Equal("请先登录，然后再进行该操作。", shown.First());
+            Assert.Equal("标准校验", shown.Last());
+            Assert.Empty(service.GetResult(docId));
+        }
+
+        [Fact]
+        public void NoticePosterAndSearchCommandsShowTheirDialogs()
+        {
+            Load();
+
+            Assert.Contains("《安全生产法》第4条", Assert.Single(Dialogs("LawCheck")));
+            Assert.Equal("标准啄木鸟小程序", Assert.Single(Dialogs("StdBZPLC")));
+
+            LorrazoGlobal.AppSettings.ServerPath = $"http://127.0.0.1:{ServerFixture.FreePort()}/";
+            try
+            {
+                Assert.Equal("出现错误，请联系客服人员", Assert.Single(Dialogs("STDSearch")));      // no answer from the search endpoint
+            }
+            finally
+            {
+                ServerFixture.Start();
+            }
         }
 
         private static T Find<T>(Control form, string name) where T : Control => (T)form.Controls.Find(name, true).Single();
