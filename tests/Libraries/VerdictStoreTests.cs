@@ -52,9 +52,9 @@ namespace StandardPecker.Tests.Libraries
             service.UpdateResult(service.GetResult(docId), DateTime.Now, answers);
 
             var byId = service.GetResult(docId).ToDictionary(x => x.Id);
-            Assert.Equal(StandardName.StandardNow_1, byId[current.Id].Tags.Split('/')[0]);
+            Assert.Equal(StandardName.SituGood, byId[current.Id].Tags.Split('/')[0]);
             Assert.Equal("GB 50016-2014", byId[current.Id].Tuijian_Code);
-            Assert.Contains(StandardName.Standard_Obsolete, byId[obsolete.Id].Tags.Split('/'));
+            Assert.Equal(StandardName.SituGood + "/" + StandardName.Standard_Obsolete, byId[obsolete.Id].Tags);
             Assert.Contains("GB 50045-95", byId[obsolete.Id].Tuijian);
             Assert.Equal(StandardName.SituBad, byId[replaced.Id].Tags.Split('/')[0]);
             Assert.Contains(StandardName.Standard_Latest + "-建筑抗震设计规范GB 50011-2010", byId[replaced.Id].Explain);

@@ -81,7 +81,7 @@ namespace StandardPecker.Tests.Word
                 Assert.Equal(new[] { "GB 50016-2014", "GB 50010-2010", "GB 50009-2012", "GB 50010-2002", "JGJ 16-2008", "GB 50045-95", "GB 50011-2001", "GB 50016-2014", "GB 50007-2011" },
                     rows.Select(x => x.Code).ToArray());
                 Assert.Equal("建筑设计防火规范", rows[0].Name);
-                Assert.StartsWith("绿色", rows[0].Tags);
+                Assert.StartsWith("标准检查/使用现行标准年号", rows[0].Tags);
                 Assert.StartsWith("红色", rows.Single(x => x.Code == "GB 50010-2002").Tags);
                 Assert.Contains("被GB 50010-2010代替", rows.Single(x => x.Code == "GB 50010-2002").Explain);
                 Assert.True(Varaint.GetCustomTaskPane("").Visible);
@@ -125,10 +125,11 @@ namespace StandardPecker.Tests.Word
                 var doc = Open();
                 var pane = Scan(new FormStart());
                 var all = Column(pane, 1);
+                string First(string tags) => tags.Split('/').First(x => x != "标准检查");
                 Button(pane, "红色").PerformClick();
-                Assert.Equal(all.Where(t => t.StartsWith("红色")), Column(pane, 1));
-                Call(pane, "RightClickHandel", Button(pane, "绿色"));
-                Assert.Equal(all.Where(t => t.StartsWith("红色") || t.StartsWith("绿色")), Column(pane, 1));
+                Assert.Equal(all.Where(t => First(t) == "红色"), Column(pane, 1));
+                Call(pane, "RightClickHandel", Button(pane, "橙色"));
+                Assert.Equal(all.Where(t => First(t) == "红色" || First(t) == "橙色"), Column(pane, 1));
                 Button(pane, "粉色").PerformClick();          // the "unverified" bucket: 未明确 (no code found by the server) ...
                 Assert.Equal(all.Where(t => t == "未明确" || t == "术语一致性" || t == "标准重复声明"), Column(pane, 1));
                 Call(pane, "RightClickHandel", Button(pane, "粉色"));

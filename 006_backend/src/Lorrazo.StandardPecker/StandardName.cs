@@ -6,12 +6,13 @@ namespace Lorrazo.StandardPecker.DataServices
 {
     /// <summary>
     /// 检查结论的标签。标签以“/”连接写入StandardInfo.Tags、LawInfo.Tags，
-    /// 第一个标签为结果列表按钮（红色、橙色、灰色、绿色、未核实）筛选和着色的依据。
+    /// 第一个标签为结果列表按钮（红色、橙色、灰色、绿色、未核实）筛选和着色的依据；
+    /// “标准检查”只表示引用与检索结果匹配，筛选时跳过。
     /// </summary>
     public static class StandardName
     {
         public const string StandardNow_1 = "绿色";
-        public const string SituGood = "绿色";
+        public const string SituGood = "标准检查";
         public const string SituGood_FullName = "绿色";
         public const string GoodOfCompare = "绿色";
         public const string SituBad = "红色";
