@@ -110,6 +110,7 @@ public partial class FrmResult
         button6.Text = "升级插件";
         button6.UseVisualStyleBackColor = false;
         button6.Visible = false;
+        button6.Click += button6_Click;
         label1.Anchor = AnchorStyles.Top | AnchorStyles.Right;
         label1.AutoSize = true;
         label1.Font = new Font("Microsoft YaHei UI", 7.8F, FontStyle.Regular, GraphicsUnit.Point, 134);
