@@ -12,7 +12,10 @@ using Lorrazo.StandardPecker.DataServices.Entity;
 
 namespace StandardPeckerWordAddIn
 {
-    public class FrmPrivateStart : StandardFormBase
+    /// <summary>
+    /// 标准检查对话框（开始检查）；企业标准检查为其子类FrmPrivateStart，DataCom与WordAnalyst按类型区分两种模式
+    /// </summary>
+    public class FormStart : StandardFormBase
     {
         private IContainer components;
         private Label LoadingMsgLabel;
@@ -28,7 +31,7 @@ namespace StandardPeckerWordAddIn
         private RadioButton rdbNow;
         private System.Windows.Forms.Timer timer1;
 
-        public FrmPrivateStart()
+        public FormStart()
         {
             InitializeComponent();
             timer1.Enabled = false;
@@ -89,7 +92,7 @@ namespace StandardPeckerWordAddIn
                 if (retVal)
                 {
                     var _data = dataService.GetResult(Lorrazo.StandardPecker.Common.SecurityUtil.MD5(Varaint.wdapp.ActiveDocument.FullName));
-                    var dcom = new DataCom(this, _data, fAnalysisData, true);
+                    var dcom = new DataCom(this, _data, fAnalysisData, this is FrmPrivateStart);
                     _queryItmsCount = _data.Count;
                     mThread_data = new Thread(dcom.AnalysisDataByAPI);
                     mThread_data.IsBackground = true;
@@ -381,5 +384,12 @@ namespace StandardPeckerWordAddIn
             ResumeLayout(false);
             PerformLayout();
         }
+    }
+
+    /// <summary>
+    /// 企业标准检查对话框
+    /// </summary>
+    public class FrmPrivateStart : FormStart
+    {
     }
 }
