@@ -26,6 +26,7 @@ namespace StandardPeckerGstarCAD2025.Program
             radioPreviousWeek = new System.Windows.Forms.RadioButton();
             radioClearHistory = new System.Windows.Forms.RadioButton();
             timerComplier = new System.Windows.Forms.Timer(components);
+            timerComplier.Tick += new System.EventHandler(Timer_Analysis_Tick);
             labelTip2 = new System.Windows.Forms.Label();
             labelTip1 = new System.Windows.Forms.Label();
             groupBoxTips = new System.Windows.Forms.GroupBox();

@@ -65,9 +65,9 @@ namespace StandardPeckerGstarCAD2025.Program
                 startButton.Text = "开始";
                 startButton.BackColor = Color.DodgerBlue;
 
-                if (_analystDocument != null)
+                if (_analystData != null)
                 {
-                    _analystDocument.Abort();
+                    _analystData.Abort();
                     return;
                 }
             }
