@@ -18,12 +18,7 @@ namespace GeometryHelpers
         /// The 4 corners of the entity's extents (DBText, MText, ...) in ring order from the lower left:
         /// [0] lower left, [1] lower right, [2] upper right, [3] upper left; [0] and [2] are opposite.
         /// </summary>
-        public static Point3d[] GetBoundingPoints(this Entity ent)
-        {
-            var ext = ent.GeometricExtents;
-            Point3d min = ext.MinPoint, max = ext.MaxPoint;
-            return new[] { min, new Point3d(max.X, min.Y, min.Z), max, new Point3d(min.X, max.Y, min.Z) };
-        }
+        public static Point3d[] GetBoundingPoints(this Entity ent) => ent.GeometricExtents.GetPoints();
 
         /// <summary>The same 4 corners of an extents (008 DocumentAnalyst).</summary>
         public static Point3d[] GetPoints(this Extents3d ext)
