@@ -85,6 +85,8 @@ namespace StandardPecker.Tests.AutoCad
             var ribbon = ComponentManager.Ribbon;
             ComponentManager.Ribbon = null;                  // AutoCAD builds its ribbon after loading plug-ins
             RibbonEx.isAdded = false;
+            var setPrefixes = typeof(Varaint).GetProperty("StartPreFix").GetSetMethod(true);
+            setPrefixes.Invoke(null, new object[] { null });
             try
             {
                 new Init().Initialize();
@@ -110,6 +112,7 @@ namespace StandardPecker.Tests.AutoCad
                 Assert.All(buttons, b => Assert.NotNull(b.CommandHandler));
                 CadApp.SetSystemVariable("PSTYLEPOLICY", 0);
                 Assert.Single(ComponentManager.Ribbon.Tabs);
+                PumpUntil(() => Varaint.StartPreFix != null);   // Init's background fetch ends before the next test sets the prefixes
             }
             finally
             {

@@ -128,6 +128,7 @@ namespace StandardPecker.Tests.Gstar2025
         [Fact]
         public void InitializeSetsUpPathsDatabaseSettingsAndWebClient()
         {
+            Varaint.StartPreFix = null;
             new StandardPeckerGstarCAD2025.Init().Initialize();
 
             Assert.Equal(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "PrinoVo"), LorrazoGlobal.AppDataPath);
@@ -135,6 +136,7 @@ namespace StandardPecker.Tests.Gstar2025
             Assert.Equal(LorrazoGlobal.AppSettings.ServerPath, WebApiClient.serverPath);
             Assert.Equal("GstarCAD", WebApiClient.ClientType);
             Assert.False(string.IsNullOrEmpty(Varaint.ClientId));
+            PumpUntil(() => Varaint.StartPreFix != null);   // Init's background fetch ends before the next test sets the prefixes
             ServerFixture.Start();
         }
 
