@@ -58,14 +58,23 @@ namespace StandardPecker.Tests.Word
 
         private static void Load()
         {
-            ServerFixture.Start();
+            // Startup reads the shipped settings: point them at the test's server, so that its background fetches
+            // get what the tests set below, whichever ends last
+            var settings = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "appsettings.json");
+            var shipped = File.ReadAllText(settings);
+            File.WriteAllText(settings, shipped.Replace("http://127.0.0.1:5080", ServerFixture.Start().TrimEnd('/')));
             App = new Interop.Application();
             Open();
-            AddIn = WordHost.Program.Start(typeof(ThisAddIn).Assembly, App);
-            // Startup read the shipped settings: point them at the test's server, then fetch what Startup fetches
+            try
+            {
+                AddIn = WordHost.Program.Start(typeof(ThisAddIn).Assembly, App);
+            }
+            finally
+            {
+                File.WriteAllText(settings, shipped);
+            }
             ServerFixture.Start();
             Wait(() => Varaint.StartPreFix != null, 10);
-            Thread.Sleep(300);
             Set(nameof(Varaint.StartPreFix), WebApiClient.GetStartPreFix());
             Set(nameof(Varaint.EnterpriseSettings), WebApiClient.GetEnterpriseSettings());
         }
