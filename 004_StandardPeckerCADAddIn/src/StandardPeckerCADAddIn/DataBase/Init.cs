@@ -106,7 +106,6 @@ namespace StandardPeckerCADAddIn
             try
             {
                 var dbDir = new DirectoryInfo(LorrazoGlobal.AppCurrentPath);
-                Directory.CreateDirectory(LorrazoGlobal.AppDataPath);
                 CreateDataBase();
                 DataProvider.InitDBOrm();
 

@@ -225,8 +225,9 @@ namespace StandardPeckerWordAddIn
                 var re = "";
                 var paraStart = uc.isArea ? Varaint.wdapp.Selection.Start : 0;
                 var paras = docText.Split('\r');
+                var file = SecurityUtil.MD5(Varaint.wdapp.ActiveDocument.FullName);
                 for (int p = 0; p < paras.Length; paraStart += paras[p].Length + 1, p++)
-                    re += MatchDataInParagraph(paras[p], p, SecurityUtil.MD5(Varaint.wdapp.ActiveDocument.FullName), paraStart);
+                    re += MatchDataInParagraph(paras[p], p, file, paraStart);
 
                 if (re.IsNotNullOrWhiteSpace())
                 {
