@@ -15,6 +15,7 @@ using StandardPecker.Tests.Server;
 using StandardPeckerCADAddIn;
 using StandardPeckerCADAddIn.Program;
 using Xunit;
+using static StandardPecker.Tests.FormsHelpers;
 using AcadApp = Autodesk.AutoCAD.ApplicationServices.Application;
 using CadApp = Autodesk.AutoCAD.ApplicationServices.Core.Application;
 using Varaint = StandardPeckerCADAddIn.Program.Varaint;
@@ -44,15 +45,6 @@ namespace StandardPecker.Tests.AutoCad
             typeof(Varaint).GetProperty("StartPreFix").GetSetMethod(true).Invoke(null, new object[] { WebApiClient.GetStartPreFix() });
             docId = SecurityUtil.MD5(CadApp.DocumentManager.Open(Sample).Name);
         }
-
-        private static void PumpUntil(Func<bool> done)
-        {
-            var end = DateTime.Now.AddSeconds(20);
-            while (!done() && DateTime.Now < end) Application.DoEvents();
-            Assert.True(done());
-        }
-
-        private static T Find<T>(Control form, string name) where T : Control => (T)form.Controls.Find(name, true).Single();
 
         private IList<StandardInfo> Analyse(frmStandardStart frm)
         {

@@ -11,6 +11,7 @@ using Lorrazo.StandardPecker.DataServices.Entity;
 using StandardPecker.Tests.Server;
 using StandardPeckerGstarCAD2025.Program;
 using Xunit;
+using static StandardPecker.Tests.FormsHelpers;
 using CadApp = Gssoft.Gscad.ApplicationServices.Core.Application;
 
 namespace StandardPecker.Tests.Gstar2025
@@ -35,14 +36,6 @@ namespace StandardPecker.Tests.Gstar2025
             Varaint.ClientId = "test-client";
             Varaint.StartPreFix = WebApiClient.GetStartPreFix();
             docId = SecurityUtil.MD5(CadApp.DocumentManager.Open(Sample).Name);
-        }
-
-        /// <summary>Pumps the UI messages until done() holds (the analyst and DataCom answer through BeginInvoke).</summary>
-        private static void PumpUntil(Func<bool> done)
-        {
-            var end = DateTime.Now.AddSeconds(20);
-            while (!done() && DateTime.Now < end) Application.DoEvents();
-            Assert.True(done());
         }
 
         private IList<StandardInfo> Analyse(frmStandardStart frm)
@@ -160,11 +153,6 @@ namespace StandardPecker.Tests.Gstar2025
             Assert.Equal("开始", Find<Button>(frm, "startButton").Text);
             Assert.Empty(service.GetResult(docId));
         }
-
-        private static T Find<T>(Control form, string name) where T : Control => (T)form.Controls.Find(name, true).Single();
-
-        private static void Raise(Control control, string method, EventArgs e) =>
-            control.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { e.GetType() }, null).Invoke(control, new object[] { e });
 
         [Fact]
         public void ResultGridListsFiltersHighlightsAndCleansUp()

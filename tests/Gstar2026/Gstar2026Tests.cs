@@ -13,6 +13,7 @@ using StandardPecker.Tests.Server;
 using StandardPeckerGstarCAD2026;
 using StandardPeckerGstarCAD2026.Program;
 using Xunit;
+using static StandardPecker.Tests.FormsHelpers;
 using CadApp = Gssoft.Gscad.ApplicationServices.Core.Application;
 
 namespace StandardPecker.Tests.Gstar2026
@@ -53,13 +54,6 @@ BLOCK 图签 300 10
 
         /// <summary>Varaint's setters are internal to the plug-in (Init fills them).</summary>
         private static void SetVaraint(string name, object value) => typeof(Varaint).GetProperty(name).SetValue(null, value);
-
-        private static void PumpUntil(Func<bool> done)
-        {
-            var end = DateTime.Now.AddSeconds(20);
-            while (!done() && DateTime.Now < end) { Application.DoEvents(); Thread.Sleep(5); }
-            Assert.True(done());
-        }
 
         private static T Field<T>(object form, string name) => (T)form.GetType().GetField(name, Private).GetValue(form);
 

@@ -12,6 +12,7 @@ using StandardPecker.Tests.Server;
 using StandardPeckerZWCADAddIn;
 using StandardPeckerZWCADAddIn.Program;
 using Xunit;
+using static StandardPecker.Tests.FormsHelpers;
 using ZwSoft.ZwCAD.DatabaseServices;
 using CadApp = ZwSoft.ZwCAD.ApplicationServices.Application;
 using CoreApp = ZwSoft.ZwCAD.ApplicationServices.Core.Application;
@@ -68,13 +69,6 @@ namespace StandardPecker.Tests.ZwCad
             typeof(Init).Assembly.GetTypes().SelectMany(t => t.GetMethods(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static))
                 .Single(m => m.GetCustomAttributes<ZwSoft.ZwCAD.Runtime.CommandMethodAttribute>().Any(a => a.GlobalName == name))
                 .Invoke(null, null);
-
-        private static void PumpUntil(Func<bool> done)
-        {
-            var end = DateTime.Now.AddSeconds(20);
-            while (!done() && DateTime.Now < end) Application.DoEvents();
-            Assert.True(done());
-        }
 
         private IList<StandardInfo> Analyse(frmStandardStart frm)
         {
@@ -261,11 +255,6 @@ namespace StandardPecker.Tests.ZwCad
                 ServerFixture.Start();
             }
         }
-
-        private static T Find<T>(Control form, string name) where T : Control => (T)form.Controls.Find(name, true).Single();
-
-        private static void Raise(Control control, string method, EventArgs e) =>
-            control.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { e.GetType() }, null).Invoke(control, new object[] { e });
 
         private static long[] Ids(DataGridView grid) => grid.Rows.Cast<DataGridViewRow>().Select(r => (long)r.Cells["Column3"].Value).OrderBy(x => x).ToArray();
 
