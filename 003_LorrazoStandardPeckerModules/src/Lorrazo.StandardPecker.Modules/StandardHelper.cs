@@ -16,7 +16,7 @@ namespace Lorrazo.StandardPecker.Modules
         /// <summary>
         /// 检查代码的有关正则
         /// </summary>
-        public static readonly String pattern_code_1 = @"[a-zA-Z][a-zA-Z0-9/]+[ *]+([\S ]{2,30}[a-zA-Z0-9]+[0-9]+)";
+        public static readonly String pattern_code_1 = @"[a-zA-Z][a-zA-Z0-9/]+[ *]+([0-9a-zA-Z/.\-—－ ]{2,30}[a-zA-Z0-9]+[0-9]+)";
 
         public static readonly String pattern_code_2= @"[a-zA-Z]{1,}[ ]{0,}[/]{0,}[a-zA-Z]{0,}[ ]{0,}[-:]+[ ]{0,}[0-9]+[ ]{0,}[ |—]{0,}[0-9]+[/]{0,}[a-zA-Z]{0,}[.]{0,}[ ]{0,}[\d]{0,}";
 
@@ -149,7 +149,7 @@ namespace Lorrazo.StandardPecker.Modules
 
         public static StandardStructResult GetStandardCodeAndName(string content, EnterpriseSettings enterpriseSettings = null, bool isFrmPrivateStart = false)
         {
-            if (content.IndexOf(@"：") > -1)
+            if (content.IndexOf(@"：") > -1 && content.IndexOf('《', content.IndexOf(@"：")) < 0)
             {
                 string name = "";
                 string code = "";
@@ -193,10 +193,11 @@ namespace Lorrazo.StandardPecker.Modules
             {
                 found = GetByRegex(content, pattern_code_1);
             }
+            var rest = found.IsNullOrWhiteSpace() ? "" : content.Replace(found, "");
             return new StandardStructResult
             {
                 Code = found.IsNullOrWhiteSpace() ? content : found,
-                Name = found.IsNullOrWhiteSpace() ? "" : content.Replace(found, "").Substring(Math.Max(0, content.Replace(found, "").LastIndexOf('《'))).Trim(' ', '《', '》', ':'),
+                Name = rest.Substring(Math.Max(0, rest.LastIndexOf('《'))).Trim(' ', '《', '》', ':'),
                 IsSuccess = true,
                 YearCode = GetByRegex(content, @"(?<=[\d: +：])-[0-9]{4}")
             };
