@@ -105,15 +105,16 @@ namespace StandardPecker.Tests.Word
         }
 
         [Fact]
-        public void EnterpriseCheckUsesTheEnterprisePatterns()
+        public void EnterpriseCheckKeepsTheEnterpriseCodeWithItsVerdict()
         {
             Ui(() =>
             {
-                Open();
-                Messages.Clear();
-                Scan(new FrmPrivateStart());     // checked at the enterprise endpoint (ServerPath + /api/standardcheck/private)
-                Assert.Empty(Messages);
-                Assert.True(Varaint.GetCustomTaskPane("").Visible);
+                Open("本工程执行下列标准：", "1. 《企业给水排水设计规定》Q/XYZ 456-2021", "2. 《建筑设计防火规范》GB 50016-2014", "3. 《混凝土结构设计规范》GB 50010-2002");
+                var pane = Scan(new FrmPrivateStart());     // the enterprise patterns find the enterprise code only
+                var row = Store.GetResult(DocId).Single();
+                Assert.Equal("Q/XYZ 456-2021", row.Code);
+                Assert.StartsWith("标准检查/使用现行标准年号", row.Tags);
+                Assert.Equal(new[] { row.Content }, Column(pane, 2));
             });
         }
 

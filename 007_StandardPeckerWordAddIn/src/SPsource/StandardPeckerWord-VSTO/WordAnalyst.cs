@@ -78,6 +78,11 @@ namespace StandardPeckerWordAddIn
             {
                 return false;
             }
+            // 企业标准检查：以企业前缀开头的标准号保留
+            if (uc is FrmPrivateStart && Varaint.EnterpriseSettings?.PreFixedData?.Any(x => std.Code.StartsWith(x)) == true)
+            {
+                return true;
+            }
             if (std.Code.Length > 2 && !Regex.IsMatch(std.Code.Substring(0, 2), "[a-zA-Z]{2}"))
             {
                 return false;
