@@ -67,6 +67,22 @@ namespace StandardPecker.Tests.WordForms
         }
 
         [Fact]
+        public void LawCheckOfOneParagraphGivesEachLawItsVerdictOnALineOfItsOwn()
+        {
+            Ui(() =>
+            {
+                string[] Verdicts(params string[] lines)
+                {
+                    Open(lines);
+                    new frmLawStart().AnalysisLaw();
+                    return new DataService().GetLawResult(SecurityUtil.MD5(App.ActiveDocument.FullName)).OrderBy(x => x.Name).Select(x => x.Name + " " + x.Tags).ToArray();
+                }
+                var laws = new[] { "《中华人民共和国消防法》", "《中华人民共和国建筑法》主席令第46号", "《城市房屋拆迁管理条例》国务院令第305号", "《建设工程质量管理条例》国务院令第714号" };
+                Assert.Equal(Verdicts(laws), Verdicts("依据" + string.Join("、", laws) + "。"));
+            });
+        }
+
+        [Fact]
         public void LawSearchListsTheMatchingLaws()
         {
             Ui(() =>

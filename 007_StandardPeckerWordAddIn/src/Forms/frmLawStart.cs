@@ -68,8 +68,9 @@ namespace StandardPeckerWordAddIn
             var text = doc.Range(0, doc.Content.End).Text;
             foreach (Match m in Regex.Matches(text, StandardHelper.pattern_law))
             {
-                // 法规名起至段末，如“中华人民共和国建筑法》主席令（第46号）（2019年修正）”
-                var content = text.Substring(m.Index).Split('\r', '\n')[0];
+                // 法规名起至段末或同段下一法规名前（去掉其间的顿号、书名号等），如“中华人民共和国建筑法》主席令（第46号）（2019年修正）”
+                var next = m.NextMatch();
+                var content = text.Substring(m.Index, (next.Success ? next.Index : text.Length) - m.Index).Split('\r', '\n')[0].TrimEnd('、', '，', '；', '及', '和', '《', ' ');
                 dataService.AddLaw(new LawInfo
                 {
                     Id = IdProvider.NextLong(),
