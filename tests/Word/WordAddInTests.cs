@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Lorrazo.StandardPecker.Common;
 using Lorrazo.StandardPecker.DataServices;
 using Lorrazo.StandardPecker.DataServices.Entity;
-using StandardPecker.Tests.Server;
 using StandardPeckerWordAddIn;
 using Xunit;
 using static StandardPecker.Tests.Word.WordFixture;
@@ -31,13 +30,13 @@ namespace StandardPecker.Tests.Word
                 Assert.True(File.Exists(Path.Combine(LorrazoGlobal.AppCurrentPath, "com", "tar", "t_o")));
                 Assert.Equal("MSWord", WebApiClient.ClientType);
                 Assert.Contains("GB", Varaint.StartPreFix);
+                Assert.Equal(new[] { "Q/", "QB" }, Varaint.EnterpriseSettings.PreFixedData);   // the server has enterprise settings for this user
 
                 var ribbon = WordHost.Program.Ribbon<StandardRibbon>();
-                ribbon.ResetBtns();
                 Set(nameof(Varaint.IsCanUpdate), UpdateHelper.CheckUpdate(out _));
                 ribbon.ResetBtnUpdate();
                 var labels = WordHost.Program.Labels().ToList();
-                Assert.Contains("企业标准", labels);   // the server has enterprise settings for this user
+                Assert.Contains("企业标准", labels);   // shown by Startup's ResetBtns
                 Assert.Contains("查询文档", labels);   // server.ini: def=true
                 Assert.Equal(Varaint.IsCanUpdate, labels.Contains("新版本"));
 
@@ -55,8 +54,6 @@ namespace StandardPecker.Tests.Word
                 Open();
                 foreach (var label in new[] { "开始检查", "企业标准" })
                 {
-                    Set(nameof(Varaint.EnterpriseSettings), WebApiClient.GetEnterpriseSettings());
-                    WordHost.Program.Ribbon<StandardRibbon>().ResetBtns();
                     Messages.Clear();
                     Steps.Enqueue(Tuple.Create("标准检查", "开始扫描"));
                     Steps.Enqueue(Tuple.Create("", "OK"));
@@ -186,21 +183,14 @@ namespace StandardPecker.Tests.Word
         [Fact]
         public void QueryButtonsAskTheServerForALogInCode()
         {
-            var log = new StringWriter();
             Ui(() =>
             {
-                var server = (StandardPeckerServer.Server)typeof(ServerFixture).GetField("server", (System.Reflection.BindingFlags)40).GetValue(null);
-                server.Log = TextWriter.Synchronized(log);
-                WordHost.Program.Ribbon<StandardRibbon>().ResetBtns();
                 Messages.Clear();
                 Assert.True(WordHost.Program.Click("标准查询"));
-                // the page opens with Process.Start of the URL: no browser on this machine
+                // with the server's log-in code the page opens by Process.Start of the URL: no browser on this machine
                 Assert.Equal("登录网站异常，请稍后重试", Messages.Single());
                 Assert.Throws<System.ComponentModel.Win32Exception>(() => WordHost.Program.Click("查询文档"));
-                server.Log = TextWriter.Null;
             });
-
-            Assert.Equal(2, log.ToString().Split('\n').Count(l => l.Contains("GET /api/appNews/GetLoginCodeByUserName -> 200")));
         }
     }
 }

@@ -74,9 +74,8 @@ namespace StandardPecker.Tests.Word
                 File.WriteAllText(settings, shipped);
             }
             ServerFixture.Start();
-            Wait(() => Varaint.StartPreFix != null, 10);
-            Set(nameof(Varaint.StartPreFix), WebApiClient.GetStartPreFix());
-            Set(nameof(Varaint.EnterpriseSettings), WebApiClient.GetEnterpriseSettings());
+            // Startup's background fetch (prefixes, enterprise settings) ends with ResetBtns showing 企业标准
+            Wait(() => WordHost.Program.Labels().Contains("企业标准"), 10);
         }
 
         public static void Set(string property, object value) => typeof(Varaint).GetProperty(property).SetValue(null, value);

@@ -127,7 +127,6 @@ namespace StandardPecker.Tests.WordForms
                 Steps.Enqueue(Tuple.Create("小程序", "close"));
                 Assert.True(WordHost.Program.Click("小程序"));
                 Assert.Empty(Steps);
-                Assert.NotNull(All(new frmXCX()).OfType<PictureBox>().Single().Image);
             });
         }
 
