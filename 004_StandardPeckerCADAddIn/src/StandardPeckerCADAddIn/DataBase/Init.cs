@@ -62,6 +62,8 @@ namespace StandardPeckerCADAddIn
                 {
                     MessageBox.Show("请出现问题，请重试");
                 }
+
+                LorrazoGlobal.LogInit("StandardPecker.log");
             }
             catch (Exception e)
             {
