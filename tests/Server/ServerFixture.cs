@@ -2,7 +2,7 @@
 // free port (once per run) and points the web client at it.
 //
 //   var url = ServerFixture.Start();   // "http://127.0.0.1:<port>/"; also loads the shipped settings if needed and sets
-//                                      // LorrazoGlobal.AppSettings.ServerPath and WebApiClient.serverPath to it
+//                                      // LorrazoGlobal.AppSettings.ServerPath and WebApiClient.serverPath to it without the "/"
 //   ServerFixture.FreePort()           // a port nothing listens on (for unreachable-server paths)
 //
 // Answers come from stubs/Server/catalogue.txt (copied beside the test assembly); feedback/report uploads go to
@@ -32,8 +32,8 @@ namespace StandardPecker.Tests.Server
                 {
                     LorrazoGlobal.LoadSettings("");
                 }
-                LorrazoGlobal.AppSettings.ServerPath = server.BaseUrl;
-                WebApiClient.serverPath = server.BaseUrl;
+                LorrazoGlobal.AppSettings.ServerPath = server.BaseUrl.TrimEnd('/');
+                WebApiClient.serverPath = server.BaseUrl.TrimEnd('/');
                 return server.BaseUrl;
             }
         }

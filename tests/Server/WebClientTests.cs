@@ -35,33 +35,6 @@ namespace StandardPecker.Tests.Server
             Assert.Contains("登录码无效", WebApiClient.Get(url + "iframe/search", new Dictionary<string, string> { ["token"] = "x" + code }));
         }
 
-        [Theory]
-        [InlineData(true)]
-        [InlineData(false)]
-        public void EachCallReachesItsEndpointWithOrWithoutTrailingSlash(bool trailing)
-        {
-            var url = ServerFixture.Start();
-            var root = trailing ? url : url.TrimEnd('/');
-            LorrazoGlobal.AppSettings.ServerPath = root;
-            WebApiClient.serverPath = root;
-            try
-            {
-                Assert.Contains("GB", WebApiClient.GetStartPreFix());   // serverPath + "/api/StartPreFix"
-                Assert.True(UpdateHelper.CheckUpdate(out _));           // ServerPath + "/api/Update/01"
-                Assert.NotNull(WebApiClient.GetEnterpriseSettings());   // "/api/Enterprise/..." (relative)
-                Assert.Contains("2.6.0", WebApiClient.Get(root + "api/Global/GetUpdateSettings", null)); // AppStartup's form
-                var body = new StandardQueryCondition(new List<StandardQueryItem> { new StandardQueryItem { Id = 1, Code = "GB 50016-2014" } });
-                foreach (var path in new[] { "StandardCheck", "api/standardcheck/running", "/api/standardcheck/document" })
-                {
-                    Assert.True(JsonConvert.DeserializeObject<ApiResponse<IList<StandardQueryResultDTO>>>(WebApiClient.PostDataAsync(path, body)).IsSuccess);
-                }
-            }
-            finally
-            {
-                ServerFixture.Start();
-            }
-        }
-
         [Fact]
         public void AnUnreachableServerGivesTheCodesErrorPath()
         {

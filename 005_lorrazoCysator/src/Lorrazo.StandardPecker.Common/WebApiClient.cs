@@ -61,17 +61,6 @@ namespace Lorrazo.StandardPecker.Common
             };
         }
 
-        /// <summary>
-        /// 服务器地址与接口路径之间恰好一个“/”（两者都可能带或不带）
-        /// </summary>
-        private static string JoinUrl(string url)
-        {
-            foreach (var root in new[] { serverPath, LorrazoGlobal.AppSettings?.ServerPath }.Where(x => x.IsNotNullOrWhiteSpace()).Select(x => x.TrimEnd('/')))
-                if (url.StartsWith(root))
-                    return root + "/" + url.Substring(root.Length).TrimStart('/');
-            return url.StartsWith("http://") || url.StartsWith("https://") ? url : serverPath?.TrimEnd('/') + "/" + url.TrimStart('/');
-        }
-
         public static string PostDataAsync(string url, object jsonOBJ)
         {
             string result = "";
@@ -94,7 +83,7 @@ namespace Lorrazo.StandardPecker.Common
             }
             else
             {
-                requestUrl = JoinUrl(url);
+                requestUrl = serverPath + "/" + url;
             }
             try
             {
@@ -152,7 +141,6 @@ namespace Lorrazo.StandardPecker.Common
                 {
                     url = LorrazoGlobal.AppSettings.ServerPath + url;
                 }
-                url = JoinUrl(url);
                 if (Token.IsNotNullOrWhiteSpace())
                 {
                     client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", Token);
