@@ -1,5 +1,5 @@
-// CAD helpers several plug-ins miss alike (compiled into each CAD plug-in): one text entity's matches and corners.
-// The plug-ins disagree on Type (DocType or int) and the source entity: each adds those in its own partial part.
+// 各CAD插件共用（编译进每个插件）：一个文字图元的匹配项与角点。
+// 文字类型（DocType或int）与源图元各插件不同，由各插件的partial部分补上。
 using System.Collections.Generic;
 #if GSTARCAD
 using Gssoft.Gscad.Geometry;
@@ -13,10 +13,10 @@ namespace CadCommon
 {
     public partial class BlockResult
     {
-        /// <summary>The references found in the text.</summary>
+        /// <summary>文字中找到的标准引用</summary>
         public IEnumerable<string> Keys { get; set; }
 
-        /// <summary>The text's 4 corners in world coordinates ([0] and [2] opposite).</summary>
+        /// <summary>文字的4个角点，世界坐标（[0]与[2]为对角）</summary>
         public List<Point2d> ptList1 { get; set; }
     }
 }

@@ -1,4 +1,4 @@
-// CAD helpers several plug-ins miss alike (compiled into each CAD plug-in): the 4 corners of a text entity.
+// 各CAD插件共用（编译进每个插件）：文字图元的4个角点。
 #if GSTARCAD
 using Gssoft.Gscad.DatabaseServices;
 using Gssoft.Gscad.Geometry;
@@ -15,12 +15,11 @@ namespace GeometryHelpers
     public static class EntityPoints
     {
         /// <summary>
-        /// The 4 corners of the entity's extents (DBText, MText, ...) in ring order from the lower left:
-        /// [0] lower left, [1] lower right, [2] upper right, [3] upper left; [0] and [2] are opposite.
+        /// 图元（DBText、MText等）范围的4个角点，依次为左下、右下、右上、左上；[0]与[2]为对角
         /// </summary>
         public static Point3d[] GetBoundingPoints(this Entity ent) => ent.GeometricExtents.GetPoints();
 
-        /// <summary>The same 4 corners of an extents (008 DocumentAnalyst).</summary>
+        /// <summary>范围的4个角点，顺序同上（008 DocumentAnalyst）</summary>
         public static Point3d[] GetPoints(this Extents3d ext)
         {
             Point3d min = ext.MinPoint, max = ext.MaxPoint;

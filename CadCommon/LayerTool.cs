@@ -1,5 +1,5 @@
-// CAD helpers several plug-ins miss alike (compiled into each CAD plug-in by <Compile Include="..\CadCommon\*.cs" />):
-// the temporary highlight layer and the rectangle drawn on it. Host namespaces picked by GSTARCAD / ZWCAD / (AutoCAD).
+// 各CAD插件共用（由<Compile Include="..\CadCommon\*.cs" />编译进每个插件）：临时标记图层及其上的矩形。
+// 宿主命名空间由GSTARCAD / ZWCAD /（AutoCAD）选定。
 using Lorrazo.StandardPecker.Common;
 #if GSTARCAD
 using Gssoft.Gscad.DatabaseServices;
@@ -14,7 +14,7 @@ using Autodesk.AutoCAD.Geometry;
 
 namespace ZalterioDll.Globle
 {
-    /// <summary>Result of a layer operation: statuts (sic, as the callers read it) and the layer's id.</summary>
+    /// <summary>图层操作结果：状态statuts（拼写同调用方）与图层id</summary>
     public class LayerResult
     {
         public OperationResult statuts;
@@ -23,7 +23,7 @@ namespace ZalterioDll.Globle
 
     public static class LayerTool
     {
-        /// <summary>Adds the layer (or finds it) and returns its id with Success.</summary>
+        /// <summary>添加（或找到）图层，返回其id与Success</summary>
         public static LayerResult AddLayer(Database db, string layerName)
         {
             var result = new LayerResult { statuts = OperationResult.Failure };
@@ -48,7 +48,7 @@ namespace ZalterioDll.Globle
             return result;
         }
 
-        /// <summary>Erases the entities of model space on the layer, then the layer; nothing when it is absent.</summary>
+        /// <summary>删除模型空间中该图层上的图元，再删除图层；图层不存在时不做任何事</summary>
         public static void EraseLayer(Database db, string layerName)
         {
             using (var tr = db.TransactionManager.StartTransaction())
@@ -80,10 +80,10 @@ namespace ZalterioDll.Globle
 
     public static class AddEntityTool
     {
-        /// <summary>Layer of the entities added next.</summary>
+        /// <summary>之后添加的图元所在图层</summary>
         public static string LayerName { get; set; }
 
-        /// <summary>Adds to model space a closed red rectangle with the diagonal p1-p2 on LayerName.</summary>
+        /// <summary>在模型空间的LayerName图层上添加对角线为p1-p2的红色闭合矩形</summary>
         public static ObjectId AddRectToModelSpace(Database db, Point2d p1, Point2d p2)
         {
             var pl = new Polyline();

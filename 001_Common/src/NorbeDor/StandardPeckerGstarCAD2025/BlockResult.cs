@@ -4,7 +4,7 @@ using Gssoft.Gscad.DatabaseServices;
 
 namespace CadCommon
 {
-    // GstarCAD 2025's part of the shared BlockResult (CadCommon/BlockResult.cs): the kind of text and its entity.
+    // GstarCAD 2025 的部分（共用部分见CadCommon/BlockResult.cs）：文字类型与其图元
     public partial class BlockResult
     {
         public StandardPeckerGstarCAD2025.Program.DocType Type { get; set; }

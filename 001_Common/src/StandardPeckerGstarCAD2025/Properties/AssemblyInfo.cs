@@ -1,4 +1,4 @@
 using System.Runtime.CompilerServices;
 
-// the tests set Varaint (internal setters) as Init does
+// 测试如Init一样设置Varaint（setter为internal）
 [assembly: InternalsVisibleTo("StandardPecker.Tests")]
