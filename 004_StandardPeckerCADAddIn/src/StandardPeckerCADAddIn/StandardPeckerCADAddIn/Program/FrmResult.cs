@@ -16,7 +16,7 @@ using Application = Autodesk.AutoCAD.ApplicationServices.Application;
 namespace StandardPeckerCADAddIn.Program
 {
     /// <summary>
-    /// 核查结果窗体（由 008 New_ZwCad FrmResult 移植到 AutoCAD）
+    /// 核查结果窗体
     /// </summary>
     public partial class FrmResult : Form
     {
