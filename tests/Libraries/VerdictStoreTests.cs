@@ -64,6 +64,10 @@ namespace StandardPecker.Tests.Libraries
         }
 
         [Fact]
+        public void CompareStrMarksOnlyTheDifferingCharacterAfterASpace() =>
+            Assert.Equal("GB'#317EEE'> </font>50009-201'#ff0000'>2</font>", "GB 50009-2012".CompareStr("GB 50009-2015", StrCompare2ColorTool.Codeiid));
+
+        [Fact]
         public void ReferenceMissingFromTheAnswerAndNameOnlyReference()
         {
             var missing = Add("某某规范", "GB 99999-2020");

@@ -98,6 +98,7 @@ namespace Lorrazo.StandardPecker.Common
                     if (str1[i] == ' ')
                     {
                         list.Add($"<font color='#317EEE'> </font>");
+                        if (index < str2.Length && str2[index] == ' ') index++;
                         continue;
                     }
                     if (index >= str2.Length)
