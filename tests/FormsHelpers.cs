@@ -1,9 +1,12 @@
-// Test helpers for the forms of every plug-in: pump the UI thread, find a control, raise a protected event handler.
+// Test helpers for the forms of every plug-in: pump the UI thread, find a control, raise a protected event handler,
+// the 推荐 column of a row checked under a wrong title.
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using Lorrazo.StandardPecker.DataServices.Entity;
 using Xunit;
 
 namespace StandardPecker.Tests
@@ -22,5 +25,20 @@ namespace StandardPecker.Tests
 
         public static void Raise(Control control, string method, EventArgs e) =>
             control.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { e.GetType() }, null).Invoke(control, new object[] { e });
+
+        /// <summary>Cites GB 50016-2014 under a wrong title, so its recommendation carries CompareStr's colour marks.</summary>
+        public static IList<StandardInfo> WithWrongTitle(IList<StandardInfo> rows)
+        {
+            rows.Single(x => x.Code == "GB 50016-2014").Name = "建筑设计防火标准";
+            return rows;
+        }
+
+        /// <summary>The 推荐 cell (column 3) of that row shows the plain title and code: no "'#colour'>c</font>" fragment.</summary>
+        public static void AssertRecommendationShownPlain(DataGridView grid)
+        {
+            var shown = grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[3]).Single(c => $"{c.Value}".Contains("'#ff0000'>")).FormattedValue.ToString();
+            Assert.StartsWith("建筑设计防火规范GB 50016-2014", shown);
+            Assert.DoesNotContain("'#", shown);
+        }
     }
 }

@@ -181,7 +181,7 @@ namespace StandardPecker.Tests.AutoCad
         {
             using var start = new frmStandardStart { startDate = new DateTime(2026, 1, 1) };
             _ = start.Handle;
-            var rows = Check(start, Analyse(start));
+            var rows = Check(start, WithWrongTitle(Analyse(start)));
             var db = HostApplicationServices.WorkingDatabase;
 
             var frm = new FrmResult();
@@ -189,6 +189,7 @@ namespace StandardPecker.Tests.AutoCad
             frm.Show();
             var grid = Find<DataGridView>(frm, "dataGridView1");
             Assert.Equal(rows.Count, grid.Rows.Count);
+            AssertRecommendationShownPlain(grid);
             Assert.Equal(Enumerable.Range(1, rows.Count), grid.Rows.Cast<DataGridViewRow>().Select(r => (int)r.Cells[0].Value));
             Assert.Equal("核查总数：" + rows.Count, Find<Label>(frm, "fileName").Text);
 

@@ -159,7 +159,7 @@ namespace StandardPecker.Tests.Gstar2025
         {
             using var start = new frmStandardStart { startDate = new DateTime(2026, 1, 1) };
             _ = start.Handle;
-            var rows = Check(start, Analyse(start));
+            var rows = Check(start, WithWrongTitle(Analyse(start)));
             var visible = rows.Count(x => x.Visable);
             var db = HostApplicationServices.WorkingDatabase;
 
@@ -168,6 +168,7 @@ namespace StandardPecker.Tests.Gstar2025
             frm.Show();
             var grid = Find<DataGridView>(frm, "dataGridView");
             Assert.Equal(visible, grid.Rows.Count);
+            AssertRecommendationShownPlain(grid);
             Assert.Equal(Enumerable.Range(1, visible), grid.Rows.Cast<DataGridViewRow>().Select(r => (int)r.Cells[0].Value));
             Assert.Equal("共" + rows.Count, Find<Label>(frm, "lblNum").Text);
 

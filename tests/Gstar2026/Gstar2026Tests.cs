@@ -190,7 +190,7 @@ BLOCK 图签 300 10
         public void ResultGridFiltersHighlightsShowsTextSortsAndCleansUp()
         {
             using var start = NewStart();
-            var rows = Check(start, Analyse(start));
+            var rows = Check(start, WithWrongTitle(Analyse(start)));
             var visible = rows.Count(x => x.Visable);
             var steel = rows.Single(x => x.Code == "GB 50017-2017");
             DataProvider.fsql.Update<StandardInfo>().Set(x => x.Tags, "钢结构/" + steel.Tags).Where(x => x.Id == steel.Id).ExecuteAffrows();
@@ -201,6 +201,7 @@ BLOCK 图签 300 10
             frm.Show();
             var grid = Field<DataGridView>(frm, "tbl");
             Assert.Equal(visible, grid.Rows.Count);
+            AssertRecommendationShownPlain(grid);
             Assert.Equal("未验证内容：" + rows.Count, Field<Label>(frm, "zDy").Text);
 
             // a left click keeps the rows whose first tag is the button's; a right click on the chosen button clears it

@@ -264,7 +264,7 @@ namespace StandardPecker.Tests.ZwCad
             Load();
             using var start = new frmStandardStart { startDate = new DateTime(2026, 1, 1) };
             _ = start.Handle;
-            Assert.True(Check(start, Analyse(start)).ok);
+            Assert.True(Check(start, WithWrongTitle(Analyse(start))).ok);
             var rows = service.GetResult(docId).OrderBy(x => x.Code).ToList();
             var tags = new[] { "国标/绿色", "行标", "其他", "CIGRE/IEC", "未知" };
             for (var i = 0; i < tags.Length; i++)
@@ -279,6 +279,7 @@ namespace StandardPecker.Tests.ZwCad
             frm.Show();
             var grid = Find<DataGridView>(frm, "dataGridView1");
             Assert.Equal(5, grid.Rows.Count);
+            AssertRecommendationShownPlain(grid);
             Assert.Equal(new[] { 1, 2, 3, 4, 5 }, grid.Rows.Cast<DataGridViewRow>().Select(r => (int)r.Cells[0].Value));
             Assert.Equal("核查总数：5", Find<Label>(frm, "fileName").Text);
             Assert.Equal("国家标准 1", Find<Button>(frm, "btnTags1").Text);

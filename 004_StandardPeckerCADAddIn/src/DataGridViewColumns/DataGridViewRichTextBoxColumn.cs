@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using Lorrazo.StandardPecker.Common;
 
 namespace StandardPeckerCADAddIn.DataGridViewColumns
 {

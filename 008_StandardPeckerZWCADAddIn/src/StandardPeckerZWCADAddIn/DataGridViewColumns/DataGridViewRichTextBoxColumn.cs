@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using StandardPeckerCADAddIn.DataGridViewColumns;
+using Lorrazo.StandardPecker.Common;
 
 namespace StandardPeckerZWCADAddIn.DataGridViewColumns
 {
