@@ -11,9 +11,9 @@ using System.Xml.Linq;
 
 namespace Autodesk.AutoCAD.Customization
 {
-    public enum ToolbarOrient { floating, top, bottom, left, right }
+    public enum ToolbarOrient { floating }
 
-    public enum ToolbarVisible { show, hide }
+    public enum ToolbarVisible { show }
 
     public class CustomizationSection
     {

@@ -1,5 +1,5 @@
 // Stand-in for AutoCAD's ribbon (AdWindows.dll, Autodesk.Windows): the ribbon of the application with its tabs,
-// panels and buttons; a tab added is listed on the console, a button's click runs its CommandHandler.
+// panels and buttons; a tab added is listed on the console.
 #if AUTOCAD
 using System;
 using System.Collections.ObjectModel;
@@ -59,8 +59,6 @@ namespace Autodesk.Windows
     {
         public object CommandParameter { get; set; }
         public ICommand CommandHandler { get; set; }
-        /// <summary>What a click does.</summary>
-        public void Click() => CommandHandler?.Execute(this);
     }
 }
 #endif

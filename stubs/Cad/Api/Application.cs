@@ -1,10 +1,9 @@
 // Stand-in for the GstarCAD/AutoCAD/ZWCAD managed API (ApplicationServices namespace): the application, documents,
-// document lock, system variables; dialogs show as real WinForms windows.
+// document lock, system variables.
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
-using System.Windows.Forms;
 #if GSTARCAD
 namespace Gssoft.Gscad.ApplicationServices;
 #elif ZWCAD
@@ -18,8 +17,7 @@ public delegate void SystemVariableChangedEventHandler(object sender, SystemVari
 public class SystemVariableChangedEventArgs : EventArgs
 {
     public string Name { get; }
-    public bool Changed { get; }
-    public SystemVariableChangedEventArgs(string name, bool changed) { Name = name; Changed = changed; }
+    public SystemVariableChangedEventArgs(string name) { Name = name; }
 }
 
 /// <summary>The application object of the acmgd-style assembly; it forwards to Core.Application.</summary>
@@ -33,20 +31,14 @@ public static partial class Application
     }
     public static object GetSystemVariable(string name) => CoreApp.GetSystemVariable(name);
     public static void SetSystemVariable(string name, object value) => CoreApp.SetSystemVariable(name, value);
-    public static DialogResult ShowModalDialog(Form form) => form.ShowDialog();
-    public static DialogResult ShowModalDialog(IWin32Window owner, Form form) => form.ShowDialog(owner);
-    public static void ShowModelessDialog(Form form) => form.Show();
-    public static void ShowModelessDialog(IWin32Window owner, Form form) => form.Show(owner);
 }
 
 public class DocumentCollection : IEnumerable
 {
     private readonly List<Document> documents = new List<Document>();
     public Document MdiActiveDocument { get; set; }
-    public int Count => documents.Count;
     /// <summary>Opens a drawing file (plain text, see Host/DrawingFile.cs) and makes it the active document.</summary>
-    public Document Open(string fileName) => Open(fileName, true);
-    public Document Open(string fileName, bool forReadOnly)
+    public Document Open(string fileName)
     {
         var doc = new Document(DrawingFile.Load(fileName));
         documents.Add(doc);

@@ -23,6 +23,6 @@ public static partial class Application
     public static void SetSystemVariable(string name, object value)
     {
         sysvars[name] = value;
-        SystemVariableChanged?.Invoke(null, new SystemVariableChangedEventArgs(name, true));
+        SystemVariableChanged?.Invoke(null, new SystemVariableChangedEventArgs(name));
     }
 }

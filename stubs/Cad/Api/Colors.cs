@@ -1,4 +1,4 @@
-// Stand-in for the GstarCAD/AutoCAD/ZWCAD managed API (Colors namespace): an ACI colour.
+// Stand-in for the GstarCAD/AutoCAD/ZWCAD managed API (Colors namespace): the namespace the ZWCAD plug-in imports.
 #if GSTARCAD
 namespace Gssoft.Gscad.Colors;
 #elif ZWCAD
@@ -7,10 +7,4 @@ namespace ZwSoft.ZwCAD.Colors;
 namespace Autodesk.AutoCAD.Colors;
 #endif
 
-public enum ColorMethod { ByLayer = 192, ByBlock = 193, ByAci = 195 }
-
-public class Color
-{
-    public short ColorIndex { get; private set; }
-    public static Color FromColorIndex(ColorMethod method, short index) => new Color { ColorIndex = index };
-}
+public class Color { }

@@ -12,7 +12,7 @@ namespace ZwSoft.ZwCAD.DatabaseServices;
 namespace Autodesk.AutoCAD.DatabaseServices;
 #endif
 
-public enum OpenMode { ForRead = 0, ForWrite = 1, ForNotify = 2 }
+public enum OpenMode { ForRead = 0, ForWrite = 1 }
 
 public struct ObjectId : IEquatable<ObjectId>
 {
@@ -20,12 +20,8 @@ public struct ObjectId : IEquatable<ObjectId>
     internal ObjectId(DBObject obj) { Obj = obj; }
     public static ObjectId Null => default;
     public bool IsNull => Obj == null;
-    public bool IsValid => Obj != null;
-    public bool IsErased => Obj != null && Obj.IsErased;
-    public Database Database => Obj?.Database;
-    public RXClass ObjectClass => Obj == null ? null : new RXClass(Obj.GetType().Name, Obj.DxfName);
+    public RXClass ObjectClass => Obj == null ? null : new RXClass(Obj.DxfName);
     public DBObject GetObject(OpenMode mode) => GetObject(mode, false, false);
-    public DBObject GetObject(OpenMode mode, bool openErased) => GetObject(mode, openErased, false);
     public DBObject GetObject(OpenMode mode, bool openErased, bool forceOpenOnLockedLayer)
     {
         if (Obj == null) throw new CadException(ErrorStatus.InvalidInput);
@@ -42,7 +38,6 @@ public struct ObjectId : IEquatable<ObjectId>
 
 public class ObjectIdCollection : List<ObjectId>
 {
-    public ObjectIdCollection() { }
     public ObjectIdCollection(ObjectId[] ids) : base(ids) { }
 }
 
@@ -52,13 +47,9 @@ public abstract class DBObject : IDisposable
     internal virtual string DxfName => GetType().Name.ToUpperInvariant();
     public Database Database { get; internal set; }
     public ObjectId ObjectId => Database == null ? ObjectId.Null : new ObjectId(this);
-    public ObjectId OwnerId { get; internal set; }
     public bool IsErased { get; private set; }
-    public bool IsNewObject => Database == null;
     public void UpgradeOpen() { }
-    public void DowngradeOpen() { }
-    public void Erase() => Erase(true);
-    public void Erase(bool erasing) { IsErased = erasing; }
+    public void Erase() { IsErased = true; }
     public void Dispose() { }
 }
 
@@ -78,9 +69,6 @@ public struct Extents3d
         yield return MinPoint; yield return new Point3d(MaxPoint.X, MinPoint.Y, MinPoint.Z);
         yield return MaxPoint; yield return new Point3d(MinPoint.X, MaxPoint.Y, MaxPoint.Z);
     }
-    public void AddPoint(Point3d p) => this = Of(new[] { MinPoint, MaxPoint, p });
-    public void AddExtents(Extents3d e) => this = Of(new[] { MinPoint, MaxPoint, e.MinPoint, e.MaxPoint });
-    public void TransformBy(Matrix3d m) => this = Of(Corners().Select(p => p.TransformBy(m)));
     public override string ToString() => "(" + MinPoint + "," + MaxPoint + ")";
 }
 
@@ -88,7 +76,6 @@ public abstract class Entity : DBObject
 {
     public string Layer { get; set; } = "0";
     public int ColorIndex { get; set; } = 256;
-    public bool Visible { get; set; } = true;
     public abstract Extents3d GeometricExtents { get; }
 }
 
@@ -148,7 +135,6 @@ public class Polyline : Entity
     public bool Closed { get; set; }
     public int NumberOfVertices => vertices.Count;
     public void AddVertexAt(int index, Point2d pt, double bulge, double startWidth, double endWidth) => vertices.Insert(index, pt);
-    public Point2d GetPoint2dAt(int index) => vertices[index];
     public override Extents3d GeometricExtents => Extents3d.Of(vertices.Select(v => new Point3d(v.X, v.Y, 0)));
 }
 
@@ -160,7 +146,6 @@ public class BlockReference : Entity
     public ObjectId BlockTableRecord { get; set; }
     public double Rotation { get; set; }
     public Scale3d ScaleFactors { get; set; } = new Scale3d(1);
-    public string Name => (BlockTableRecord.Obj as BlockTableRecord)?.Name;
     public Matrix3d BlockTransform =>
         Matrix3d.Displacement(Position - Point3d.Origin) * Matrix3d.Rotation(Rotation, Vector3d.ZAxis, Point3d.Origin) * Matrix3d.Scaling(ScaleFactors.X == 0 ? 1 : ScaleFactors.X, Point3d.Origin);
     public override Extents3d GeometricExtents
@@ -185,12 +170,11 @@ public abstract class SymbolTable : DBObject, IEnumerable
     internal readonly List<SymbolTableRecord> Records = new List<SymbolTableRecord>();
     private SymbolTableRecord Find(string name) => Records.FirstOrDefault(r => !r.IsErased && string.Equals(r.Name, name, StringComparison.OrdinalIgnoreCase));
     public bool Has(string name) => Find(name) != null;
-    public bool Has(ObjectId id) => id.Obj is SymbolTableRecord r && !r.IsErased && Records.Contains(r);
     public ObjectId this[string name] => Find(name)?.ObjectId ?? throw new CadException(ErrorStatus.KeyNotFound);
     public ObjectId Add(SymbolTableRecord record)
     {
         if (Has(record.Name)) throw new CadException(ErrorStatus.DuplicateRecordName);
-        Database.AddObject(record, ObjectId);
+        Database.AddObject(record);
         Records.Add(record);
         return record.ObjectId;
     }
@@ -201,24 +185,16 @@ public class BlockTable : SymbolTable { }
 
 public class LayerTable : SymbolTable { }
 
-public class LayerTableRecord : SymbolTableRecord
-{
-    public Color Color { get; set; } = Color.FromColorIndex(ColorMethod.ByAci, 7);
-    public bool IsOff { get; set; }
-    public bool IsLocked { get; set; }
-}
+public class LayerTableRecord : SymbolTableRecord { }
 
 public class BlockTableRecord : SymbolTableRecord, IEnumerable
 {
     public static readonly string ModelSpace = "*Model_Space";
-    public static readonly string PaperSpace = "*Paper_Space";
     private readonly List<Entity> entities = new List<Entity>();
-    public Point3d Origin { get; set; }
-    public bool IsLayout => Name != null && Name.StartsWith("*", StringComparison.Ordinal);
     internal IEnumerable<Entity> Entities() => entities.Where(e => !e.IsErased);
     public ObjectId AppendEntity(Entity ent)
     {
-        Database.AddObject(ent, ObjectId);
+        Database.AddObject(ent);
         entities.Add(ent);
         return ent.ObjectId;
     }
@@ -238,18 +214,17 @@ public class ViewTableRecord : SymbolTableRecord
 public class Database : IDisposable
 {
     internal readonly List<DBObject> Objects = new List<DBObject>();
-    public Database() : this(true, true) { }
     public Database(bool buildDefaultDrawing, bool noDocument)
     {
         TransactionManager = new TransactionManager();
-        var bt = new BlockTable(); BlockTableId = AddObject(bt, ObjectId.Null);
-        var lt = new LayerTable(); LayerTableId = AddObject(lt, ObjectId.Null);
+        var bt = new BlockTable(); BlockTableId = AddObject(bt);
+        var lt = new LayerTable(); LayerTableId = AddObject(lt);
         CurrentSpaceId = bt.Add(new BlockTableRecord { Name = BlockTableRecord.ModelSpace });
         Clayer = lt.Add(new LayerTableRecord { Name = "0" });
     }
-    internal ObjectId AddObject(DBObject obj, ObjectId owner)
+    internal ObjectId AddObject(DBObject obj)
     {
-        obj.Database = this; obj.OwnerId = owner; obj.Handle = Objects.Count + 1;
+        obj.Database = this; obj.Handle = Objects.Count + 1;
         Objects.Add(obj);
         return obj.ObjectId;
     }
@@ -264,24 +239,18 @@ public class Database : IDisposable
 
 public class TransactionManager
 {
-    private readonly Stack<Transaction> open = new Stack<Transaction>();
-    public Transaction TopTransaction => open.Count > 0 ? open.Peek() : null;
-    public int NumberOfActiveTransactions => open.Count;
-    public Transaction StartTransaction() { var t = new Transaction(this); open.Push(t); return t; }
-    internal void End(Transaction t) { if (open.Count > 0 && open.Peek() == t) open.Pop(); }
+    public Transaction StartTransaction() => new Transaction();
 }
 
 public class Transaction : IDisposable
 {
-    private readonly TransactionManager manager;
-    internal Transaction(TransactionManager manager) { this.manager = manager; }
+    internal Transaction() { }
     public DBObject GetObject(ObjectId id, OpenMode mode) => id.GetObject(mode, false, false);
-    public DBObject GetObject(ObjectId id, OpenMode mode, bool openErased) => id.GetObject(mode, openErased, false);
     public DBObject GetObject(ObjectId id, OpenMode mode, bool openErased, bool forceOpenOnLockedLayer) => id.GetObject(mode, openErased, forceOpenOnLockedLayer);
     public void AddNewlyCreatedDBObject(DBObject obj, bool add) { }
-    public void Commit() => manager.End(this);
-    public void Abort() => manager.End(this);
-    public void Dispose() => manager.End(this);
+    public void Commit() { }
+    public void Abort() { }
+    public void Dispose() { }
 }
 
 public class HostApplicationServices
@@ -297,7 +266,7 @@ public class HostApplicationServices
 #endif
 }
 
-public enum DxfCode { Operator = -4, Start = 0, Text = 1, LayerName = 8 }
+public enum DxfCode { Operator = -4, Start = 0 }
 
 public struct TypedValue
 {
@@ -306,12 +275,8 @@ public struct TypedValue
     public TypedValue(int typeCode, object value) { TypeCode = (short)typeCode; Value = value; }
 }
 
-/// <summary>AutoCAD's ADS entity name (two pointer-size ints).</summary>
-public struct AdsName
-{
-    public IntPtr name1;
-    public IntPtr name2;
-}
+/// <summary>AutoCAD's ADS entity name (only handed to native calls, which never run here).</summary>
+public struct AdsName { }
 
 public class ResultBuffer : IDisposable, IEnumerable
 {

@@ -11,20 +11,16 @@ namespace ZwSoft.ZwCAD.EditorInput;
 namespace Autodesk.AutoCAD.EditorInput;
 #endif
 
-public enum PromptStatus { OK = 5100, Error = -5001, Cancel = -5002 }
-
 public class SelectionSet
 {
     private readonly ObjectId[] ids;
     internal SelectionSet(ObjectId[] ids) { this.ids = ids; }
-    public int Count => ids.Length;
     public ObjectId[] GetObjectIds() => (ObjectId[])ids.Clone();
 }
 
 public class PromptSelectionResult
 {
     internal PromptSelectionResult(ObjectId[] ids) { Value = ids.Length > 0 ? new SelectionSet(ids) : null; }
-    public PromptStatus Status => Value != null ? PromptStatus.OK : PromptStatus.Error;
     public SelectionSet Value { get; }
 }
 
@@ -67,5 +63,4 @@ public class Editor
     }
     public void Regen() { }
     public void WriteMessage(string message) => Console.Write(message);
-    public void WriteMessage(string format, params object[] args) => Console.Write(format, args);
 }

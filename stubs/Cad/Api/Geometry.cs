@@ -13,7 +13,6 @@ public struct Point2d
     public double X { get; }
     public double Y { get; }
     public Point2d(double x, double y) { X = x; Y = y; }
-    public static Point2d Origin => new Point2d(0, 0);
     public double DistanceTo(Point2d p) => Math.Sqrt((p.X - X) * (p.X - X) + (p.Y - Y) * (p.Y - Y));
     public override string ToString() => $"({X},{Y})";
 }
@@ -36,7 +35,6 @@ public struct Point3d
     public static Point3d Origin => new Point3d(0, 0, 0);
     public Point3d TransformBy(Matrix3d m) => m.Apply(this);
     public double DistanceTo(Point3d p) => Math.Sqrt((p.X - X) * (p.X - X) + (p.Y - Y) * (p.Y - Y) + (p.Z - Z) * (p.Z - Z));
-    public static Point3d operator +(Point3d p, Vector3d v) => new Point3d(p.X + v.X, p.Y + v.Y, p.Z + v.Z);
     public static Vector3d operator -(Point3d a, Point3d b) => new Vector3d(a.X - b.X, a.Y - b.Y, a.Z - b.Z);
     public override string ToString() => $"({X},{Y},{Z})";
 }
@@ -44,10 +42,7 @@ public struct Point3d
 public struct Scale3d
 {
     public double X { get; }
-    public double Y { get; }
-    public double Z { get; }
-    public Scale3d(double s) : this(s, s, s) { }
-    public Scale3d(double x, double y, double z) { X = x; Y = y; Z = z; }
+    public Scale3d(double s) { X = s; }
 }
 
 /// <summary>Affine transform: 3x3 part a, translation t (rotation about Z, scaling, displacement).</summary>
@@ -89,6 +84,4 @@ public struct Matrix3d
         o.tx = t.X; o.ty = t.Y; o.tz = t.Z;
         return o;
     }
-    public Matrix3d PostMultiplyBy(Matrix3d right) => this * right;
-    public Matrix3d PreMultiplyBy(Matrix3d left) => left * this;
 }

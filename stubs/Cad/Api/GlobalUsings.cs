@@ -1,7 +1,6 @@
 // Stand-in for the GstarCAD/AutoCAD/ZWCAD managed API: the host namespaces every stand-in file sees, picked by the host define.
 #if GSTARCAD
 global using Gssoft.Gscad.ApplicationServices;
-global using Gssoft.Gscad.Colors;
 global using Gssoft.Gscad.DatabaseServices;
 global using Gssoft.Gscad.EditorInput;
 global using Gssoft.Gscad.Geometry;
@@ -10,7 +9,6 @@ global using CoreApp = Gssoft.Gscad.ApplicationServices.Core.Application;
 global using CadException = Gssoft.Gscad.Runtime.Exception;
 #elif ZWCAD
 global using ZwSoft.ZwCAD.ApplicationServices;
-global using ZwSoft.ZwCAD.Colors;
 global using ZwSoft.ZwCAD.DatabaseServices;
 global using ZwSoft.ZwCAD.EditorInput;
 global using ZwSoft.ZwCAD.Geometry;
@@ -19,7 +17,6 @@ global using CoreApp = ZwSoft.ZwCAD.ApplicationServices.Core.Application;
 global using CadException = ZwSoft.ZwCAD.Runtime.Exception;
 #else
 global using Autodesk.AutoCAD.ApplicationServices;
-global using Autodesk.AutoCAD.Colors;
 global using Autodesk.AutoCAD.DatabaseServices;
 global using Autodesk.AutoCAD.EditorInput;
 global using Autodesk.AutoCAD.Geometry;

@@ -7,9 +7,4 @@ namespace ZwSoft.ZwCAD.Windows;
 namespace Autodesk.AutoCAD.Windows;
 #endif
 
-public class PaletteSet
-{
-    public string Name { get; }
-    public bool Visible { get; set; }
-    public PaletteSet(string name) { Name = name; }
-}
+public class PaletteSet { }

@@ -10,7 +10,6 @@ public static class Env
 {
     public static Document Document => CoreApp.DocumentManager.MdiActiveDocument;
     public static Editor Editor => Document?.Editor;
-    public static Database Database => Document?.Database;
 }
 
 public class DBTrans : IDisposable
@@ -23,26 +22,19 @@ public class DBTrans : IDisposable
     {
         Document = doc ?? Env.Document;
         Database = Document?.Database ?? HostApplicationServices.WorkingDatabase;
-        Editor = Document?.Editor;
         this.commit = commit;
         if (docLock) this.docLock = Document?.LockDocument();
         Transaction = Database.TransactionManager.StartTransaction();
         BlockTable = new SymbolTable<BlockTable, BlockTableRecord>(this, Database.BlockTableId);
-        LayerTable = new SymbolTable<LayerTable, LayerTableRecord>(this, Database.LayerTableId);
         open.Push(this);
     }
     public Document Document { get; }
     public Database Database { get; }
-    public Editor Editor { get; }
     public Transaction Transaction { get; }
     public SymbolTable<BlockTable, BlockTableRecord> BlockTable { get; }
-    public SymbolTable<LayerTable, LayerTableRecord> LayerTable { get; }
     public BlockTableRecord CurrentSpace => (BlockTableRecord)GetObject(Database.CurrentSpaceId);
-    public BlockTableRecord ModelSpace => CurrentSpace;
     public DBObject GetObject(ObjectId id, OpenMode mode = OpenMode.ForRead, bool openErased = false, bool openLockedLayer = false) =>
         Transaction.GetObject(id, mode, openErased, openLockedLayer);
-    public T GetObject<T>(ObjectId id, OpenMode mode = OpenMode.ForRead, bool openErased = false, bool openLockedLayer = false) where T : DBObject =>
-        GetObject(id, mode, openErased, openLockedLayer) as T;
     public void Dispose()
     {
         if (commit) Transaction.Commit(); else Transaction.Abort();
@@ -57,9 +49,7 @@ public class SymbolTable<TTable, TRecord> where TTable : DbSymbolTable where TRe
     internal SymbolTable(DBTrans tr, ObjectId tableId) { this.tr = tr; CurrentSymbolTable = (TTable)tr.GetObject(tableId); }
     public TTable CurrentSymbolTable { get; }
     public bool Has(string key) => CurrentSymbolTable.Has(key);
-    public bool Has(ObjectId id) => CurrentSymbolTable.Has(id);
     public ObjectId this[string key] => Has(key) ? CurrentSymbolTable[key] : ObjectId.Null;
-    public ObjectId Add(TRecord record) => CurrentSymbolTable.Add(record);
     public ObjectId Add(string name, Action<TRecord> action = null)
     {
         var id = this[name];
@@ -73,7 +63,6 @@ public class SymbolTable<TTable, TRecord> where TTable : DbSymbolTable where TRe
     public void Change(ObjectId id, Action<TRecord> action) => action((TRecord)tr.GetObject(id, OpenMode.ForWrite));
     public void Remove(string name) { var id = this[name]; if (!id.IsNull) Remove(id); }
     public void Remove(ObjectId id) => tr.GetObject(id, OpenMode.ForWrite).Erase();
-    public TRecord GetRecord(ObjectId id, OpenMode mode = OpenMode.ForRead) => tr.GetObject(id, mode) as TRecord;
 }
 
 public static class ObjectIdEx
@@ -116,7 +105,6 @@ public static class BlockReferenceEx
 public static class GeometryEx
 {
     public static Point2d Point2d(this Point3d pt) => new Point2d(pt.X, pt.Y);
-    public static Point3d Point3d(this Point2d pt, double z = 0) => new Point3d(pt.X, pt.Y, z);
     public static Point3d Z20(this Point3d pt) => new Point3d(pt.X, pt.Y, 0);
     public static Point2d GetMidPointTo(this Point2d a, Point2d b) => new Point2d((a.X + b.X) / 2, (a.Y + b.Y) / 2);
 }
