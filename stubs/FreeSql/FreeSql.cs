@@ -16,10 +16,6 @@ namespace FreeSql
 {
     public enum DataType
     {
-        MySql,
-        SqlServer,
-        PostgreSQL,
-        Oracle,
         Sqlite,
     }
 

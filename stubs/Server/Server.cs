@@ -23,7 +23,7 @@ namespace StandardPeckerServer
         public T Json<T>() => JsonConvert.DeserializeObject<T>(Body ?? "");
     }
 
-    public class Server : IDisposable
+    public class Server
     {
         readonly HttpListener listener = new HttpListener();
         readonly Catalogue catalogue;
@@ -86,8 +86,6 @@ namespace StandardPeckerServer
                 }
             }) { IsBackground = true }.Start();
         }
-
-        public void Dispose() => listener.Close();
 
         void Handle(HttpListenerContext context)
         {

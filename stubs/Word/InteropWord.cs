@@ -11,9 +11,9 @@ namespace Microsoft.Office.Interop.Word
 {
     public enum WdInformation { wdWithInTable = 12 }
     public enum WdReplace { wdReplaceNone = 0, wdReplaceOne = 1, wdReplaceAll = 2 }
-    public enum WdFindWrap { wdFindStop = 0, wdFindContinue = 1, wdFindAsk = 2 }
-    public enum WdUnits { wdCharacter = 1, wdWord = 2, wdLine = 5, wdStory = 6 }
-    public enum WdColorIndex { wdNoHighlight = 0, wdYellow = 7, wdPink = 5 }
+    public enum WdFindWrap { wdFindStop = 0, wdFindContinue = 1 }
+    public enum WdUnits { wdStory = 6 }
+    public enum WdColorIndex { wdPink = 5 }
 
     public class Application
     {
@@ -65,7 +65,6 @@ namespace Microsoft.Office.Interop.Word
         private readonly Application app;
         private readonly List<WeakReference<Range>> live = new List<WeakReference<Range>>();
         internal string Text;
-        internal readonly List<Tuple<int, int, WdColorIndex>> Highlights = new List<Tuple<int, int, WdColorIndex>>();
         internal Window Window { get; }
         internal Selection Selection { get; }
 
@@ -162,11 +161,7 @@ namespace Microsoft.Office.Interop.Word
             set { doc.Edit(Start, End, value ?? "", this); End = Start + (value ?? "").Length; }
         }
 
-        public WdColorIndex HighlightColorIndex
-        {
-            get { return doc.Highlights.LastOrDefault(h => h.Item1 == Start && h.Item2 == End)?.Item3 ?? WdColorIndex.wdNoHighlight; }
-            set { doc.Highlights.Add(Tuple.Create(Start, End, value)); }
-        }
+        public WdColorIndex HighlightColorIndex { get; set; }
 
         public void Select()
         {
@@ -206,7 +201,6 @@ namespace Microsoft.Office.Interop.Word
     {
         private readonly List<Paragraph> items;
         internal Paragraphs(List<Paragraph> items) { this.items = items; }
-        public int Count => items.Count;
         public IEnumerator GetEnumerator() => items.GetEnumerator();
     }
 

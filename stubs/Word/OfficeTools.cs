@@ -10,9 +10,9 @@ using Microsoft.Office.Tools.Ribbon;
 
 namespace Microsoft.Office.Core
 {
-    public enum RibbonControlSize { RibbonControlSizeRegular = 0, RibbonControlSizeLarge = 1 }
-    public enum MsoCTPDockPosition { msoCTPDockPositionLeft = 0, msoCTPDockPositionTop = 1, msoCTPDockPositionRight = 2, msoCTPDockPositionBottom = 3, msoCTPDockPositionFloating = 4 }
-    public enum MsoCTPDockPositionRestrict { msoCTPDockPositionRestrictNone = 0, msoCTPDockPositionRestrictNoChange = 1 }
+    public enum RibbonControlSize { RibbonControlSizeLarge = 1 }
+    public enum MsoCTPDockPosition { msoCTPDockPositionBottom = 3 }
+    public enum MsoCTPDockPositionRestrict { msoCTPDockPositionRestrictNoChange = 1 }
     public interface CustomTaskPane { }
 }
 
@@ -139,11 +139,9 @@ namespace Microsoft.Office.Tools
         }
 
         public UserControl Control { get; }
-        public string Title => Window.Text;
-        public Core.MsoCTPDockPosition DockPosition { get; set; } = Core.MsoCTPDockPosition.msoCTPDockPositionRight;
+        public Core.MsoCTPDockPosition DockPosition { get; set; }
         public Core.MsoCTPDockPositionRestrict DockPositionRestrict { get; set; }
         public int Height { get { return Window.Height; } set { Window.Height = value; } }
-        public int Width { get { return Window.Width; } set { Window.Width = value; } }
 
         public bool Visible
         {

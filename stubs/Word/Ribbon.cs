@@ -7,14 +7,13 @@ using System.Linq;
 
 namespace Microsoft.Office.Tools.Ribbon
 {
-    public enum RibbonControlIdType { Custom = 0, Office = 1 }
+    public enum RibbonControlIdType { Office = 1 }
 
     public delegate void RibbonControlEventHandler(object sender, RibbonControlEventArgs e);
 
     public class RibbonControlEventArgs : EventArgs
     {
-        internal RibbonControlEventArgs(RibbonControl control) { Control = control; }
-        public RibbonControl Control { get; }
+        internal RibbonControlEventArgs() { }
     }
 
     public interface IRibbonExtension { }
@@ -54,10 +53,7 @@ namespace Microsoft.Office.Tools.Ribbon
         public IList<RibbonControl> Items { get; } = new List<RibbonControl>();
     }
 
-    public class RibbonControl : RibbonComponent
-    {
-        public bool Enabled { get; set; } = true;
-    }
+    public class RibbonControl : RibbonComponent { }
 
     public class RibbonButton : RibbonControl
     {
@@ -65,7 +61,7 @@ namespace Microsoft.Office.Tools.Ribbon
         public Image Image { get; set; }
         public bool ShowImage { get; set; }
         public event RibbonControlEventHandler Click;
-        internal virtual void PerformClick() => Click?.Invoke(this, new RibbonControlEventArgs(this));
+        internal virtual void PerformClick() => Click?.Invoke(this, new RibbonControlEventArgs());
     }
 
     public class RibbonToggleButton : RibbonButton
