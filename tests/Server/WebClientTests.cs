@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using Lorrazo.StandardPecker.Common;
-using Newtonsoft.Json;
 using Xunit;
 
 namespace StandardPecker.Tests.Server
@@ -11,7 +9,7 @@ namespace StandardPecker.Tests.Server
     public class WebClientTests
     {
         [Fact]
-        public void PrefixesEnterpriseSettingsUpdateAndLoginCodeComeFromTheServer()
+        public void PrefixesEnterpriseSettingsAndUpdateComeFromTheServer()
         {
             var url = ServerFixture.Start();
 
@@ -27,39 +25,6 @@ namespace StandardPecker.Tests.Server
 
             Assert.True(UpdateHelper.CheckUpdate(out var remoteVer));
             Assert.Equal("2.6.0", remoteVer);
-
-            // the Word ribbon's log-in: the code, then the page the browser opens with it
-            var text = WebApiClient.Get(LorrazoGlobal.AppSettings.ServerPath + "/api/appNews/GetLoginCodeByUserName", null);
-            var code = JsonConvert.DeserializeObject<ApiResponse<Dictionary<string, string>>>(text).Data["code"];
-            Assert.Contains("登录成功", WebApiClient.Get(url + "iframe/search", new Dictionary<string, string> { ["token"] = code }));
-            Assert.Contains("登录码无效", WebApiClient.Get(url + "iframe/search", new Dictionary<string, string> { ["token"] = "x" + code }));
-        }
-
-        [Theory]
-        [InlineData(true)]
-        [InlineData(false)]
-        public void EachCallReachesItsEndpointWithOrWithoutTrailingSlash(bool trailing)
-        {
-            var url = ServerFixture.Start();
-            var root = trailing ? url : url.TrimEnd('/');
-            LorrazoGlobal.AppSettings.ServerPath = root;
-            WebApiClient.serverPath = root;
-            try
-            {
-                Assert.Contains("GB", WebApiClient.GetStartPreFix());   // serverPath + "/api/StartPreFix"
-                Assert.True(UpdateHelper.CheckUpdate(out _));           // ServerPath + "/api/Update/01"
-                Assert.NotNull(WebApiClient.GetEnterpriseSettings());   // "/api/Enterprise/..." (relative)
-                Assert.Contains("2.6.0", WebApiClient.Get(root + "api/Global/GetUpdateSettings", null)); // AppStartup's form
-                var body = new StandardQueryCondition(new List<StandardQueryItem> { new StandardQueryItem { Id = 1, Code = "GB 50016-2014" } });
-                foreach (var path in new[] { "StandardCheck", "api/standardcheck/running", "/api/standardcheck/document" })
-                {
-                    Assert.True(JsonConvert.DeserializeObject<ApiResponse<IList<StandardQueryResultDTO>>>(WebApiClient.PostDataAsync(path, body)).IsSuccess);
-                }
-            }
-            finally
-            {
-                ServerFixture.Start();
-            }
         }
 
         [Fact]

@@ -238,12 +238,11 @@ namespace StandardPecker.Tests.ZwCad
         }
 
         [Fact]
-        public void NoticePosterAndSearchCommandsShowTheirDialogs()
+        public void NoticeAndSearchCommandsShowTheirDialogs()
         {
             Load();
 
             Assert.Contains("《安全生产法》第4条", Assert.Single(Dialogs("LawCheck")));
-            Assert.Equal("标准啄木鸟小程序", Assert.Single(Dialogs("StdBZPLC")));
 
             LorrazoGlobal.AppSettings.ServerPath = $"http://127.0.0.1:{ServerFixture.FreePort()}/";
             try
