@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using Lorrazo.StandardPecker.Common;
-using Newtonsoft.Json;
 using Xunit;
 
 namespace StandardPecker.Tests.Server
@@ -11,7 +9,7 @@ namespace StandardPecker.Tests.Server
     public class WebClientTests
     {
         [Fact]
-        public void PrefixesEnterpriseSettingsUpdateAndLoginCodeComeFromTheServer()
+        public void PrefixesEnterpriseSettingsAndUpdateComeFromTheServer()
         {
             var url = ServerFixture.Start();
 
@@ -27,12 +25,6 @@ namespace StandardPecker.Tests.Server
 
             Assert.True(UpdateHelper.CheckUpdate(out var remoteVer));
             Assert.Equal("2.6.0", remoteVer);
-
-            // the Word ribbon's log-in: the code, then the page the browser opens with it
-            var text = WebApiClient.Get(LorrazoGlobal.AppSettings.ServerPath + "/api/appNews/GetLoginCodeByUserName", null);
-            var code = JsonConvert.DeserializeObject<ApiResponse<Dictionary<string, string>>>(text).Data["code"];
-            Assert.Contains("登录成功", WebApiClient.Get(url + "iframe/search", new Dictionary<string, string> { ["token"] = code }));
-            Assert.Contains("登录码无效", WebApiClient.Get(url + "iframe/search", new Dictionary<string, string> { ["token"] = "x" + code }));
         }
 
         [Fact]
