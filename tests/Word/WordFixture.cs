@@ -48,6 +48,8 @@ namespace StandardPecker.Tests.Word
                     thread.SetApartmentState(ApartmentState.STA);
                     thread.Start();
                     ready.WaitOne();
+                    // end the message loop before the test domain unloads, or Mono may abort the thread mid-paint
+                    AppDomain.CurrentDomain.DomainUnload += (s, e) => { ui.BeginInvoke(new Action(Application.ExitThread)); thread.Join(5000); };
                     ui.Invoke(new Action(Load));
                 }
             }
