@@ -1,27 +1,9 @@
-using System;
-using System.Windows.Forms;
-using Lorrazo.StandardPecker.Common;
-
 namespace StandardPeckerZWCADAddIn.DataGridViewColumns
 {
-    public class DataGridViewRichTextBoxColumn : DataGridViewColumn
+    /// <summary>
+    /// 推荐列：即004的DataGridViewRichTextBoxColumn（源文件由csproj链接），设计器按本插件命名空间引用
+    /// </summary>
+    public class DataGridViewRichTextBoxColumn : StandardPeckerCADAddIn.DataGridViewColumns.DataGridViewRichTextBoxColumn
     {
-        public DataGridViewRichTextBoxColumn() : base(new DataGridViewRichTextBoxCell())
-        {
-
-        }
-
-        public override DataGridViewCell CellTemplate
-        {
-            get => base.CellTemplate;
-            set
-            {
-                if (!(value is DataGridViewRichTextBoxCell))
-                {
-                    throw new InvalidCastException("rich textbox column 只支持rich textboxcell");
-                }
-                base.CellTemplate = value;
-            }
-        }
     }
 }
