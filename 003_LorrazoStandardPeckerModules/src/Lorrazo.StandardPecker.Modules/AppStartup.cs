@@ -18,7 +18,7 @@ namespace Lorrazo.StandardPecker.Modules
             var isupdate = false;
             try
             {
-                var json = WebApiClient.Get(LorrazoGlobal.AppSettings.ServerPath + "api/Global/GetUpdateSettings", null);
+                var json = WebApiClient.Get(LorrazoGlobal.AppSettings.ServerPath + "/api/Global/GetUpdateSettings", null);
                 if (string.IsNullOrWhiteSpace(json)) return false;
                 var updateSettings = Newtonsoft.Json.JsonConvert.DeserializeObject<UpdateSettings>(json);
                 if (Application.ProductVersion.StartsWith(updateSettings.Version)) return false;
