@@ -1,5 +1,5 @@
 // Test helpers for the forms of every plug-in: pump the UI thread, find a control, raise a protected event handler,
-// the 推荐 column of a row checked under a wrong title.
+// cancel a start dialog, the 推荐 column of a row checked under a wrong title.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -25,6 +25,37 @@ namespace StandardPecker.Tests
 
         public static void Raise(Control control, string method, EventArgs e) =>
             control.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { e.GetType() }, null).Invoke(control, new object[] { e });
+
+        /// <summary>
+        /// Cancel in a start dialog while its check runs (the question answered Yes) stops the progress timer, and an
+        /// analysis that ends after Cancel starts no check thread.
+        /// </summary>
+        public static void AssertCancelStopsTheCheck(Form frm, string button, string running, string timer, string afterAnalysis, string thread)
+        {
+            const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic;
+            var start = Find<Button>(frm, button);
+            var progress = (System.Windows.Forms.Timer)frm.GetType().GetField(timer, Private).GetValue(frm);
+            frm.Show();
+            start.Text = running;                 // what Start shows behind the log-in check
+            progress.Enabled = true;              // and what the end of the analysis starts
+            using (var yes = new System.Windows.Forms.Timer { Interval = 100 })
+            {
+                yes.Tick += (s, e) =>
+                {
+                    var answer = Application.OpenForms.Cast<Form>().Where(f => f != frm && f.Visible)
+                        .SelectMany(f => f.Controls.OfType<Button>()).FirstOrDefault(b => b.Text.Contains("Yes"));
+                    if (answer == null) return;
+                    yes.Stop();
+                    answer.BeginInvoke(new Action(answer.PerformClick));    // outside the tick: Mono's timers don't nest
+                };
+                yes.Start();
+                start.PerformClick();
+            }
+            Assert.False(progress.Enabled);
+            frm.GetType().GetMethod(afterAnalysis, Private).Invoke(frm, new object[] { true, "" });
+            Assert.Null(frm.GetType().GetField(thread, Private).GetValue(frm));
+            Assert.False(progress.Enabled);
+        }
 
         /// <summary>Cites GB 50016-2014 under a wrong title, so its recommendation carries CompareStr's colour marks.</summary>
         public static IList<StandardInfo> WithWrongTitle(IList<StandardInfo> rows)

@@ -177,6 +177,13 @@ namespace StandardPecker.Tests.AutoCad
         }
 
         [Fact]
+        public void StopEndsTheProgressAndAnAnalysisEndingAfterItStartsNoCheck()
+        {
+            using var frm = new frmStandardStart();
+            AssertCancelStopsTheCheck(frm, "btnStartAddin", "停止扫描器", "timer", "Analysising", "thread");
+        }
+
+        [Fact]
         public void ResultGridListsFiltersHighlightsAndCleansUp()
         {
             using var start = new frmStandardStart { startDate = new DateTime(2026, 1, 1) };
@@ -218,10 +225,12 @@ namespace StandardPecker.Tests.AutoCad
             Assert.Equal(26.25, view.CenterPoint.Y, 6);
             Assert.True(view.Width > rect.GeometricExtents.MaxPoint.X - 305);
 
-            // double-click on the explanation shows its full text over the cell; a click hides it
+            // double-click on the explanation shows its full text over the cell (on a column header nothing); a click hides it
+            var overlay = Find<TextBox>(frm, "txbContent");
+            typeof(FrmResult).GetMethod("dataGridView1_CellDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(frm, new object[] { grid, new DataGridViewCellEventArgs(4, -1) });
+            Assert.False(overlay.Visible);
             typeof(DataGridView).GetMethod("OnCellDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic)
                 .Invoke(grid, new object[] { new DataGridViewCellEventArgs(4, target.Index) });
-            var overlay = Find<TextBox>(frm, "txbContent");
             Assert.True(overlay.Visible);
             Assert.Equal(target.Cells[4].Value?.ToString() ?? "", overlay.Text);
             typeof(Control).GetMethod("OnMouseClick", BindingFlags.Instance | BindingFlags.NonPublic)

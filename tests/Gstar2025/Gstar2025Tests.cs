@@ -155,6 +155,13 @@ namespace StandardPecker.Tests.Gstar2025
         }
 
         [Fact]
+        public void CancelStopsTheProgressAndAnAnalysisEndingAfterItStartsNoCheck()
+        {
+            using var frm = new frmStandardStart();
+            AssertCancelStopsTheCheck(frm, "startButton", "取消", "timerComplier", "ResultForAnalysisDocument", "_analystData");
+        }
+
+        [Fact]
         public void ResultGridListsFiltersHighlightsAndCleansUp()
         {
             using var start = new frmStandardStart { startDate = new DateTime(2026, 1, 1) };
@@ -195,6 +202,10 @@ namespace StandardPecker.Tests.Gstar2025
             var view = CadApp.DocumentManager.MdiActiveDocument.Editor.GetCurrentView();
             Assert.Equal(26.25, view.CenterPoint.Y, 6);
             Assert.True(view.Width > rect.GeometricExtents.MaxPoint.X - 305);
+
+            // a search zooms to the text it finds in a block, though other texts of the block follow it
+            frm.SearchTextV3("工程名称");
+            Assert.Equal(41.5, CadApp.DocumentManager.MdiActiveDocument.Editor.GetCurrentView().CenterPoint.Y, 6);
 
             // double-click on the explanation shows its full text over the cell
             Raise(grid, "OnCellDoubleClick", new DataGridViewCellEventArgs(4, target.Index));

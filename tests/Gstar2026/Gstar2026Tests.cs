@@ -34,6 +34,7 @@ TEXT 20 200 3.5 4. 图中尺寸以毫米计。
 BLOCK 图签 300 10
   BLOCK 图签说明 5 5
     TEXT 0 10 2.5 钢结构设计依据《钢结构设计标准》GB 50017-2017
+    TEXT 0 2 2.5 审核：
 ";
         private const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic;
         private readonly DataService service = new DataService();
@@ -126,6 +127,7 @@ BLOCK 图签 300 10
         public void StartDialogChainBehindTheLogInCheckOpensTheResultGrid()
         {
             using var frm = NewStart();
+            Field<Button>(frm, "startButton").Text = "取消";                 // what Start shows behind the log-in check
             var shown = new List<string>();
             Action<object> progress = state =>
             {
@@ -149,6 +151,13 @@ BLOCK 图签 300 10
             {
                 result.Close();
             }
+        }
+
+        [Fact]
+        public void CancelStopsTheProgressAndAnAnalysisEndingAfterItStartsNoCheck()
+        {
+            using var frm = new FrmStandardStart();
+            AssertCancelStopsTheCheck(frm, "startButton", "取消", "timerComplier", "ResultForAnalysisDocument", "_analystData");
         }
 
         [Fact]
@@ -203,6 +212,10 @@ BLOCK 图签 300 10
             Assert.Equal(visible, grid.Rows.Count);
             AssertRecommendationShownPlain(grid);
             Assert.Equal("未验证内容：" + rows.Count, Field<Label>(frm, "zDy").Text);
+
+            // a search zooms to the text it finds in a block, though another text of the block follows it
+            frm.SearchTextV3("钢结构设计标准");
+            Assert.Equal(26.25, CadApp.DocumentManager.MdiActiveDocument.Editor.GetCurrentView().CenterPoint.Y, 6);
 
             // a left click keeps the rows whose first tag is the button's; a right click on the chosen button clears it
             var btnSteel = Field<Button>(frm, "btnSteel");

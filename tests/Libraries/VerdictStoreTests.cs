@@ -59,6 +59,7 @@ namespace StandardPecker.Tests.Libraries
             Assert.Equal(StandardName.SituBad, byId[replaced.Id].Tags.Split('/')[0]);
             Assert.Contains(StandardName.Standard_Latest + "-建筑抗震设计规范GB 50011-2010", byId[replaced.Id].Explain);
             Assert.Contains("年份无效", byId[wrongYear.Id].Tags.Split('/'));
+            Assert.Contains("现行版本发布年份小于引用标准年号", byId[wrongYear.Id].Explain);
             Assert.Equal("GB 50010-2010", byId[wrongYear.Id].Tuijian_Code);
             Assert.Equal(StandardName.StandardNow_2 + "-没有找到标准", byId[unknown.Id].Tags);
         }
@@ -66,6 +67,27 @@ namespace StandardPecker.Tests.Libraries
         [Fact]
         public void CompareStrMarksOnlyTheDifferingCharacterAfterASpace() =>
             Assert.Equal("GB'#317EEE'> </font>50009-201'#ff0000'>2</font>", "GB 50009-2012".CompareStr("GB 50009-2015", StrCompare2ColorTool.Codeiid));
+
+        [Fact]
+        public void CodeRulesReadTheYearBeforeARevisionAndDropATrailingTitle()
+        {
+            Assert.Equal(new[] { "使用现行标准年号" }, "GB 50016-2014（18）".CompareYearCode("GB 50016-2014").Tags);
+            Assert.Equal(new[] { "引用非现行标准年号" }, "GB 50016-2006".CompareYearCode("GB 50016-2014").Tags);
+            Assert.Equal("GB50016", "GB 50016-2014《建筑设计防火规范》".ToCodeId());
+        }
+
+        [Fact]
+        public void CodeXmlAndTextHelpersHandleFullWidthBracketsElementsAndUnequalLengths()
+        {
+            Assert.Equal("JGJ16", "JGJ 16（2008）".GetStdCleanCode());
+            Assert.Equal("JGJ16", "JGJ 16［2008］".GetStdCleanCode());
+            Assert.Equal("JGJ16", "JGJ 16（2008）".GetStdCleanCodeWithT());
+            const string xml = "<Std><Name>建筑设计防火规范</Name><StdID>GB 50016-2014</StdID></Std>";
+            Assert.Equal("建筑设计防火规范", xml.GetName());
+            Assert.Equal("GB 50016-2014", xml.GetCode());
+            Assert.Equal(new[] { 3, 2 }, "abc".CompareStrOffset("abcde").Last());
+            Assert.Equal("\\u24314?", '建'.ToRtf());
+        }
 
         [Fact]
         public void ReferenceMissingFromTheAnswerAndNameOnlyReference()

@@ -148,6 +148,23 @@ namespace StandardPecker.Tests.Word
         }
 
         [Fact]
+        public void OperateReplacesTheSelectedFindingAndCloseHidesThePane()
+        {
+            Ui(() =>
+            {
+                var doc = Open();
+                var pane = Scan(new FormStart());
+                var grid = Grid(pane);
+                var row = grid.Rows.Cast<DataGridViewRow>().Single(r => r.Cells[2].Value.ToString().Contains("建筑防火设计规范"));
+                grid.CurrentCell = row.Cells[0];                      // selects the finding in the document
+                Call(pane, "StandardResult_OperaEt", pane, EventArgs.Empty);
+                Assert.Contains("\r9. 《建筑设计防火规范》GB 50016-2014\r", doc.Content.Text);
+                Call(pane, "btnClose_Click", pane, EventArgs.Empty);
+                Assert.False(Varaint.GetCustomTaskPane("").Visible);
+            });
+        }
+
+        [Fact]
         public void MarkAndCleanRewriteTheSelectedParagraphs()
         {
             Ui(() =>

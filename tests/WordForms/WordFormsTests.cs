@@ -63,6 +63,12 @@ namespace StandardPecker.Tests.WordForms
                 Assert.True(pane.Visible);
                 Assert.Equal(new[] { "现行有效", "已转版", "已转版", "已废止", "未查到" }, Column(pane.Control, 1));
                 Assert.Equal(System.Drawing.Color.Red, Grid(pane.Control).Rows[3].DefaultCellStyle.ForeColor);
+
+                // a new law pane for this window takes the old one's place and hides it
+                var panes = Get<Microsoft.Office.Tools.CustomTaskPaneCollection>(AddIn, "CustomTaskPanes");
+                var fresh = Varaint.SetCustomTaskPane(panes.Add(new ucLawResult(), "法规检查结果"), "法规");
+                Assert.False(pane.Visible);
+                Assert.Same(fresh, Varaint.GetCustomTaskPane("法规"));
             });
         }
 

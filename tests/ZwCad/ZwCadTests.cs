@@ -238,6 +238,13 @@ namespace StandardPecker.Tests.ZwCad
         }
 
         [Fact]
+        public void CancelStopsTheProgressAndAnAnalysisEndingAfterItStartsNoCheck()
+        {
+            using var frm = new frmStandardStart();
+            AssertCancelStopsTheCheck(frm, "startButton", "取消", "timerComplier", "ResultForAnalysisDocument", "_analystData");
+        }
+
+        [Fact]
         public void NoticeAndSearchCommandsShowTheirDialogs()
         {
             Load();
@@ -310,6 +317,10 @@ namespace StandardPecker.Tests.ZwCad
             var view = CadApp.DocumentManager.MdiActiveDocument.Editor.GetCurrentView();
             Assert.Equal(26.25, view.CenterPoint.Y, 6);
             Assert.True(view.Width > rect.GeometricExtents.MaxPoint.X - 305);
+
+            // a search zooms to the text it finds in a block, though other texts of the block follow it
+            frm.SearchTextV3("工程名称");
+            Assert.Equal(41.5, CadApp.DocumentManager.MdiActiveDocument.Editor.GetCurrentView().CenterPoint.Y, 6);
 
             // double-click on the explanation shows its full text over the cell; on a column header nothing happens
             var overlay = Find<TextBox>(frm, "txbContent");

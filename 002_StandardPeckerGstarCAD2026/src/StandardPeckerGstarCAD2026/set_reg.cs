@@ -72,7 +72,7 @@ namespace AutoLoadHelpers
         public static List<string> GetProductVersionKeys()
         {
             List<string> appAssemblys = new List<string>();
-            var appkey = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\GRAPECITY");
+            var appkey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\GRAPECITY");
             if (appkey != null)
             {
                 foreach (var v in appkey.GetValueNames())

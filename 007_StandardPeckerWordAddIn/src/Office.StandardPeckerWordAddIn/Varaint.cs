@@ -111,7 +111,7 @@ namespace StandardPeckerWordAddIn
                 if (type.IsNotNullOrWhiteSpace()) hwnd = type + "_" + hwnd;
                 if (CustomTaskPaneData.Keys.Any(x => x == (hwnd.ToString())))
                 {
-                    GetCustomTaskPane().Visible = false;
+                    GetCustomTaskPane(type).Visible = false;
                     pane.DockPosition = MsoCTPDockPosition.msoCTPDockPositionBottom;
                     pane.Height = 350;
                     //去掉工作界面左右上下四周不停窜动的就是窗口不能固定的问题,固定窗口的客户端大小，禁止修改任务窗格的值

@@ -318,7 +318,6 @@ namespace StandardPeckerWordAddIn
         private void btnClose_Click(object sender, EventArgs e)
         {
             Varaint.GetCustomTaskPane("").Visible = false;
-            Varaint.GetCustomTaskPane("").Visible = true;
         }
         private void RenderEachRow(ListViewItem item, int column = 4)
         {
@@ -634,9 +633,9 @@ namespace StandardPeckerWordAddIn
             Selection selection = Varaint.wdapp.Selection;
             object wa = WdUnits.wdStory;
             object mv = System.Reflection.Missing.Value;
-            selection.HomeKey(ref wa, ref mv);
             if (IterativeSearch)
             {
+                selection.HomeKey(ref wa, ref mv);// 全部替换从文首开始；单条替换留在当前选中的文本内
                 Selection find_ = Varaint.wdapp.Selection;
                 find_.Find.Text = oldtxt;//设入原文字符串
                 find_.Find.Format = false;

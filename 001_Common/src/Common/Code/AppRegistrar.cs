@@ -75,7 +75,7 @@ namespace AutoLoad
                 string newPath = null;
                 if (cadVersion >= 20)
                 {
-                    newPath = NGEDReferencePaths;
+                    newPath = currentPath;// LOADER 须指向插件文件，NGEDReferencePaths 只是其所在目录
                 }
                 else
                 {
@@ -99,7 +99,7 @@ namespace AutoLoad
         public static List<string> GetLocalMachineValueNames()
         {
             List<string> regValueNameList = new List<string>();
-            RegistryKey appRkey = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Gstarsoft\Gstarcad\Applications\");
+            RegistryKey appRkey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Gstarsoft\Gstarcad\Applications\");
 
             if (appRkey != null)
             {

@@ -360,6 +360,7 @@ public partial class FrmResult : Form
             List<Point2d>? range = new();
             void func(Entity ent, Matrix3d mt)
             {
+                if (ntext?.IndexOf(key) > -1) return;// 已找到，不再被后面的实体覆盖
                 if (ent is DBText DBText)
                 {
                     ntext = DBText?.TextString;
@@ -380,6 +381,7 @@ public partial class FrmResult : Form
                 if (ent is BlockReference br)
                 {
                     br.NestedForEach(func);
+                    if (ntext?.IndexOf(key) > -1) break;
                 }
                 else if (ent is DBText text)
                 {

@@ -64,6 +64,7 @@ namespace StandardPeckerGstarCAD2025.Program
                 lblStatus.Text = "开始校验图纸中……";
                 startButton.Text = "开始";
                 startButton.BackColor = Color.DodgerBlue;
+                timerComplier.Enabled = false;
 
                 if (_analystData != null)
                 {
@@ -88,6 +89,7 @@ namespace StandardPeckerGstarCAD2025.Program
                 }
                 if (flag)
                 {
+                    if (startButton.Text != "取消") return "";// 分析期间已取消，不再启动核查
                     var data = _dataService.GetResult(Lorrazo.StandardPecker.Common.SecurityUtil.MD5(Application.DocumentManager.MdiActiveDocument.Name));
                     var dataCom = new DataCom(this,data,ResultForAnalystData); 
                     this._maxReadCount = data.Count;

@@ -410,6 +410,7 @@ namespace StandardPeckerGstarCAD2026.Program
                 {
                     blkRef.NestedForEach((nestedEnt, mt) =>
                     {
+                        if (text?.IndexOf(key) > -1) return;// 已找到，不再被后面的实体覆盖
                         if (nestedEnt is DBText t)
                         {
 
@@ -427,6 +428,7 @@ namespace StandardPeckerGstarCAD2026.Program
 
 
                     });
+                    if (text?.IndexOf(key) > -1) break;
                 }
                 else if (ent is DBText t)
                 {

@@ -46,7 +46,6 @@ namespace StandardPeckerCADAddIn.Program
             {
                 return false;
             }
-            b = true;
             ResultBuffer resultBuffer = new ResultBuffer();
             resultBuffer.Add(new TypedValue(5005, "TEXTSTY"));
             acdbGetAdsName(out var name, oid);

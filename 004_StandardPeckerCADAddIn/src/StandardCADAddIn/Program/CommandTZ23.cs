@@ -46,7 +46,6 @@ namespace StandardPeckerCADAddIn.Program
             {
                 return false;
             }
-            b = true;
             ResultBuffer resultBuffer = new ResultBuffer();
             resultBuffer.Add(new TypedValue(5005, "TEXTSTY"));
             acdbGetAdsName(out var name, oid);
@@ -82,8 +81,8 @@ namespace StandardPeckerCADAddIn.Program
             Editor editor = Application.DocumentManager.MdiActiveDocument.Editor;
             List<TypedValue> tvList = new List<TypedValue>
             {
-                new TypedValue(Convert.ToInt32(DxfCode.Operator),types[0]),
-                new TypedValue(Convert.ToInt32(DxfCode.Operator),types[1]),
+                new TypedValue(Convert.ToInt32(DxfCode.Operator),"<or"),
+                new TypedValue(Convert.ToInt32(DxfCode.Operator),"or>"),
             };
             foreach (var type in types)
             {
@@ -95,7 +94,7 @@ namespace StandardPeckerCADAddIn.Program
                 MessageForAdding = "选择对象:\n"
             };
             PromptSelectionResult psr = editor.GetSelection(opt, filter);
-            return new ObjectIdCollection(psr.Value.GetObjectIds());
+            return new ObjectIdCollection(psr.Value?.GetObjectIds() ?? new ObjectId[0]);// 取消或未选中时为空
         }
     }
 }

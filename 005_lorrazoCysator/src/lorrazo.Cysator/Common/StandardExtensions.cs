@@ -50,12 +50,12 @@ namespace Lorrazo.StandardPecker.Common
             // 去除日期
             if (stdCode.EndsWith("）") && stdCode.IndexOf("（") > 0)
             {
-                stdCode = stdCode.Substring(0, stdCode.LastIndexOf('('));
+                stdCode = stdCode.Substring(0, stdCode.LastIndexOf('（'));
             }
             // 去除日期
             if (stdCode.EndsWith("］") && stdCode.IndexOf("［") > 0)
             {
-                stdCode = stdCode.Substring(0, stdCode.LastIndexOf('['));
+                stdCode = stdCode.Substring(0, stdCode.LastIndexOf('［'));
             }
             // 去除前缀残留
             stdCode = stdCode.Replace("/T ", "");
@@ -99,7 +99,7 @@ namespace Lorrazo.StandardPecker.Common
             // 去除日期
             if (value.EndsWith("）") && value.IndexOf("（") > 0)
             {
-                value = value.Substring(0, value.LastIndexOf('('));
+                value = value.Substring(0, value.LastIndexOf('（'));
             }
             return value;
         }
@@ -177,7 +177,7 @@ namespace Lorrazo.StandardPecker.Common
         /// <param name="content">XML内容</param>
         public static string GetName(this string content)
         {
-            string pattern = @"(?!<Name>)(.+?)(?=</Name>)";
+            string pattern = @"(?<=<Name>)(.+?)(?=</Name>)";
             if (content == null)
             {
                 return null;
@@ -191,8 +191,8 @@ namespace Lorrazo.StandardPecker.Common
         public static string GetCode(this string content)
         {
             //正则表达式
-            string pattern = @"(?!<StdCslCode>)[^<]*[.-]*[^<]*[^-]*(?=</StdCslCode>)";
-            string pattern2 = @"(?!<StdID>)[^<]*[.-]*[^<]*[^-]*(?=</StdID>)";
+            string pattern = @"(?<=<StdCslCode>)[^<]*[.-]*[^<]*[^-]*(?=</StdCslCode>)";
+            string pattern2 = @"(?<=<StdID>)[^<]*[.-]*[^<]*[^-]*(?=</StdID>)";
             if (content == null)
             {
                 return null;

@@ -390,6 +390,7 @@ namespace StandardPeckerZWCADAddIn.Program
                     {
                         blkRef.NestedForEach((ent, mt) =>
                         {
+                            if (entContent?.IndexOf(key) > -1) return;// 已找到，不再被后面的实体覆盖
                             if (ent is DBText entText)
                             {
                                 entContent = entText?.TextString;
@@ -410,6 +411,7 @@ namespace StandardPeckerZWCADAddIn.Program
                                 }
                             }
                         });
+                        if (entContent?.IndexOf(key) > -1) break;
                     }
                     else if (ent is DBText entText)
                     {

@@ -390,6 +390,7 @@ namespace StandardPeckerCADAddIn.Program
 
         private void dataGridView1_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
+            if (e.RowIndex < 0) return;
             if (e.ColumnIndex == 3)
             {
                 Rectangle rect = dataGridView1.GetCellDisplayRectangle(e.ColumnIndex, e.RowIndex, true);

@@ -148,6 +148,7 @@ namespace StandardPeckerCADAddIn.Program
 
                     btnStartAddin.Text = "启动扫描器";
                     btnStartAddin.BackColor = System.Drawing.Color.DodgerBlue;
+                    timer.Enabled = false;
 
                     if (thread != null)
                     {
@@ -173,6 +174,7 @@ namespace StandardPeckerCADAddIn.Program
 
                 if (value)
                 {
+                    if (btnStartAddin.Text != "停止扫描器") return "";// 分析期间已停止，不再启动核查
                     var listResult = dataService.GetResult(SecurityUtil.MD5(Autodesk.AutoCAD.ApplicationServices.Core.Application.DocumentManager.MdiActiveDocument.Name));
 
                     var dataComparison = new DataCom(this, listResult, DataComparison);

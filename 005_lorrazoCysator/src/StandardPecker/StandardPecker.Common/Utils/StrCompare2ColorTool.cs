@@ -57,7 +57,7 @@ namespace Lorrazo.StandardPecker.Common
                 }
 				if(str1.Length!=str2.Length)//这代表有字符串没有比较完全直接就比较到长度小的那方，所以将大的一方直接输出
 				{
-                    list.Add(new int[] {maxLength,Math.Max(str1.Length,str2.Length) });
+                    list.Add(new int[] {maxLength,Math.Max(str1.Length,str2.Length) - maxLength });
                 }
                 return list;
             }
@@ -68,11 +68,10 @@ namespace Lorrazo.StandardPecker.Common
         }
         public static string ToRtf(this char content)
         {
-            byte[] strbinray = System.Text.Encoding.GetEncoding("utf-8").GetBytes(content.ToString());
             StringBuilder sb =new StringBuilder();
-            foreach (var item in strbinray)
+            foreach (var item in content.ToString())
             {
-                sb.Append("\\u"+item.ToString("X").ToLower());
+                sb.Append("\\u"+(short)item+"?");// RTF 的 \u 取十进制的 UTF-16 码元，后跟替代字符
             }
             return sb.ToString();
         }

@@ -126,7 +126,7 @@ namespace Lorrazo.StandardPecker.DataServices
     /// <returns></returns>
     public static string RemoveEndBlock(this string stdCode, string blockFlag = "()")
     {
-      string left = blockFlag[0].ToString(), right = blockFlag[1].ToString();
+      string left = blockFlag[blockFlag.Length - 2].ToString(), right = blockFlag[blockFlag.Length - 1].ToString();// "|《》" 取末两位
       var index = stdCode.IndexOf(left);//((GB12345)
       if (stdCode.ToString().EndsWith(right) && index > 0)
       {
@@ -239,7 +239,7 @@ namespace Lorrazo.StandardPecker.DataServices
       stdCode = stdCode.FormatCode().CleanSpace();
       stdCode = stdCode.RemoveEndBlock();
       stdCode = stdCode.RemoveEndBlock("|《》");
-      Regex.Replace(stdCode, RegexStrings.LastBlankBlock, "", RegexOptions.IgnoreCase | RegexOptions.Compiled);
+      stdCode = Regex.Replace(stdCode, RegexStrings.LastBlankBlock, "", RegexOptions.IgnoreCase | RegexOptions.Compiled);
       stdCode = stdCode.RemoveXG();
       stdCode = stdCode.RemoveEndBlock();
       stdCode = stdCode.RemoveEndBlock("|《》");
@@ -259,7 +259,7 @@ namespace Lorrazo.StandardPecker.DataServices
       stdCode = stdCode.FormatCode().CleanSpace();
       stdCode = stdCode.RemoveEndBlock();
       stdCode = stdCode.RemoveEndBlock("|《》");
-      Regex.Replace(stdCode, RegexStrings.LastBlankBlock, "", RegexOptions.IgnoreCase | RegexOptions.Compiled);
+      stdCode = Regex.Replace(stdCode, RegexStrings.LastBlankBlock, "", RegexOptions.IgnoreCase | RegexOptions.Compiled);
       stdCode = stdCode.RemoveXG();
       stdCode = stdCode.RemoveEndBlock();
       stdCode = stdCode.RemoveEndBlock("|《》");
@@ -269,11 +269,10 @@ namespace Lorrazo.StandardPecker.DataServices
 
     public static string GetStdYearCode(this string stdCode)
     {
-      var regex1 = @"-(\d{2,4})（\d{2}）$";
+      var regex1 = @"-(\d{2,4})(（\d{2}）)?$";
       if (Regex.IsMatch(stdCode, regex1))
       {
-        var pos = stdCode.LastIndexOf('-') + 1;
-        return stdCode.Substring(pos, stdCode.Length - pos);
+        return Regex.Match(stdCode, regex1).Groups[1].Value;// 只取年份，不带括号内的修订号
       }
       return "";
     }
