@@ -82,6 +82,8 @@ namespace StandardPecker.Tests.Libraries
             Assert.Equal("JGJ16", "JGJ 16（2008）".GetStdCleanCode());
             Assert.Equal("JGJ16", "JGJ 16［2008］".GetStdCleanCode());
             Assert.Equal("JGJ16", "JGJ 16（2008）".GetStdCleanCodeWithT());
+            Assert.Equal("GB50016", "GB 50016-2014".GetStdCleanCodeWithoutYear());
+            Assert.Equal("GB/T50001", "GB/T 50001-2017".GetStdCleanCodeWithoutYearWithT());
             const string xml = "<Std><Name>建筑设计防火规范</Name><StdID>GB 50016-2014</StdID></Std>";
             Assert.Equal("建筑设计防火规范", xml.GetName());
             Assert.Equal("GB 50016-2014", xml.GetCode());

@@ -72,7 +72,7 @@ namespace Lorrazo.StandardPecker.Common
                 .Replace("　", "")
                 .Replace("？", "") // 临时处理特效字符
                 , @"[\(\[]\d{4}[-_]\d{1,2}[-_]\d{1,2}[\)\]]", "", RegexOptions.IgnoreCase | RegexOptions.Compiled);
-            value = Regex.Replace(value, @"[\（\(\[]?\d{4}-\d{1,}[\)\）]?$", "", RegexOptions.IgnoreCase | RegexOptions.Compiled);
+            value = Regex.Replace(value, @"[\（\(\[]\d{4}-\d{1,}[\)\）]?$", "", RegexOptions.IgnoreCase | RegexOptions.Compiled);
 
             if (value.StartsWith("/T"))
             {
@@ -95,7 +95,7 @@ namespace Lorrazo.StandardPecker.Common
                 .Replace("　", "")
                 .Replace("？", "") // 临时处理特效字符
                 , @"[\(\[]\d{4}[-_]\d{1,2}[-_]\d{1,2}\)?\]?", "", RegexOptions.IgnoreCase | RegexOptions.Compiled);
-            value = Regex.Replace(value, @"[\（\(\[]?\d{4}-\d{1,}[\)\）]?\]?$", "", RegexOptions.IgnoreCase | RegexOptions.Compiled);
+            value = Regex.Replace(value, @"[\（\(\[]\d{4}-\d{1,}[\)\）]?\]?$", "", RegexOptions.IgnoreCase | RegexOptions.Compiled);
             // 去除日期
             if (value.EndsWith("）") && value.IndexOf("（") > 0)
             {
