@@ -269,10 +269,10 @@ namespace Lorrazo.StandardPecker.DataServices
 
     public static string GetStdYearCode(this string stdCode)
     {
-      var regex1 = @"-(\d{2,4})(（\d{2}）)?$";
-      if (Regex.IsMatch(stdCode, regex1))
+      var match = Regex.Match(stdCode, @"-(\d{2,4})(（\d{2}）)?$");
+      if (match.Success)
       {
-        return Regex.Match(stdCode, regex1).Groups[1].Value;// 只取年份，不带括号内的修订号
+        return match.Groups[1].Value;// 只取年份，不带括号内的修订号
       }
       return "";
     }
