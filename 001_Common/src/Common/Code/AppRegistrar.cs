@@ -46,8 +46,6 @@ namespace AutoLoad
             var currentPath = System.Reflection.Assembly.GetCallingAssembly().Location;
             //获取CAD启动菜单文件
             string newCADPathToSave = currentPath.Replace("\\bin\\Debug", "");
-            //获取CAD菜单文件
-            string NGEDReferencePaths = currentPath.Replace("\\StandardPeckerGstarCAD2025.dll", "");
             List<string> regValueNameList = GetLocalMachineValueNames();
             //根据注册表key获取CAD菜单
             foreach (string regValueName in regValueNameList)
@@ -75,7 +73,7 @@ namespace AutoLoad
                 string newPath = null;
                 if (cadVersion >= 20)
                 {
-                    newPath = currentPath;// LOADER 须指向插件文件，NGEDReferencePaths 只是其所在目录
+                    newPath = currentPath;// LOADER 须指向插件文件，而非其所在目录
                 }
                 else
                 {
