@@ -25,13 +25,12 @@ namespace Lorrazo.StandardPecker.Modules
                 if (MessageBox.Show("有可用更新,更新前请退出修片师，是否更新？", "操作提示",
                     MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
-                    var cmd = AppDomain.CurrentDomain.SetupInformation.ApplicationBase;
+                    var appBase = AppDomain.CurrentDomain.SetupInformation.ApplicationBase;
                     var updateProcess = new Process
                     {
-                        StartInfo = { FileName = "Lorrazo.StandardPecker.Update.exe", Arguments = LorrazoGlobal.AppSettings.ServerPath, WorkingDirectory = cmd, CreateNoWindow = true }
+                        StartInfo = { FileName = "Lorrazo.StandardPecker.Update.exe", Arguments = LorrazoGlobal.AppSettings.ServerPath, WorkingDirectory = appBase, CreateNoWindow = true }
                     };
                     updateProcess.Start();
-                    isupdate = true;
 
                     return true;
                 }

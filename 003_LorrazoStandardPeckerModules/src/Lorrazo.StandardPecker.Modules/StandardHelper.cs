@@ -47,9 +47,9 @@ namespace Lorrazo.StandardPecker.Modules
 
             if (result.Where(x=>x=='(' || x == '（').Count() > 1)
             {
-                var index1 = 0;
+                var openCount = 0;
 
-                var index2 = 0;
+                var closeCount = 0;
 
                 var chars = result.ToCharArray();
 
@@ -59,15 +59,15 @@ namespace Lorrazo.StandardPecker.Modules
 
                     if(c == '(' || c == '（')
                     {
-                        index1++;
+                        openCount++;
                     }
 
                     if (c == '）' || c == ')')
                     {
-                        index2++;
+                        closeCount++;
                     }
 
-                    if (index1 > 0 && index1 == index2)
+                    if (openCount > 0 && openCount == closeCount)
                     {
                         return result.Substring(0, i + 1);
                     }
@@ -137,11 +137,9 @@ namespace Lorrazo.StandardPecker.Modules
         {
             var mc = Regex.Matches(text, pattern);
 
-            var mList = new List<String>();
-
             if (index < mc.Count)
             {
-                return mc[index].Value.ToString();
+                return mc[index].Value;
             }
 
             return "";
