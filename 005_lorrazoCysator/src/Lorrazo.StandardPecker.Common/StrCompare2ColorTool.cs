@@ -13,10 +13,10 @@ namespace Lorrazo.StandardPecker.Common
     public static class StrCompare2ColorTool
     {
         /// <summary>标准名称、标准代号、法规名称、法规文号不同处的颜色</summary>
-        public static string Nameiid = "#ff0000";
-        public static string Codeiid = "#ff0000";
-        public static string Law_Nameiid = "#ff0000";
-        public static string Law_Codeiid = "#ff0000";
+        public static string NameColor = "#ff0000";
+        public static string CodeColor = "#ff0000";
+        public static string LawNameColor = "#ff0000";
+        public static string LawCodeColor = "#ff0000";
 
         public static IList<int[]> CompareStrOffset(this string str1, string str2)
         {

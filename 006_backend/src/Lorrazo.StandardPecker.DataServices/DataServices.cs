@@ -153,7 +153,7 @@ namespace Lorrazo.StandardPecker.DataServices
 
                                 if (tags.Contains(StandardName.SituBad) || tags.Contains(StandardName.SituGood))
                                 {
-                                    var info0 = $"{(item.Name.IsNotNullOrWhiteSpace() ? q.Result.Title.CompareStr(item.Name, StrCompare2ColorTool.Nameiid) : q.Result.Title)}{(item.Code.IsNotNullOrWhiteSpace() ? q.Result.Code.CompareStr(item.Code, StrCompare2ColorTool.Codeiid) : q.Result.Code)}{(q.Result.ActiveTime.HasValue ? q.Result.ActiveTime.Value : (DateTime?)null)}{q.Result.State}";
+                                    var info0 = $"{(item.Name.IsNotNullOrWhiteSpace() ? q.Result.Title.CompareStr(item.Name, StrCompare2ColorTool.NameColor) : q.Result.Title)}{(item.Code.IsNotNullOrWhiteSpace() ? q.Result.Code.CompareStr(item.Code, StrCompare2ColorTool.CodeColor) : q.Result.Code)}{(q.Result.ActiveTime.HasValue ? q.Result.ActiveTime.Value : (DateTime?)null)}{q.Result.State}";
                                     info = $"{info0}";
                                 }
 
@@ -284,7 +284,7 @@ namespace Lorrazo.StandardPecker.DataServices
                                 }
                                 if (tags.Contains(StandardName.StandardNow_2) || tags.Contains(StandardName.Standard_Obsolete))
                                 {
-                                    var info0 = $"{(item.Name.IsNotNullOrWhiteSpace() ? q.Result.Title.CompareStr(item.Name, StrCompare2ColorTool.Nameiid) : q.Result.Title)}{(item.Code.IsNotNullOrWhiteSpace() ? q.Result.Code.CompareStr(item.Code, StrCompare2ColorTool.Codeiid) : q.Result.Code)}{(q.Result.ActiveTime.HasValue ? q.Result.ActiveTime.Value : (DateTime?)null)}{q.Result.State}";
+                                    var info0 = $"{(item.Name.IsNotNullOrWhiteSpace() ? q.Result.Title.CompareStr(item.Name, StrCompare2ColorTool.NameColor) : q.Result.Title)}{(item.Code.IsNotNullOrWhiteSpace() ? q.Result.Code.CompareStr(item.Code, StrCompare2ColorTool.CodeColor) : q.Result.Code)}{(q.Result.ActiveTime.HasValue ? q.Result.ActiveTime.Value : (DateTime?)null)}{q.Result.State}";
                                     info = $"{info0}";
                                 }
 
@@ -608,7 +608,7 @@ namespace Lorrazo.StandardPecker.DataServices
 
                         if (tags.Contains(StandardName.Law_TitleMistake) || tags.Contains(StandardName.Law_Mistake))
                         {
-                            info = $"{(q.Result.Title.CompareStr(i.Name, StrCompare2ColorTool.Law_Nameiid) + " " + q.Result.GetFormatLawItemCode().CompareStr(i.Code, StrCompare2ColorTool.Law_Codeiid))}";
+                            info = $"{(q.Result.Title.CompareStr(i.Name, StrCompare2ColorTool.LawNameColor) + " " + q.Result.GetFormatLawItemCode().CompareStr(i.Code, StrCompare2ColorTool.LawCodeColor))}";
                         }
                         if (tags is null || tags.Count() == 0)
                             tags.Add(StandardName.Law_Law);
