@@ -66,7 +66,7 @@ namespace StandardPecker.Tests.Libraries
 
         [Fact]
         public void CompareStrMarksOnlyTheDifferingCharacterAfterASpace() =>
-            Assert.Equal("GB'#317EEE'> </font>50009-201'#ff0000'>2</font>", "GB 50009-2012".CompareStr("GB 50009-2015", StrCompare2ColorTool.Codeiid));
+            Assert.Equal("GB'#317EEE'> </font>50009-201'#ff0000'>2</font>", "GB 50009-2012".CompareStr("GB 50009-2015", StrCompare2ColorTool.CodeColor));
 
         [Fact]
         public void CodeRulesReadTheYearBeforeARevisionAndDropATrailingTitle()
