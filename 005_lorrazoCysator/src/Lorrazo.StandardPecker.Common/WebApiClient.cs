@@ -61,7 +61,7 @@ namespace Lorrazo.StandardPecker.Common
             };
         }
 
-        public static string PostDataAsync(string url, object jsonOBJ)
+        public static string PostData(string url, object jsonOBJ)
         {
             string result = "";
             HttpClient client = new HttpClient(CreateHandler());

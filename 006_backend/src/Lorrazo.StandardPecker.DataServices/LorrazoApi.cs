@@ -10,7 +10,7 @@ namespace Lorrazo.StandardPecker.DataServices{
 
       var url = "ApiExtension/ReportImport";
       WebApiClient.Token = LorrazoGlobal.GetToken()?.AccessToken;
-      string cret = WebApiClient.PostDataAsync(url, req);
+      string cret = WebApiClient.PostData(url, req);
       return JsonConvert.DeserializeObject<ApiResponse<object>>(cret);
     }
 
@@ -18,7 +18,7 @@ namespace Lorrazo.StandardPecker.DataServices{
 
       var url = "ApiExtension/ReportInvalid";
       WebApiClient.Token = LorrazoGlobal.GetToken()?.AccessToken;
-      string cret = WebApiClient.PostDataAsync(url, req);
+      string cret = WebApiClient.PostData(url, req);
       return JsonConvert.DeserializeObject<ApiResponse<object>>(cret);
     }
 
@@ -26,7 +26,7 @@ namespace Lorrazo.StandardPecker.DataServices{
 
       var url = "ApiExtension/ReportUpdateCode";
       WebApiClient.Token = LorrazoGlobal.GetToken()?.AccessToken;
-      string cret = WebApiClient.PostDataAsync(url, req);
+      string cret = WebApiClient.PostData(url, req);
       return JsonConvert.DeserializeObject<ApiResponse<object>>(cret);
     }
 
@@ -34,7 +34,7 @@ namespace Lorrazo.StandardPecker.DataServices{
 
       var url = "ApiExtension/ReportDataUpload";
       WebApiClient.Token = LorrazoGlobal.GetToken()?.AccessToken;
-      string cret = WebApiClient.PostDataAsync(url, req);
+      string cret = WebApiClient.PostData(url, req);
       return JsonConvert.DeserializeObject<ApiResponse<object>>(cret);
     }
 
@@ -42,7 +42,7 @@ namespace Lorrazo.StandardPecker.DataServices{
 
       var url = "ApiExtension/CheckReportLawUpload";
       WebApiClient.Token = LorrazoGlobal.GetToken()?.AccessToken;
-      string cret = WebApiClient.PostDataAsync(url, req);
+      string cret = WebApiClient.PostData(url, req);
       return JsonConvert.DeserializeObject<ApiResponse<object>>(cret);
     }
   }
