@@ -48,7 +48,7 @@ namespace StandardPeckerZWCADAddIn.Program
                 WebApiClient.Token = LorrazoGlobal.GetToken()?.AccessToken;
                 WebApiClient.ClientId = Varaint.ClientId; 
 
-                var dtoResult = WebApiClient.PostDataAsync(cmd, query);
+                var dtoResult = WebApiClient.PostData(cmd, query);
                 var result = JsonConvert.DeserializeObject<ApiResponse<IList<StandardQueryResultDTO>>>(dtoResult);
 
                 if (!result.IsSuccess)

@@ -40,7 +40,7 @@ namespace StandardPecker.Tests.Server
                 Assert.Null(WebApiClient.GetEnterpriseSettings());
                 Assert.False(UpdateHelper.CheckUpdate(out var remoteVer));
                 Assert.Equal("", remoteVer);
-                var ex = Assert.Throws<Exception>(() => WebApiClient.PostDataAsync("api/standardcheck/running", new StandardQueryCondition()));
+                var ex = Assert.Throws<Exception>(() => WebApiClient.PostData("api/standardcheck/running", new StandardQueryCondition()));
                 Assert.StartsWith("无法连接服务器", ex.Message);
             }
             finally

@@ -49,7 +49,7 @@ namespace StandardPeckerWordAddIn
         public string Submit()
         {
             WebApiClient.ClientId = Varaint.ClientId;
-            var res = JsonConvert.DeserializeObject<ApiResponse<object>>(WebApiClient.PostDataAsync("api/feedback", new { Content = txtContent.Text.Trim(), Contact = txtContact.Text.Trim(), WebApiClient.ClientType }));
+            var res = JsonConvert.DeserializeObject<ApiResponse<object>>(WebApiClient.PostData("api/feedback", new { Content = txtContent.Text.Trim(), Contact = txtContact.Text.Trim(), WebApiClient.ClientType }));
             if (res == null || !res.IsSuccess)
             {
                 throw new Exception(res?.Message ?? "服务器没有应答");

@@ -93,7 +93,7 @@ namespace StandardPeckerWordAddIn
             var query = new StandardQueryCondition(laws.Select(x => new StandardQueryItem { Id = x.Id, Name = x.Name, Code = x.Code }).ToList()) { CheckTime = startDate };
             WebApiClient.Token = LorrazoGlobal.GetToken()?.AccessToken;
             WebApiClient.ClientId = Varaint.ClientId;
-            var res = JsonConvert.DeserializeObject<ApiResponse<IList<LawQueryResultDTO>>>(WebApiClient.PostDataAsync("api/lawcheck", query));
+            var res = JsonConvert.DeserializeObject<ApiResponse<IList<LawQueryResultDTO>>>(WebApiClient.PostData("api/lawcheck", query));
             if (res == null || !res.IsSuccess)
             {
                 throw new Exception(res?.Message ?? "服务器没有应答");

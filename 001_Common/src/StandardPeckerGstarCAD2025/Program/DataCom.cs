@@ -36,7 +36,7 @@ namespace StandardPeckerGstarCAD2025.Program
                 WebApiClient.Token = LorrazoGlobal.GetToken()?.AccessToken;
                 WebApiClient.ClientId = Varaint.ClientId;
                 var response = JsonConvert.DeserializeObject<ApiResponse<IList<StandardQueryResultDTO>>>(
-                    WebApiClient.PostDataAsync("api/standardcheck/running", query));
+                    WebApiClient.PostData("api/standardcheck/running", query));
                 if (!response.IsSuccess)
                 {
                     throw new Exception(response.Message);

@@ -39,7 +39,7 @@ namespace StandardPeckerGstarCAD2026.Program
                 WebApiClient.Token = LorrazoGlobal.GetToken()?.AccessToken;
                 WebApiClient.ClientId = Varaint.ClientId;
 
-                var result = JsonConvert.DeserializeObject<ApiResponse<IList<StandardQueryResultDTO>>>(WebApiClient.PostDataAsync("api/standardcheck/running", query));
+                var result = JsonConvert.DeserializeObject<ApiResponse<IList<StandardQueryResultDTO>>>(WebApiClient.PostData("api/standardcheck/running", query));
                 if (!result.IsSuccess)
                 {
                     throw new System.Exception(result.Message);

@@ -59,7 +59,7 @@ namespace StandardPeckerCADAddIn.Program
                 WebApiClient.ClientId = Varaint.ClientId;
                 var response =
                     JsonConvert.DeserializeObject<ApiResponse<IList<StandardQueryResultDTO>>>(
-                        WebApiClient.PostDataAsync(url, StandardSettings));
+                        WebApiClient.PostData(url, StandardSettings));
                 if (!response.IsSuccess)
                 {
                     if (response.Message.IndexOf("正在检查中") >= 0)

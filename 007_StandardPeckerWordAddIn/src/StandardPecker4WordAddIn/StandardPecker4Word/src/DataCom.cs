@@ -56,7 +56,7 @@ namespace StandardPeckerWordAddIn
                     }
                 }
 
-                var res = JsonConvert.DeserializeObject<ApiResponse<IList<StandardQueryResultDTO>>>(WebApiClient.PostDataAsync(url, queryCondition));
+                var res = JsonConvert.DeserializeObject<ApiResponse<IList<StandardQueryResultDTO>>>(WebApiClient.PostData(url, queryCondition));
                 if (!res.IsSuccess)
                 {
                     if (res.Message.IndexOf("不足") > 0)
