@@ -18,7 +18,7 @@ namespace Lorrazo.StandardPecker.Common
             MatchCollection mc = Regex.Matches(text, pattern);
             if (index < mc.Count)
             {
-                return mc[index].Value.ToString();
+                return mc[index].Value;
             }
             return "";
         }

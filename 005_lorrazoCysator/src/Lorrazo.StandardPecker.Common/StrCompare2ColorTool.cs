@@ -117,8 +117,7 @@ namespace Lorrazo.StandardPecker.Common
                     }
                 }
               
-                string result = string.Join("", list.ToArray()).Replace("<font color=", "");
-                return result;
+                return string.Join("", list.ToArray()).Replace("<font color=", "");
             }
             catch (Exception ex)
             {

@@ -33,7 +33,7 @@ namespace Lorrazo.StandardPecker.Common
         {
             try
             {
-                var jsonStr = WebApiClient.Get(LorrazoGlobal.AppSettings.ServerPath + "/api/Update/" + GetVerType() + "");
+                var jsonStr = WebApiClient.Get(LorrazoGlobal.AppSettings.ServerPath + "/api/Update/" + GetVerType());
 
                 if (jsonStr.IsNullOrWhiteSpace())
                 {
