@@ -64,12 +64,12 @@ namespace Lorrazo.StandardPecker.DataServices
                     if (q.Result == null && q.Latest == null)
                     {
                         if (item.Code.IsNotNullOrWhiteSpace())
-                            item.Tags = StandardName.StandardNow_2+"-没有找到标准";
+                            item.Tags = StandardName.StandardNotFound+"-没有找到标准";
                         else
                             item.Tags = StandardName.StandardSemantic;
 
                         if (isE)
-                            explain.Add(StandardName.StandardNow_3);// E版
+                            explain.Add(StandardName.StandardEEdition);// E版
                         if (item.Code.IsNotNullOrWhiteSpace() && item.Code.StartsWith(StandardName.XgName))
                             explain.Add("未找到时效，可能为修改单号但未系统化管理，修改单:XG");
 
@@ -99,7 +99,7 @@ namespace Lorrazo.StandardPecker.DataServices
                     {
                         info2 = $"{q.Result.Title}{q.Result.Code}{(q.Result.ActiveTime.HasValue ? q.Result.ActiveTime.Value : (DateTime?)null)}{q.Result.State}";
                         if (q.Result.IsValidStandard())
-                            tags.Add(StandardName.StandardNow_1);
+                            tags.Add(StandardName.StandardNow);
                         else
                         {
                             tags.Add(StandardName.Standard_Obsolete);
@@ -242,7 +242,7 @@ namespace Lorrazo.StandardPecker.DataServices
                                 }
                                 else
                                 {
-                                    tags.Add(StandardName.SituCode2);
+                                    tags.Add(StandardName.SituCodeMismatch);
                                 }
                             }
 
@@ -263,7 +263,7 @@ namespace Lorrazo.StandardPecker.DataServices
                                     tags.Remove(StandardName.Standard_Corrected);
                                     if (item.Code.FormatCode() == q.Latest.Code.FormatCode())
                                     {
-                                        tags.Remove(StandardName.Status_Bo);
+                                        tags.Remove(StandardName.Status_Mismatch);
                                     }
                                 }
 
@@ -279,10 +279,10 @@ namespace Lorrazo.StandardPecker.DataServices
                             {
                                 if (Regex.IsMatch(q.Result.Code, @"^GB\/T\d+"))
                                 {
-                                    tags.Add(StandardName.StandardNow_1);
+                                    tags.Add(StandardName.StandardNow);
                                     q.Result.Code = q.Result.Code.RemoveXG();
                                 }
-                                if (tags.Contains(StandardName.StandardNow_2) || tags.Contains(StandardName.Standard_Obsolete))
+                                if (tags.Contains(StandardName.StandardNotFound) || tags.Contains(StandardName.Standard_Obsolete))
                                 {
                                     var info0 = $"{(item.Name.IsNotNullOrWhiteSpace() ? q.Result.Title.CompareStr(item.Name, StrCompare2ColorTool.NameColor) : q.Result.Title)}{(item.Code.IsNotNullOrWhiteSpace() ? q.Result.Code.CompareStr(item.Code, StrCompare2ColorTool.CodeColor) : q.Result.Code)}{(q.Result.ActiveTime.HasValue ? q.Result.ActiveTime.Value : (DateTime?)null)}{q.Result.State}";
                                     info = $"{info0}";
@@ -398,9 +398,9 @@ namespace Lorrazo.StandardPecker.DataServices
                     {
                         if (isE)
                         {
-                            tags.Add(StandardName.StandardNow_3);//E版
+                            tags.Add(StandardName.StandardEEdition);//E版
                         }
-                        item.Tags = StandardName.StandardNow_2+"-没有检索结果";
+                        item.Tags = StandardName.StandardNotFound+"-没有检索结果";
                     }
                     else
                     {
@@ -470,7 +470,7 @@ namespace Lorrazo.StandardPecker.DataServices
                     }
                     if (q.Result == null && q.Latest == null)
                     {
-                        i.Tags = StandardName.Law_Cl;
+                        i.Tags = StandardName.Law_NotFound;
                         i.Explain = "";
 
 
@@ -685,7 +685,7 @@ namespace Lorrazo.StandardPecker.DataServices
                 }
                 else
                 {
-                    i.Tags = StandardName.Law_Cl;
+                    i.Tags = StandardName.Law_NotFound;
                     i.Explain = "";
 
                     DataProvider.fsql.Update<LawInfo>()

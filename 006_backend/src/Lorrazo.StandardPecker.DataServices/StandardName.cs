@@ -11,7 +11,7 @@ namespace Lorrazo.StandardPecker.DataServices
     /// </summary>
     public static class StandardName
     {
-        public const string StandardNow_1 = "绿色";
+        public const string StandardNow = "绿色";
         public const string SituGood = "标准检查";
         public const string SituGood_FullName = "绿色";
         public const string GoodOfCompare = "绿色";
@@ -19,17 +19,17 @@ namespace Lorrazo.StandardPecker.DataServices
         public const string Standard_Obsolete = "红色";
         public const string SituTitle = "橙色";
         public const string SituCode = "灰色";
-        public const string SituCode2 = "代号不符";
+        public const string SituCodeMismatch = "代号不符";
         public const string Standard_Mistake = "编号有误";
         public const string Standard_Corrected = "已修订";
         public const string Standard_Replaced = "被替代";
         public const string Standard_Latest = "最新版本";
-        public const string StandardNow_2 = "未找到";
-        public const string StandardNow_3 = "E版";
+        public const string StandardNotFound = "未找到";
+        public const string StandardEEdition = "E版";
         public const string StandardSemantic = "未明确";
         public const string NoResult = "未明确";
         public const string OldGoodName = "曾用名";
-        public const string Status_Bo = "状态不符";
+        public const string Status_Mismatch = "状态不符";
         public const string XgName = "XG";
         public const string NyName = "NY";
 
@@ -40,10 +40,10 @@ namespace Lorrazo.StandardPecker.DataServices
         public const string Law_Wrong = "已转版";
         public const string Law_Mistake = "文号有误";
         public const string Law_TitleMistake = "名称有误";
-        public const string Law_Cl = "未查到";
+        public const string Law_NotFound = "未查到";
 
         /// <summary>法规标签的排列顺序</summary>
-        public const string Laws = Law_Obsolete + "/" + Law_Invalid + "/" + Law_Hidden_Obsolete + "/" + Law_Wrong + "/" + Law_Mistake + "/" + Law_TitleMistake + "/" + Law_Law + "/" + Law_Cl;
+        public const string Laws = Law_Obsolete + "/" + Law_Invalid + "/" + Law_Hidden_Obsolete + "/" + Law_Wrong + "/" + Law_Mistake + "/" + Law_TitleMistake + "/" + Law_Law + "/" + Law_NotFound;
     }
 
     /// <summary>
