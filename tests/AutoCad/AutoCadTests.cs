@@ -151,7 +151,7 @@ namespace StandardPecker.Tests.AutoCad
             Assert.Equal(StandardName.SituGood, byCode["GB 50009-2012"].Tags.Split('/')[0]);     // in the catalogue, current
             Assert.StartsWith("建筑设计防火规范GB 50016-2014", byCode["GB 50016-2014"].Tuijian);
             Assert.EndsWith("现行", byCode["GB 50016-2014"].Tuijian);
-            Assert.Equal(StandardName.StandardNow_2 + "-没有找到标准", byCode["GB 50017-2017"].Tags);  // not in the catalogue
+            Assert.Equal(StandardName.StandardNotFound + "-没有找到标准", byCode["GB 50017-2017"].Tags);  // not in the catalogue
             Assert.All(rows, r => Assert.False(string.IsNullOrEmpty(r.Tags)));
         }
 

@@ -90,10 +90,10 @@ namespace StandardPecker.Tests.Gstar2025
             var byCode = rows.ToDictionary(x => x.Code);
             foreach (var code in new[] { "GB 50016-2014", "GB 50010-2010", "GB 50009-2012" })   // in the server's catalogue
             {
-                Assert.DoesNotContain(StandardName.StandardNow_2, byCode[code].Tags);
+                Assert.DoesNotContain(StandardName.StandardNotFound, byCode[code].Tags);
                 Assert.Contains(code, byCode[code].Tuijian);
             }
-            Assert.StartsWith(StandardName.StandardNow_2, byCode["GB 50017-2017"].Tags);             // not in it
+            Assert.StartsWith(StandardName.StandardNotFound, byCode["GB 50017-2017"].Tags);             // not in it
             Assert.All(rows, r => Assert.False(string.IsNullOrEmpty(r.Tags)));
         }
 

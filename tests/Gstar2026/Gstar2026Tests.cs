@@ -191,7 +191,7 @@ BLOCK 图签 300 10
 
             var byCode = Check(frm, rows).ToDictionary(x => x.Code);
             Assert.StartsWith("建筑设计防火规范GB 50016-2014", byCode["GB 50016-2014"].Tuijian);   // in the server's catalogue
-            Assert.StartsWith(StandardName.StandardNow_2, byCode["GB 50017-2017"].Tags);             // not in it
+            Assert.StartsWith(StandardName.StandardNotFound, byCode["GB 50017-2017"].Tags);             // not in it
             Assert.All(byCode.Values, r => Assert.False(string.IsNullOrEmpty(r.Tags)));
         }
 

@@ -61,7 +61,7 @@ namespace StandardPecker.Tests.Libraries
             Assert.Contains("年份无效", byId[wrongYear.Id].Tags.Split('/'));
             Assert.Contains("现行版本发布年份小于引用标准年号", byId[wrongYear.Id].Explain);
             Assert.Equal("GB 50010-2010", byId[wrongYear.Id].Tuijian_Code);
-            Assert.Equal(StandardName.StandardNow_2 + "-没有找到标准", byId[unknown.Id].Tags);
+            Assert.Equal(StandardName.StandardNotFound + "-没有找到标准", byId[unknown.Id].Tags);
         }
 
         [Fact]
@@ -99,8 +99,8 @@ namespace StandardPecker.Tests.Libraries
 
             service.UpdateResult(service.GetResult(docId), DateTime.Now, new List<StandardQueryResultDTO>(), true);
 
-            Assert.Equal(StandardName.StandardNow_2 + "-没有检索结果", service.Get(missing.Id).Tags);
-            Assert.Equal(StandardName.StandardNow_3, service.Get(missing.Id).Explain);
+            Assert.Equal(StandardName.StandardNotFound + "-没有检索结果", service.Get(missing.Id).Tags);
+            Assert.Equal(StandardName.StandardEEdition, service.Get(missing.Id).Explain);
             Assert.Equal(StandardName.StandardSemantic, service.Get(nameOnly.Id).Tags);
         }
 

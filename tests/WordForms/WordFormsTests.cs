@@ -57,7 +57,7 @@ namespace StandardPecker.Tests.WordForms
                 Assert.Equal("国务院令（第305号）", laws["城市房屋拆迁管理条例"].Code);
                 Assert.Equal(StandardName.Law_Obsolete, laws["城市房屋拆迁管理条例"].Tags);
                 Assert.Contains("被国务院令第590号所代替", laws["城市房屋拆迁管理条例"].Explain);
-                Assert.Equal(StandardName.Law_Cl, laws["某某管理条例"].Tags);
+                Assert.Equal(StandardName.Law_NotFound, laws["某某管理条例"].Tags);
 
                 var pane = Varaint.cg_法规任务窗格;
                 Assert.True(pane.Visible);

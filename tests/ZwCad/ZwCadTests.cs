@@ -172,7 +172,7 @@ namespace StandardPecker.Tests.ZwCad
             Assert.All(byCode.Values, r => Assert.False(string.IsNullOrEmpty(r.Tags)));
             Assert.Equal(StandardName.SituGood, byCode["GB 50009-2012"].Tags.Split('/')[0]);
             Assert.Equal("GB 50016-2014", byCode["GB 50016-2014"].Tuijian_Code);
-            Assert.StartsWith(StandardName.StandardNow_2, byCode["GB 50017-2017"].Tags);     // not in the catalogue
+            Assert.StartsWith(StandardName.StandardNotFound, byCode["GB 50017-2017"].Tags);     // not in the catalogue
         }
 
         [Theory]
