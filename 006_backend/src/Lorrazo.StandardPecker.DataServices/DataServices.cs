@@ -20,23 +20,23 @@ namespace Lorrazo.StandardPecker.DataServices
             DataProvider.fsql.Insert(d).ExecuteAffrows();
         }
 
-        public bool sCompare(string s1,string s2)
+        public bool DiffersMuch(string s1,string s2)
         {
             if (Math.Abs(s1.Length-s2.Length)>=5)
             {
                 return true;
             }
-            var s3 = s2;
-            var s4 = s1;
+            var longer = s2;
+            var shorter = s1;
             if(s1.Length>s2.Length)
             {
-                s3 = s1;
-                s4 = s2;
+                longer = s1;
+                shorter = s2;
             }
             var count = 0;
-            for (int i = 0; i < s4.Length; i++)
+            for (int i = 0; i < shorter.Length; i++)
             {
-                if(s3.IndexOf(s4[i])==-1)
+                if(longer.IndexOf(shorter[i])==-1)
                 {
                     count++;
                 }
@@ -83,7 +83,7 @@ namespace Lorrazo.StandardPecker.DataServices
                     {
                         tags.Add(StandardName.Standard_Obsolete);
                         explain.Add(
-                            $"{StandardName.Standard_Latest}-{q.Latest.Title}{q.Latest.Code}-时效性:{(q.Latest.ActiveTime.HasValue ? q.Latest.ActiveTime.Value : (DateTime?)null)}-是否在14天有效期-{(q.Latest.ActiveTime - checkTime)?.Days}天有效");
+                            $"{StandardName.Standard_Latest}-{q.Latest.Title}{q.Latest.Code}-时效性:{q.Latest.ActiveTime}-是否在14天有效期-{(q.Latest.ActiveTime - checkTime)?.Days}天有效");
 
                         DataProvider.fsql.Update<StandardInfo>()
                             .Set(x => x.Tuijian_RTF, info)
@@ -97,7 +97,7 @@ namespace Lorrazo.StandardPecker.DataServices
                     }
                     else if (item.Code.IsNullOrWhiteSpace())
                     {
-                        info2 = $"{q.Result.Title}{q.Result.Code}{(q.Result.ActiveTime.HasValue ? q.Result.ActiveTime.Value : (DateTime?)null)}{q.Result.State}";
+                        info2 = $"{q.Result.Title}{q.Result.Code}{q.Result.ActiveTime}{q.Result.State}";
                         if (q.Result.IsValidStandard())
                             tags.Add(StandardName.StandardNow);
                         else
@@ -122,12 +122,12 @@ namespace Lorrazo.StandardPecker.DataServices
                     else
                     {
                         explain.Add(q.Explain);//SK信息
-                        info2 = $"{q.Result.Title}{q.Result.Code.RemoveXG()}{(q.Result.ActiveTime.HasValue ? q.Result.ActiveTime.Value : (DateTime?)null)}{q.Result.State}";
+                        info2 = $"{q.Result.Title}{q.Result.Code.RemoveXG()}{q.Result.ActiveTime}{q.Result.State}";
 
                         //核查对象应为修改了的对象，核对代码应为修改后的代码，所以修改代码需要为核对代码
                         try
                         {
-                            if (item.Name.IsNotNullOrWhiteSpace() && !sCompare(q.Result.Title.FormatStdName().CleanSpace(), item.Name.FormatStdName().CleanSpace()))
+                            if (item.Name.IsNotNullOrWhiteSpace() && !DiffersMuch(q.Result.Title.FormatStdName().CleanSpace(), item.Name.FormatStdName().CleanSpace()))
                             {
                                 tags.Clear();
                                 if (q.Result.CommandMode < 200)
@@ -153,8 +153,7 @@ namespace Lorrazo.StandardPecker.DataServices
 
                                 if (tags.Contains(StandardName.SituBad) || tags.Contains(StandardName.SituGood))
                                 {
-                                    var info0 = $"{(item.Name.IsNotNullOrWhiteSpace() ? q.Result.Title.CompareStr(item.Name, StrCompare2ColorTool.NameColor) : q.Result.Title)}{(item.Code.IsNotNullOrWhiteSpace() ? q.Result.Code.CompareStr(item.Code, StrCompare2ColorTool.CodeColor) : q.Result.Code)}{(q.Result.ActiveTime.HasValue ? q.Result.ActiveTime.Value : (DateTime?)null)}{q.Result.State}";
-                                    info = $"{info0}";
+                                    info = $"{(item.Name.IsNotNullOrWhiteSpace() ? q.Result.Title.CompareStr(item.Name, StrCompare2ColorTool.NameColor) : q.Result.Title)}{(item.Code.IsNotNullOrWhiteSpace() ? q.Result.Code.CompareStr(item.Code, StrCompare2ColorTool.CodeColor) : q.Result.Code)}{q.Result.ActiveTime}{q.Result.State}";
                                 }
 
                             }
@@ -178,17 +177,17 @@ namespace Lorrazo.StandardPecker.DataServices
                                 }
                                 else
                                 {
-                                    CompareResultDTO r7 = StandardExtensionsEx.CompareYearCode(item.Code, q.Result.Code);
-                                    if (r7 != null)
+                                    CompareResultDTO yearCodeResult = StandardExtensionsEx.CompareYearCode(item.Code, q.Result.Code);
+                                    if (yearCodeResult != null)
                                     {
-                                        explain = explain.Concat(r7.Explain).ToHashSet();
-                                        tags = tags.Concat(r7.Tags).ToHashSet();
+                                        explain = explain.Concat(yearCodeResult.Explain).ToHashSet();
+                                        tags = tags.Concat(yearCodeResult.Tags).ToHashSet();
                                     }
-                                    CompareResultDTO r7_1 = StandardExtensionsEx.CompareYearVersion(item.Code, q.Result.Code);
-                                    if (r7_1 != null)
+                                    CompareResultDTO yearVersionResult = StandardExtensionsEx.CompareYearVersion(item.Code, q.Result.Code);
+                                    if (yearVersionResult != null)
                                     {
-                                        explain = explain.Concat(r7_1.Explain).ToHashSet();
-                                        tags = tags.Concat(r7_1.Tags).ToHashSet();
+                                        explain = explain.Concat(yearVersionResult.Explain).ToHashSet();
+                                        tags = tags.Concat(yearVersionResult.Tags).ToHashSet();
                                     }
                                     if (item.Code.ToStandardCode().GetStdYearCode().IsNotNullOrWhiteSpace() && q.Result.Code.ToStandardCode().RemoveYearCodeByFlag() != item.Code.ToStandardCode().RemoveYearCodeByFlag())
                                         tags.Add(StandardName.SituBad);
@@ -197,41 +196,37 @@ namespace Lorrazo.StandardPecker.DataServices
                             }
                             else if (StandardExtensionsEx.RemoveFC(StandardExtensionsEx.ToCodeId(item.Code), "不需要返回") == StandardExtensionsEx.RemoveFC(StandardExtensionsEx.ToCodeId(q.Result.Code), "不需要返回"))
                             {
-                                var q4i = item.Code.GetStdYearCode();
-                                var q5i = q.Result.Code.ToCodeId();
                                 explain.Add("修改依据与搜索结果匹配");
                                 tags.Add(StandardName.GoodOfCompare);
 
-                                CompareResultDTO r7 = StandardExtensionsEx.CompareYearCode(item.Code, q.Result.Code);
-                                if (r7 != null)
+                                CompareResultDTO yearCodeResult = StandardExtensionsEx.CompareYearCode(item.Code, q.Result.Code);
+                                if (yearCodeResult != null)
                                 {
-                                    explain = explain.Concat(r7.Explain).ToHashSet();
-                                    tags = tags.Concat(r7.Tags).ToHashSet();
+                                    explain = explain.Concat(yearCodeResult.Explain).ToHashSet();
+                                    tags = tags.Concat(yearCodeResult.Tags).ToHashSet();
                                 }
-                                CompareResultDTO r7_1 = StandardExtensionsEx.CompareYearVersion(item.Code, q.Result.Code);
-                                if (r7_1 != null)
+                                CompareResultDTO yearVersionResult = StandardExtensionsEx.CompareYearVersion(item.Code, q.Result.Code);
+                                if (yearVersionResult != null)
                                 {
-                                    explain = explain.Concat(r7_1.Explain).ToHashSet();
-                                    tags = tags.Concat(r7_1.Tags).ToHashSet();
+                                    explain = explain.Concat(yearVersionResult.Explain).ToHashSet();
+                                    tags = tags.Concat(yearVersionResult.Tags).ToHashSet();
                                 }
                             }
                             else if (item.Code.IsNotNullOrWhiteSpace() && q.Result.Code.StartsWith(StandardName.NyName) && StandardExtensionsEx.ToCodeId(item.Code) == StandardExtensionsEx.ToCodeId(q.Result.Code.Replace("-XG", "")))
                             {
                                 tags.Add(StandardName.SituGood_FullName);
 
-                                var q1i = item.Code.GetStdYearCode();
-                                var q2i = q.Result.Code.ToCodeId();
-                                CompareResultDTO r7 = StandardExtensionsEx.CompareYearCode(item.Code, q.Result.Code);
-                                if (r7 != null)
+                                CompareResultDTO yearCodeResult = StandardExtensionsEx.CompareYearCode(item.Code, q.Result.Code);
+                                if (yearCodeResult != null)
                                 {
-                                    explain = explain.Concat(r7.Explain).ToHashSet();
-                                    tags = tags.Concat(r7.Tags).ToHashSet();
+                                    explain = explain.Concat(yearCodeResult.Explain).ToHashSet();
+                                    tags = tags.Concat(yearCodeResult.Tags).ToHashSet();
                                 }
-                                CompareResultDTO r7_1 = StandardExtensionsEx.CompareYearVersion(item.Code, q.Result.Code);
-                                if (r7_1 != null)
+                                CompareResultDTO yearVersionResult = StandardExtensionsEx.CompareYearVersion(item.Code, q.Result.Code);
+                                if (yearVersionResult != null)
                                 {
-                                    explain = explain.Concat(r7_1.Explain).ToHashSet();
-                                    tags = tags.Concat(r7_1.Tags).ToHashSet();
+                                    explain = explain.Concat(yearVersionResult.Explain).ToHashSet();
+                                    tags = tags.Concat(yearVersionResult.Tags).ToHashSet();
                                 }
                             }
                             else
@@ -246,9 +241,9 @@ namespace Lorrazo.StandardPecker.DataServices
                                 }
                             }
 
-                            string q2n = StandardExtensionsEx.CleanSpace(item.Name.FormatStdName());
-                            string q2n0 = StandardExtensionsEx.CleanSpace(q.Result.Title.FormatStdName());
-                            if (item.Name.IsNotNullOrWhiteSpace() && q2n != q2n0)
+                            string itemName = StandardExtensionsEx.CleanSpace(item.Name.FormatStdName());
+                            string resultName = StandardExtensionsEx.CleanSpace(q.Result.Title.FormatStdName());
+                            if (item.Name.IsNotNullOrWhiteSpace() && itemName != resultName)
                             {
                                 tags.Add(StandardName.SituTitle);
                             }
@@ -273,7 +268,7 @@ namespace Lorrazo.StandardPecker.DataServices
                                     explain.Remove(dq);
                                 }
                                 explain.Add(
-                                    $"{StandardName.Standard_Latest}-{q.Latest.Title}{q.Latest.Code}-时效性:{(q.Latest.ActiveTime.HasValue ? q.Latest.ActiveTime.Value : (DateTime?)null)}-是否在14天有效期-{(q.Latest.ActiveTime - checkTime)?.Days}天有效");
+                                    $"{StandardName.Standard_Latest}-{q.Latest.Title}{q.Latest.Code}-时效性:{q.Latest.ActiveTime}-是否在14天有效期-{(q.Latest.ActiveTime - checkTime)?.Days}天有效");
                             }
                             if (tags.FirstOrDefault(x => x == StandardName.SituCode) == null)
                             {
@@ -284,8 +279,7 @@ namespace Lorrazo.StandardPecker.DataServices
                                 }
                                 if (tags.Contains(StandardName.StandardNotFound) || tags.Contains(StandardName.Standard_Obsolete))
                                 {
-                                    var info0 = $"{(item.Name.IsNotNullOrWhiteSpace() ? q.Result.Title.CompareStr(item.Name, StrCompare2ColorTool.NameColor) : q.Result.Title)}{(item.Code.IsNotNullOrWhiteSpace() ? q.Result.Code.CompareStr(item.Code, StrCompare2ColorTool.CodeColor) : q.Result.Code)}{(q.Result.ActiveTime.HasValue ? q.Result.ActiveTime.Value : (DateTime?)null)}{q.Result.State}";
-                                    info = $"{info0}";
+                                    info = $"{(item.Name.IsNotNullOrWhiteSpace() ? q.Result.Title.CompareStr(item.Name, StrCompare2ColorTool.NameColor) : q.Result.Title)}{(item.Code.IsNotNullOrWhiteSpace() ? q.Result.Code.CompareStr(item.Code, StrCompare2ColorTool.CodeColor) : q.Result.Code)}{q.Result.ActiveTime}{q.Result.State}";
                                 }
 
                                 var cyv = StandardExtensionsEx.CompareYearVersion(item.Content, q.Result.Code);
@@ -724,9 +718,8 @@ namespace Lorrazo.StandardPecker.DataServices
 
         public IList<DocFileInfo> GetHis()
         {
-            var q = DataProvider.fsql.Select<DocFileInfo>()
+            return DataProvider.fsql.Select<DocFileInfo>()
                 .OrderByDescending(x => x.CreateTime).Take(3).ToList();
-            return q;
         }
         #endregion
     }
