@@ -92,7 +92,7 @@ namespace Lorrazo.StandardPecker.DataServices
     /// <returns></returns>
     public static string RemoveYearVersion(this string stdCode)
     {
-      return Regex.Replace(stdCode.ToString(), RegexStrings.YearVersion, "");
+      return Regex.Replace(stdCode, RegexStrings.YearVersion, "");
     }
     /// <summary>
     /// 删除年份版本信息
@@ -128,7 +128,7 @@ namespace Lorrazo.StandardPecker.DataServices
     {
       string left = blockFlag[blockFlag.Length - 2].ToString(), right = blockFlag[blockFlag.Length - 1].ToString();// "|《》" 取末两位
       var index = stdCode.IndexOf(left);//((GB12345)
-      if (stdCode.ToString().EndsWith(right) && index > 0)
+      if (stdCode.EndsWith(right) && index > 0)
       {
         stdCode = stdCode.Substring(0, index);
       }
@@ -290,7 +290,7 @@ namespace Lorrazo.StandardPecker.DataServices
       var matchs = Regex.Matches(text, pattern);
       if (index < matchs.Count)
       {
-        return matchs[index].Value.ToString();
+        return matchs[index].Value;
       }
       return "";
     }
@@ -359,13 +359,13 @@ namespace Lorrazo.StandardPecker.DataServices
           {
             stdYear = "19" + stdYear;
           }
-          if (int.TryParse(stdYear?.TrimStart('0'), out int yesStdYear))
+          if (int.TryParse(stdYear?.TrimStart('0'), out int resYear))
           {
-            if (yesStdYear == keyYear)
+            if (resYear == keyYear)
             {
               tags.Add("使用现行标准年号");
             }
-            else if (yesStdYear > keyYear)
+            else if (resYear > keyYear)
             {
               tags.Add("引用非现行标准年号");
             }
