@@ -504,7 +504,7 @@ namespace Lorrazo.StandardPecker.DataServices
                         info2 = q.Result.ToFormatLawItem();
                         if (q.Result.InvalidDate != null)
                         {
-                            var k = q.Result.InvalidDate - DateTime.Now;
+                            var timeLeft = q.Result.InvalidDate - DateTime.Now;
                             //如果失效日期在过去且不存在最接近结果
                             if (q.Result.InvalidDate < DateTime.Now && q.Latest == null)
                             {
@@ -518,21 +518,21 @@ namespace Lorrazo.StandardPecker.DataServices
                             else if (q.Result.InvalidDate <= DateTime.Now.AddDays(30))
                             {
                                 if (q.Result.InvalidCode == q.Result.Code)
-                                    explain.Add($"有效期{k.Value.Days}天，废止时间{q.Result.InvalidDate}");
+                                    explain.Add($"有效期{timeLeft.Value.Days}天，废止时间{q.Result.InvalidDate}");
                                 else if (i.Code == q.Result.GetFormatLawItemCode())
                                 {
                                     tags.Add(StandardName.Law_Wrong);
-                                    explain.Add($"有效期{k.Value.Days}天，已转版到{q.Result.InvalidCode}，废止时间{q.Result.InvalidDate}");
+                                    explain.Add($"有效期{timeLeft.Value.Days}天，已转版到{q.Result.InvalidCode}，废止时间{q.Result.InvalidDate}");
                                 }
                                 else if (q.Latest != null && i.Code == q.Latest.Code || i.Code == q.Latest.GetFormatLawItemCode())
                                 {
                                     tags.Add(StandardName.Law_Hidden_Obsolete);
-                                    explain.Add($"有效期{k.Value.Days}天，已转版到{q.Result.InvalidCode}，废止时间{q.Result.InvalidDate}");
+                                    explain.Add($"有效期{timeLeft.Value.Days}天，已转版到{q.Result.InvalidCode}，废止时间{q.Result.InvalidDate}");
                                 }
                                 else
                                 {
                                     tags.Add(StandardName.Law_Mistake);
-                                    explain.Add($"有效期{k.Value.Days}天，已转版到{q.Result.InvalidCode}，废止时间{q.Result.InvalidDate}");
+                                    explain.Add($"有效期{timeLeft.Value.Days}天，已转版到{q.Result.InvalidCode}，废止时间{q.Result.InvalidDate}");
                                 }
                             }
                             //如果失效日期在90天内
@@ -543,17 +543,17 @@ namespace Lorrazo.StandardPecker.DataServices
                                 else if (i.Code == q.Result.GetFormatLawItemCode())
                                 {
                                     tags.Add(StandardName.Law_Wrong);
-                                    explain.Add($"有效期{k.Value.Days}天，已转版到{q.Result.InvalidCode}，废止时间{q.Result.InvalidDate}");
+                                    explain.Add($"有效期{timeLeft.Value.Days}天，已转版到{q.Result.InvalidCode}，废止时间{q.Result.InvalidDate}");
                                 }
                                 else if (q.Latest != null && i.Code == q.Latest.Code || i.Code == q.Latest.GetFormatLawItemCode())
                                 {
                                     tags.Add(StandardName.Law_Hidden_Obsolete);
-                                    explain.Add($"有效期{k.Value.Days}天，已转版到{q.Result.InvalidCode}，废止时间{q.Result.InvalidDate}");
+                                    explain.Add($"有效期{timeLeft.Value.Days}天，已转版到{q.Result.InvalidCode}，废止时间{q.Result.InvalidDate}");
                                 }
                                 else
                                 {
                                     tags.Add(StandardName.Law_Mistake);
-                                    explain.Add($"有效期{k.Value.Days}天，{q.Result.InvalidDate}前");
+                                    explain.Add($"有效期{timeLeft.Value.Days}天，{q.Result.InvalidDate}前");
                                 }
                             }
                             else
@@ -577,18 +577,18 @@ namespace Lorrazo.StandardPecker.DataServices
                             {
                                 if (!explain.Any(x => x != null && x.IndexOf("转版") > -1))
                                 {
-                                    explain.Add($"有效期{k.Value.Days}天，已转版到{q.Result.InvalidCode}，废止时间{q.Result.InvalidDate}");
+                                    explain.Add($"有效期{timeLeft.Value.Days}天，已转版到{q.Result.InvalidCode}，废止时间{q.Result.InvalidDate}");
                                 }
                             }
                         }
 
-                        var DaimaFormat = q.Result.GetFormatLawItemCode().Replace("资标", "");
-                        var DaimaLFormat = q.Latest?.GetFormatLawItemCode()?.Replace("资标", "")??"";
-                        var DaimaIFormat = i.Code.Replace("资标", "");
-                        if (!tags.Any(x => x == StandardName.Law_Mistake) && DaimaIFormat.IndexOf(DaimaFormat) < 0)
+                        var resultCode = q.Result.GetFormatLawItemCode().Replace("资标", "");
+                        var latestCode = q.Latest?.GetFormatLawItemCode()?.Replace("资标", "")??"";
+                        var itemCode = i.Code.Replace("资标", "");
+                        if (!tags.Any(x => x == StandardName.Law_Mistake) && itemCode.IndexOf(resultCode) < 0)
                         {
 
-                            if (q.Latest == null || DaimaIFormat.IndexOf(DaimaLFormat) < 0)
+                            if (q.Latest == null || itemCode.IndexOf(latestCode) < 0)
                             {
                                 tags.Add(StandardName.Law_Mistake);
                             }
