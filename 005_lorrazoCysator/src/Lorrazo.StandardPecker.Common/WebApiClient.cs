@@ -121,19 +121,19 @@ namespace Lorrazo.StandardPecker.Common
                 HttpClient client = new HttpClient(CreateHandler());
 
 
-                var any = "";
+                var query = "";
                 if (dic != null)
                 {
-                    any = "?";
+                    query = "?";
                     foreach (var item in dic)
                     {
-                        any += $"{item.Key}={item.Value}&";
+                        query += $"{item.Key}={item.Value}&";
                     }
 
-                    any = any.TrimEnd('&');
+                    query = query.TrimEnd('&');
                     if (dic.Count == 0)
                     {
-                        any = any.TrimEnd('?');
+                        query = query.TrimEnd('?');
                     }
 
                 }
@@ -154,7 +154,7 @@ namespace Lorrazo.StandardPecker.Common
                     client.DefaultRequestHeaders.Add("ClientType", ClientType);
                 }
                 client.BaseAddress = new Uri(url);
-                HttpResponseMessage respone = client.GetAsync(any).Result;
+                HttpResponseMessage respone = client.GetAsync(query).Result;
                 if (respone.StatusCode != System.Net.HttpStatusCode.OK)
                 {
                     Log.Logger.Error($"接口返回非OK [{url}] ({respone.StatusCode})");
