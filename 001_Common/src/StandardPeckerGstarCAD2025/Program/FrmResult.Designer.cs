@@ -30,19 +30,19 @@ public partial class FrmResult
 
     private global::System.Windows.Forms.Label lblNum;
 
-    private DataGridViewColumns.DataGridViewRichTextBoxColumn articleNumber;
+    private DataGridViewColumns.DataGridViewRichTextBoxColumn richColumn1;
 
-    private DataGridViewColumns.DataGridViewRichTextBoxColumn wereldNummer;
+    private DataGridViewColumns.DataGridViewRichTextBoxColumn richColumn2;
 
-    private DataGridViewColumns.DataGridViewRichTextBoxColumn cijferLabel;
+    private DataGridViewColumns.DataGridViewRichTextBoxColumn richColumn3;
 
-    private global::System.Windows.Forms.DataGridViewTextBoxColumn employeeCode;
+    private global::System.Windows.Forms.DataGridViewTextBoxColumn colIndex;
 
     private global::System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn1;
 
     private global::System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn;
 
-    private DataGridViewColumns.DataGridViewRichTextBoxColumn dataGridViewImageColumn;
+    private DataGridViewColumns.DataGridViewRichTextBoxColumn colTuijian;
 
     private global::System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn4;
 
@@ -50,7 +50,7 @@ public partial class FrmResult
 
     private global::System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn3;
 
-    private global::System.Windows.Forms.DataGridViewTextBoxColumn emailDataGridViewTextBoxColumn;
+    private global::System.Windows.Forms.DataGridViewTextBoxColumn colSpare2;
 
     private readonly string Id = "";
 
@@ -82,19 +82,19 @@ public partial class FrmResult
         button2 = new Button();
         button1 = new Button();
         dataGridView = new DataGridView();
-        employeeCode = new DataGridViewTextBoxColumn();
+        colIndex = new DataGridViewTextBoxColumn();
         dataGridViewTextBoxColumn1 = new DataGridViewTextBoxColumn();
         dataGridViewTextBoxColumn = new DataGridViewTextBoxColumn();
-        dataGridViewImageColumn = new DataGridViewColumns.DataGridViewRichTextBoxColumn();
+        colTuijian = new DataGridViewColumns.DataGridViewRichTextBoxColumn();
         dataGridViewTextBoxColumn4 = new DataGridViewTextBoxColumn();
         dataGridViewTextBoxColumn2 = new DataGridViewTextBoxColumn();
         dataGridViewTextBoxColumn3 = new DataGridViewTextBoxColumn();
-        emailDataGridViewTextBoxColumn = new DataGridViewTextBoxColumn();
+        colSpare2 = new DataGridViewTextBoxColumn();
         txtIUnderline = new TextBox();
         lblNum = new Label();
-        articleNumber = new DataGridViewColumns.DataGridViewRichTextBoxColumn();
-        wereldNummer = new DataGridViewColumns.DataGridViewRichTextBoxColumn();
-        cijferLabel = new DataGridViewColumns.DataGridViewRichTextBoxColumn();
+        richColumn1 = new DataGridViewColumns.DataGridViewRichTextBoxColumn();
+        richColumn2 = new DataGridViewColumns.DataGridViewRichTextBoxColumn();
+        richColumn3 = new DataGridViewColumns.DataGridViewRichTextBoxColumn();
         ((System.ComponentModel.ISupportInitialize)dataGridView).BeginInit();
         SuspendLayout();
         button6.Anchor = AnchorStyles.Top | AnchorStyles.Right;
@@ -197,7 +197,7 @@ public partial class FrmResult
         dataGridView.ColumnHeadersDefaultCellStyle = dataGridViewCellStyle1;
         dataGridView.ColumnHeadersHeight = 30;
         dataGridView.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
-        dataGridView.Columns.AddRange(new DataGridViewColumn[] { employeeCode, dataGridViewTextBoxColumn1, dataGridViewTextBoxColumn, dataGridViewImageColumn,dataGridViewTextBoxColumn4, dataGridViewTextBoxColumn2,dataGridViewTextBoxColumn3,emailDataGridViewTextBoxColumn });
+        dataGridView.Columns.AddRange(new DataGridViewColumn[] { colIndex, dataGridViewTextBoxColumn1, dataGridViewTextBoxColumn, colTuijian,dataGridViewTextBoxColumn4, dataGridViewTextBoxColumn2,dataGridViewTextBoxColumn3,colSpare2 });
         dataGridView.Location = new Point(12, 52);
         dataGridView.Name = "dataGridView";
         dataGridView.ReadOnly = true;
@@ -223,16 +223,16 @@ public partial class FrmResult
         dataGridView.Paint += dataGridView_Paint;
         dataGridView.MouseClick += dataGridView_MouseClick;
         dataGridView.MouseDoubleClick += DataGridView_MouseDoubleClick;
-        // employeeCode
+        // colIndex
         dataGridViewCellStyle2.Alignment = DataGridViewContentAlignment.MiddleCenter;
         dataGridViewCellStyle2.SelectionBackColor = Color.Navy;
-        employeeCode.DefaultCellStyle = dataGridViewCellStyle2;
-        employeeCode.HeaderText = "序号";
-        employeeCode.MinimumWidth = 6;
-        employeeCode.Name = "employeeCode";
-        employeeCode.ReadOnly = true;
-        employeeCode.Resizable = DataGridViewTriState.True;
-        employeeCode.Width = 60;
+        colIndex.DefaultCellStyle = dataGridViewCellStyle2;
+        colIndex.HeaderText = "序号";
+        colIndex.MinimumWidth = 6;
+        colIndex.Name = "colIndex";
+        colIndex.ReadOnly = true;
+        colIndex.Resizable = DataGridViewTriState.True;
+        colIndex.Width = 60;
          // dataGridViewTextBoxColumn1
         dataGridViewTextBoxColumn1.HeaderText = "类别";
         dataGridViewTextBoxColumn1.MinimumWidth = 6;
@@ -245,14 +245,14 @@ public partial class FrmResult
         dataGridViewTextBoxColumn.Name = "dataGridViewTextBoxColumn";
         dataGridViewTextBoxColumn.ReadOnly = true;
         dataGridViewTextBoxColumn.Width = 260;
-        // dataGridViewImageColumn
-        dataGridViewImageColumn.HeaderText = "模式/规则/功能 类名称";
-        dataGridViewImageColumn.MinimumWidth = 6;
-        dataGridViewImageColumn.Name = "dataGridViewImageColumn";
-        dataGridViewImageColumn.ReadOnly = true;
-        dataGridViewImageColumn.Resizable = DataGridViewTriState.True;
-        dataGridViewImageColumn.SortMode = DataGridViewColumnSortMode.Automatic;
-        dataGridViewImageColumn.Width = 260;
+        // colTuijian
+        colTuijian.HeaderText = "模式/规则/功能 类名称";
+        colTuijian.MinimumWidth = 6;
+        colTuijian.Name = "colTuijian";
+        colTuijian.ReadOnly = true;
+        colTuijian.Resizable = DataGridViewTriState.True;
+        colTuijian.SortMode = DataGridViewColumnSortMode.Automatic;
+        colTuijian.Width = 260;
         // dataGridViewTextBoxColumn4
         dataGridViewTextBoxColumn4.HeaderText = "详细规则";
         dataGridViewTextBoxColumn4.MinimumWidth = 6;
@@ -271,12 +271,12 @@ public partial class FrmResult
         dataGridViewTextBoxColumn3.Name = "dataGridViewTextBoxColumn3";
         dataGridViewTextBoxColumn3.ReadOnly = true;
         dataGridViewTextBoxColumn3.Width = 125;
-        // emailDataGridViewTextBoxColumn
-        emailDataGridViewTextBoxColumn.HeaderText = "详细说明";
-        emailDataGridViewTextBoxColumn.MinimumWidth = 6;
-        emailDataGridViewTextBoxColumn.Name = "emailDataGridViewTextBoxColumn";
-        emailDataGridViewTextBoxColumn.ReadOnly = true;
-        emailDataGridViewTextBoxColumn.Width = 125;
+        // colSpare2
+        colSpare2.HeaderText = "详细说明";
+        colSpare2.MinimumWidth = 6;
+        colSpare2.Name = "colSpare2";
+        colSpare2.ReadOnly = true;
+        colSpare2.Width = 125;
         //txtIUnderline
         txtIUnderline.Location = new Point(988, 592);
         txtIUnderline.Multiline = true;
@@ -293,30 +293,30 @@ public partial class FrmResult
         lblNum.Size = new Size(37, 15);
         lblNum.TabIndex = 80;
         lblNum.Text = "共76";
-        // articleNumber
-        articleNumber.HeaderText = "模式/规则/功能 类名称";
-        articleNumber.MinimumWidth = 6;
-        articleNumber.Name = "articleNumber";
-        articleNumber.ReadOnly = true;
-        articleNumber.Resizable = DataGridViewTriState.True;
-        articleNumber.SortMode = DataGridViewColumnSortMode.Automatic;
-        articleNumber.Width = 260;
-        // wereldNummer
-        wereldNummer.HeaderText = "模式/规则/功能 类名称";
-        wereldNummer.MinimumWidth = 6;
-        wereldNummer.Name = "wereldNummer";
-        wereldNummer.ReadOnly = true;
-        wereldNummer.Resizable = DataGridViewTriState.True;
-        wereldNummer.SortMode = DataGridViewColumnSortMode.Automatic;
-        wereldNummer.Width = 260;
-        // cijferLabel
-        cijferLabel.HeaderText = "";
-        cijferLabel.MinimumWidth = 6;
-        cijferLabel.Name = "cijferLabel";
-        cijferLabel.ReadOnly = true;
-        cijferLabel.Resizable = DataGridViewTriState.True;
-        cijferLabel.SortMode = DataGridViewColumnSortMode.Automatic;
-        cijferLabel.Width = 125;
+        // richColumn1
+        richColumn1.HeaderText = "模式/规则/功能 类名称";
+        richColumn1.MinimumWidth = 6;
+        richColumn1.Name = "richColumn1";
+        richColumn1.ReadOnly = true;
+        richColumn1.Resizable = DataGridViewTriState.True;
+        richColumn1.SortMode = DataGridViewColumnSortMode.Automatic;
+        richColumn1.Width = 260;
+        // richColumn2
+        richColumn2.HeaderText = "模式/规则/功能 类名称";
+        richColumn2.MinimumWidth = 6;
+        richColumn2.Name = "richColumn2";
+        richColumn2.ReadOnly = true;
+        richColumn2.Resizable = DataGridViewTriState.True;
+        richColumn2.SortMode = DataGridViewColumnSortMode.Automatic;
+        richColumn2.Width = 260;
+        // richColumn3
+        richColumn3.HeaderText = "";
+        richColumn3.MinimumWidth = 6;
+        richColumn3.Name = "richColumn3";
+        richColumn3.ReadOnly = true;
+        richColumn3.Resizable = DataGridViewTriState.True;
+        richColumn3.SortMode = DataGridViewColumnSortMode.Automatic;
+        richColumn3.Width = 125;
 
         AutoScaleDimensions = new SizeF(8F, 15F);
         AutoScaleMode = AutoScaleMode.Font;
