@@ -25,7 +25,7 @@ public partial class FrmResult : Form
         InitializeComponent();
         service = new DataService();
         dataGridView.EnableHeadersVisualStyles = false;
-        dataGridView.DataBindingComplete += TestIsss;
+        dataGridView.DataBindingComplete += HighlightSecondRow;
         dataGridView.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
         dataGridView.Columns[5].Visible = false;
         dataGridView.Columns[6].Visible = false;
@@ -142,7 +142,7 @@ public partial class FrmResult : Form
         try
         {
             dataGridView.Rows.Clear();
-            var list = ((IDataService)new DataService()).GetResult(SecurityUtil.MD5(Application.DocumentManager.MdiActiveDocument.Name));
+            var list = new DataService().GetResult(SecurityUtil.MD5(Application.DocumentManager.MdiActiveDocument.Name));
             int i = 1;
             foreach (var std in list.Where(x => x.Visable))
             {
@@ -247,7 +247,7 @@ public partial class FrmResult : Form
         {
             return (int)ShapeCategoryType.标识类编码;
         }
-        else if (info.Tags.ToString().IndexOf("FX") > -1 || info.Tags.ToString().IndexOf("Strict") > -1)
+        else if (info.Tags.IndexOf("FX") > -1 || info.Tags.IndexOf("Strict") > -1)
         {
             return (int)ShapeCategoryType.人类;
         }
@@ -293,11 +293,11 @@ public partial class FrmResult : Form
             foreach (var item in space)
             {
                 var ent = tran.GetObject(item, OpenMode.ForWrite);
-                if (ent is DBText && (ent as DBText)!.TextString.Trim().IndexOf(key) > -1)
+                if (ent is DBText text && text.TextString.Trim().IndexOf(key) > -1)
                 {
                     break;
                 }
-                if (ent is MText && (ent as MText)!.Contents.IndexOf(key) > -1)
+                if (ent is MText mtext && mtext.Contents.IndexOf(key) > -1)
                 {
                     break;
                 }
@@ -321,15 +321,15 @@ public partial class FrmResult : Form
                 var ent = tran.GetObject(item, OpenMode.ForWrite);
                 string? ntext = "";
                 Extents3d? range;
-                if (ent is DBText text && text!.TextString.Trim().IndexOf(key) > -1)
+                if (ent is DBText text && text.TextString.Trim().IndexOf(key) > -1)
                 {
-                    ntext = (ent as DBText)!.TextString;
-                    range = (ent as DBText)?.GeometricExtents;
+                    ntext = text.TextString;
+                    range = text.GeometricExtents;
                 }
-                else if (ent is MText mtext && (ent as MText)!.Contents.IndexOf(key) > -1)
+                else if (ent is MText mtext && mtext.Contents.IndexOf(key) > -1)
                 {
-                    ntext = (ent as MText)?.Contents;
-                    range = (ent as MText)?.GeometricExtents;
+                    ntext = mtext.Contents;
+                    range = mtext.GeometricExtents;
                 }
                 else
                 {
@@ -361,17 +361,17 @@ public partial class FrmResult : Form
             void func(Entity ent, Matrix3d mt)
             {
                 if (ntext?.IndexOf(key) > -1) return;// 已找到，不再被后面的实体覆盖
-                if (ent is DBText DBText)
+                if (ent is DBText dbText)
                 {
-                    ntext = DBText?.TextString;
-                    range = GeometryHelpers.EntityPoints.GetBoundingPoints(DBText).Select(p => p.TransformBy(mt)) // 需要变换回实际世界视图 然后算为全局xy
+                    ntext = dbText.TextString;
+                    range = GeometryHelpers.EntityPoints.GetBoundingPoints(dbText).Select(p => p.TransformBy(mt)) // 需要变换回实际世界视图 然后算为全局xy
                         .Select(p => IFoxCAD.Cad.GeometryEx.Point2d(p)).ToList();
                     ntext?.IndexOf(key);
                 }
-                else if (ent is MText MText)
+                else if (ent is MText mText)
                 {
-                    ntext = MText?.Contents;
-                    range = GeometryHelpers.EntityPoints.GetBoundingPoints(MText).Select(p => p.TransformBy(mt))
+                    ntext = mText.Contents;
+                    range = GeometryHelpers.EntityPoints.GetBoundingPoints(mText).Select(p => p.TransformBy(mt))
                         .Select(p => IFoxCAD.Cad.GeometryEx.Point2d(p)).ToList();
                     ntext?.IndexOf(key);
                 }
@@ -385,7 +385,7 @@ public partial class FrmResult : Form
                 }
                 else if (ent is DBText text)
                 {
-                    ntext = text?.TextString;
+                    ntext = text.TextString;
                     range = GeometryHelpers.EntityPoints.GetBoundingPoints(text).Select(p => IFoxCAD.Cad.GeometryEx.Point2d(p)).ToList();
                     if (ntext != null && ntext.IndexOf(key) > -1)
                     {
@@ -423,10 +423,10 @@ public partial class FrmResult : Form
         DataGridViewSelectedRowCollection rows = dataGridView.SelectedRows;
         if (rows.Count > 0)
         {
-            var pointStr = rows[0].Cells["dataGridViewTextBoxColumn2"]?.Value?.ToString();
-            if (string.IsNullOrWhiteSpace(pointStr)) return;
-            var ID = long.Parse(pointStr);
-            var result = service.Get(ID);
+            var idStr = rows[0].Cells["dataGridViewTextBoxColumn2"]?.Value?.ToString();
+            if (string.IsNullOrWhiteSpace(idStr)) return;
+            var id = long.Parse(idStr);
+            var result = service.Get(id);
             try
             {
                 var pts = result.Points?.Split('|');
@@ -463,9 +463,7 @@ public partial class FrmResult : Form
             try
             {
                 string text1 = dataGridView.Rows[e.RowIndex].Cells[1].Value.ToString()!;
-                DataGridViewColumn column = dataGridView.Columns[e.ColumnIndex];
-                var c1 = Getcolor(text1);
-                e.CellStyle.ForeColor = c1;
+                e.CellStyle.ForeColor = Getcolor(text1);
             }
             catch
             {
@@ -497,7 +495,6 @@ public partial class FrmResult : Form
             DataGridViewCell cell = dataGridView.Rows[e.RowIndex].Cells[e.ColumnIndex];
             if (cell.Value.ToString()!.IndexOf("提示规则") > -1)
             {
-                var value = dataGridView.Rows[e.RowIndex].Cells["dataGridViewTextBoxColumn2"].Value;
                 return;
             }
 
@@ -699,10 +696,9 @@ public partial class FrmResult : Form
     {
     }
 
-    private void TestIsss(object? sender, DataGridViewBindingCompleteEventArgs e)
+    private void HighlightSecondRow(object? sender, DataGridViewBindingCompleteEventArgs e)
     {
-        var j = 1;
-        dataGridView.Rows[j].DefaultCellStyle = new DataGridViewCellStyle
+        dataGridView.Rows[1].DefaultCellStyle = new DataGridViewCellStyle
             { ForeColor = Color.Blue, Font = new Font("Microsoft YaHei UI", 11, FontStyle.Bold) };
     }
 
