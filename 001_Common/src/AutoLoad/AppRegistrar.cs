@@ -50,14 +50,14 @@ namespace AutoLoad
             //根据注册表key获取CAD菜单
             foreach (string regValueName in regValueNameList)
             {
-                string[] numberLIs = regValueName.Split('\\');
+                string[] keyParts = regValueName.Split('\\');
 
-                if (numberLIs.Length != 4)
+                if (keyParts.Length != 4)
                 {
                     continue;
                 }
 
-                if (!double.TryParse(numberLIs[2].Replace("R", ""), out double version))
+                if (!double.TryParse(keyParts[2].Replace("R", ""), out double version))
                 {
                     continue;
                 }
@@ -67,11 +67,9 @@ namespace AutoLoad
                     continue; //版本低于19的不自动加载菜单
                 }
 
-                //获取CAD版本
-                double cadVersion = version;
                 //申明cad版本对应的路径，判断改赋值菜单路径
                 string newPath = null;
-                if (cadVersion >= 20)
+                if (version >= 20)
                 {
                     newPath = currentPath;// LOADER 须指向插件文件，而非其所在目录
                 }
