@@ -109,10 +109,9 @@ namespace StandardPeckerGstarCAD2025.Program
         public string GetByRegex(string text, string pattern, int index = 0)
         {
             MatchCollection matchList = Regex.Matches(text, pattern);
-            var result = new List<string>();
             if (index < matchList.Count)
             {
-                return matchList[index].Value.ToString(); ;
+                return matchList[index].Value;
             }
 
             return "";
@@ -227,9 +226,9 @@ namespace StandardPeckerGstarCAD2025.Program
                                 SourceEntity = ent,
                             });
                         }
-                        catch (Exception aax)
+                        catch (Exception ex)
                         {
-                            Console.WriteLine(aax.ToString());
+                            Console.WriteLine(ex.ToString());
                         }
                     }
                     else if (ent is MText mText)
