@@ -342,5 +342,5 @@ public partial class FrmResult
         PerformLayout();
     }
 
-    static string savepath = "GSTARCIM_检查结果标注层";
+    static string tempLayerName = "GSTARCIM_检查结果标注层";
 }

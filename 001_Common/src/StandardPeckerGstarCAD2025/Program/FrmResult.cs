@@ -414,9 +414,9 @@ public partial class FrmResult : Form
     /// <summary>
     /// 高亮
     /// </summary>
-    /// <param name="a"></param>
-    /// <param name="b"></param>
-    private void HighlightContent(object? a, EventArgs b)
+    /// <param name="sender"></param>
+    /// <param name="e"></param>
+    private void HighlightContent(object? sender, EventArgs e)
     {
         using var dl = Application.DocumentManager.MdiActiveDocument.LockDocument();
         ZalterioModel.Default.List.Clear();
@@ -435,13 +435,13 @@ public partial class FrmResult : Form
                 Polyline pline = p.ToPolyline(0, true);
                 Extents3d range = pline.GeometricExtents;
                 pline.ColorIndex = 1;
-                if (savepath == "GSTARCIM_检查结果标注层") savepath += DateTime.Now.ToString("MMddHHmmss");
+                if (tempLayerName == "GSTARCIM_检查结果标注层") tempLayerName += DateTime.Now.ToString("MMddHHmmss");
                 Database db = HostApplicationServices.WorkingDatabase;
 
-                LayerTool.EraseLayer(db, savepath);
-                var statuts = LayerTool.AddLayer(db, savepath);
+                LayerTool.EraseLayer(db, tempLayerName);
+                var statuts = LayerTool.AddLayer(db, tempLayerName);
                 if (statuts.statuts != 0) return;
-                AddEntityTool.LayerName = savepath;
+                AddEntityTool.LayerName = tempLayerName;
                 AddEntityTool.AddRectToModelSpace(db, p[0], p[2]);
                 Env.Editor.ZoomWindow(range.MinPoint, range.MaxPoint, range.MaxPoint.Z20().DistanceTo(range.MinPoint.Z20()) * 0.5);
             }
@@ -705,7 +705,7 @@ public partial class FrmResult : Form
     private void FrmResult_FormClosing(object sender, FormClosingEventArgs e)
     {
         var dl = Application.DocumentManager.MdiActiveDocument.LockDocument();
-        LayerTool.EraseLayer(HostApplicationServices.WorkingDatabase, savepath);
+        LayerTool.EraseLayer(HostApplicationServices.WorkingDatabase, tempLayerName);
         dl.Dispose();
     }
 
