@@ -91,7 +91,7 @@ namespace StandardPeckerGstarCAD2026.Program
             btnConcrete.Image = Properties.Resources.unknown;
             btnConcrete.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
             btnConcrete.Location = new System.Drawing.Point(589, 5);
-            btnConcrete.Name = "ROUTQIroUi";
+            btnConcrete.Name = "btnConcrete";
             btnConcrete.Size = new System.Drawing.Size(158, 31);
             btnConcrete.TabIndex = 76;
             btnConcrete.Tag = "混凝土结构";
@@ -106,7 +106,7 @@ namespace StandardPeckerGstarCAD2026.Program
             btnMasonry.Image = Properties.Resources.right;
             btnMasonry.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
             btnMasonry.Location = new System.Drawing.Point(451, 5);
-            btnMasonry.Name = "NV3TN5aWOP";
+            btnMasonry.Name = "btnMasonry";
             btnMasonry.Size = new System.Drawing.Size(116, 31);
             btnMasonry.TabIndex = 75;
             btnMasonry.Tag = "砌体结构";
@@ -121,7 +121,7 @@ namespace StandardPeckerGstarCAD2026.Program
             btnSteel.Image = Properties.Resources.alert;
             btnSteel.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
             btnSteel.Location = new System.Drawing.Point(313, 5);
-            btnSteel.Name = "RkDTxt3Hee";
+            btnSteel.Name = "btnSteel";
             btnSteel.Size = new System.Drawing.Size(132, 31);
             btnSteel.TabIndex = 74;
             btnSteel.Tag = "钢结构";
@@ -136,7 +136,7 @@ namespace StandardPeckerGstarCAD2026.Program
             btnGeneralStructure.Image = Properties.Resources.err21;
             btnGeneralStructure.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
             btnGeneralStructure.Location = new System.Drawing.Point(155, 5);
-            btnGeneralStructure.Name = "dlJTvDaGRX";
+            btnGeneralStructure.Name = "btnGeneralStructure";
             btnGeneralStructure.Size = new System.Drawing.Size(181, 31);
             btnGeneralStructure.TabIndex = 73;
             btnGeneralStructure.Tag = "通用结构";
@@ -151,7 +151,7 @@ namespace StandardPeckerGstarCAD2026.Program
             btnSurvey.Image = Properties.Resources.err3;
             btnSurvey.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
             btnSurvey.Location = new System.Drawing.Point(12, 5);
-            btnSurvey.Name = "mVnTgxgldh";
+            btnSurvey.Name = "btnSurvey";
             btnSurvey.Size = new System.Drawing.Size(186, 31);
             btnSurvey.TabIndex = 72;
             btnSurvey.Tag = "测量勘察岩土工程勘察";
