@@ -211,7 +211,7 @@ BLOCK 图签 300 10
             var grid = Field<DataGridView>(frm, "tbl");
             Assert.Equal(visible, grid.Rows.Count);
             AssertRecommendationShownPlain(grid);
-            Assert.Equal("未验证内容：" + rows.Count, Field<Label>(frm, "zDy").Text);
+            Assert.Equal("未验证内容：" + rows.Count, Field<Label>(frm, "lblUnverifiedCount").Text);
 
             // a search zooms to the text it finds in a block, though another text of the block follows it
             frm.SearchTextV3("钢结构设计标准");

@@ -49,7 +49,7 @@ namespace StandardPeckerGstarCAD2026.Program
             Column31 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             Column41 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             txtMod = new System.Windows.Forms.TextBox();
-            zDy = new System.Windows.Forms.Label();
+            lblUnverifiedCount = new System.Windows.Forms.Label();
             dataGridViewRichTextBoxColumn1 = new DataGridViewColumns.DataGridViewRichTextBoxColumn();
             dataGridViewRichTextBoxColumn2 = new DataGridViewColumns.DataGridViewRichTextBoxColumn();
             dataGridViewRichTextBoxColumn3 = new DataGridViewColumns.DataGridViewRichTextBoxColumn();
@@ -284,14 +284,14 @@ namespace StandardPeckerGstarCAD2026.Program
             txtMod.TabIndex = 79;
             txtMod.Visible = false;
             // 
-            // zDy
+            // lblUnverifiedCount
             // 
-            zDy.AutoSize = true;
-            zDy.Location = new System.Drawing.Point(775, 16);
-            zDy.Name = "zDy";
-            zDy.Size = new System.Drawing.Size(37, 15);
-            zDy.TabIndex = 80;
-            zDy.Text = "0条";
+            lblUnverifiedCount.AutoSize = true;
+            lblUnverifiedCount.Location = new System.Drawing.Point(775, 16);
+            lblUnverifiedCount.Name = "lblUnverifiedCount";
+            lblUnverifiedCount.Size = new System.Drawing.Size(37, 15);
+            lblUnverifiedCount.TabIndex = 80;
+            lblUnverifiedCount.Text = "0条";
             // 
             // dataGridViewRichTextBoxColumn1
             // 
@@ -328,7 +328,7 @@ namespace StandardPeckerGstarCAD2026.Program
             AutoScaleDimensions = new System.Drawing.SizeF(8F, 15F);
             AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             ClientSize = new System.Drawing.Size(1570, 616);
-            Controls.Add(zDy);
+            Controls.Add(lblUnverifiedCount);
             Controls.Add(txtMod);
             Controls.Add(dwz);
             Controls.Add(lblTip);
@@ -353,7 +353,7 @@ namespace StandardPeckerGstarCAD2026.Program
 
         private System.Windows.Forms.DataGridView tbl;
         private System.Windows.Forms.TextBox txtMod;
-        private System.Windows.Forms.Label zDy;
+        private System.Windows.Forms.Label lblUnverifiedCount;
         private System.Windows.Forms.Label lblTip;
         private System.Windows.Forms.Button dwz;
         private System.Windows.Forms.Button btnConcrete;

@@ -211,7 +211,7 @@ namespace StandardPeckerGstarCAD2026.Program
                 {
                     tbl.Rows[j - 1].Cells[0].Value = j;
                 }
-                zDy.Text = "未验证内容：" + ress.Count().ToString();
+                lblUnverifiedCount.Text = "未验证内容：" + ress.Count().ToString();
             }
             catch (System.Exception ex)
             {
@@ -265,7 +265,7 @@ namespace StandardPeckerGstarCAD2026.Program
                 r.Width =  t.Width + pad.Left + pad.Right+30;
                 left = left + r.Width + 3;
             }
-            zDy.Left = left + 50;
+            lblUnverifiedCount.Left = left + 50;
         }
 
         private int GetClosedTag(StandardInfo a)
