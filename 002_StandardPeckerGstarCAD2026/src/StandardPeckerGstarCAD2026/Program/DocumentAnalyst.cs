@@ -169,7 +169,7 @@ namespace StandardPeckerGstarCAD2026.Program
                     {
                         try
                         {
-                            IEnumerable<string> keys = Regex.Matches(dbText.TextString, hyperReg as string).Cast<Match>().Select(m => m.Value);
+                            IEnumerable<string> keys = Regex.Matches(dbText.TextString, hyperReg).Cast<Match>().Select(m => m.Value);
                             if (!keys.Any()) return;
                             var ptList = dbText.GetBoundingPoints().Select(p => p.TransformBy(mt)).Select(p => p.Point2d()).ToList();
                             result.Add(new BlockResult()
@@ -190,7 +190,7 @@ namespace StandardPeckerGstarCAD2026.Program
                     {
                         try
                         {
-                            IEnumerable<string> keys = Regex.Matches(clearCodeKey(mText.Contents), hyperReg as string).Cast<Match>().Select(m => m.Value);
+                            IEnumerable<string> keys = Regex.Matches(clearCodeKey(mText.Contents), hyperReg).Cast<Match>().Select(m => m.Value);
                             if (!keys.Any()) return;
                             var ptList = mText.GetBoundingPoints().Select(p => p.TransformBy(mt)).Select(p => p.Point2d()).ToList();
                             result.Add(new BlockResult()
@@ -218,7 +218,7 @@ namespace StandardPeckerGstarCAD2026.Program
                     {
                         try
                         {
-                            IEnumerable<string> keys = Regex.Matches(dbText.TextString, hyperReg as string).Cast<Match>().Select(m => m.Value);
+                            IEnumerable<string> keys = Regex.Matches(dbText.TextString, hyperReg).Cast<Match>().Select(m => m.Value);
                             if (!keys.Any()) continue;
 
                             result.Add(new BlockResult()
@@ -239,7 +239,7 @@ namespace StandardPeckerGstarCAD2026.Program
                         try
                         {
                             if (mText.Contents.IsNullOrWhiteSpace()) continue;
-                            IEnumerable<string> keys = Regex.Matches(clearCodeKey(mText.Contents), hyperReg as string).Cast<Match>().Select(m => m.Value);
+                            IEnumerable<string> keys = Regex.Matches(clearCodeKey(mText.Contents), hyperReg).Cast<Match>().Select(m => m.Value);
                             if (!keys.Any()) continue;
 
                             result.Add(new BlockResult()

@@ -46,9 +46,8 @@ namespace StandardPeckerGstarCAD2026.Program
             tbl.ReadOnly = true;
             foreach (Button s in GetRadioButtons())
             {
-                Control ctr = (Control)s;
-                ctr.Click += RadioButton_Click;
-                ctr.MouseDown += R1_MouseDown;
+                s.Click += RadioButton_Click;
+                s.MouseDown += R1_MouseDown;
             }
             FillRadioButtonsTEXT(new List<StandardInfo>());
         }
