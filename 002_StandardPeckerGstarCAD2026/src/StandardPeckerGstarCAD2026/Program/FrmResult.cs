@@ -521,7 +521,6 @@ namespace StandardPeckerGstarCAD2026.Program
                 try
                 {
                     var val = tbl.Rows[e.RowIndex].Cells[1].Value.ToString();
-                    var cell = tbl.Columns[e.ColumnIndex];
                     e.CellStyle.ForeColor = GetTagColor(val);
                 }
                 catch (System.Exception )
@@ -727,7 +726,6 @@ namespace StandardPeckerGstarCAD2026.Program
                 DataGridViewCell currentCell = tbl.Rows[e.RowIndex].Cells[e.ColumnIndex];
                 if (currentCell.Value.ToString().IndexOf("依据") > -1)
                 {
-                    var tt = tbl.Rows[e.RowIndex].Cells["Id"].Value;
                     return;
 
                 }
