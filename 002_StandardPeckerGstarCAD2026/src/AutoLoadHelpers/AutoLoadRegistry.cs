@@ -41,7 +41,7 @@ namespace AutoLoadHelpers
         public static void RegisterVersionedAssemblies()
         {
             var path = System.Reflection.Assembly.GetCallingAssembly().Location;
-            var path_24 = path.Replace(@"\2026", @"\2022");
+            var path_22 = path.Replace(@"\2026", @"\2022");
             var path_20 = path.Replace(@"\gcadnet", @"\gcadnet2020");
 
 
@@ -56,7 +56,7 @@ namespace AutoLoadHelpers
                 if (!double.TryParse(ss[2].Replace("gcadnet", ""), out x)) continue;
                 if (x < 19) continue;
 
-                var str = x >= 20 ? path_20 : path_24;
+                var str = x >= 20 ? path_20 : path_22;
                 var reg_item = @"SOFTWARE\GrapeCity\" + v + @"\Applications";
                 RegistryKey appkey = Registry.CurrentUser.OpenSubKey(reg_item, true);
                 if (appkey == null) continue;
