@@ -1,4 +1,4 @@
-// Strongly-typed access to Properties/Resources.resx (the designer-generated file is not in the repository).
+// Properties/Resources.resx 的强类型访问
 namespace StandardPeckerGstarCAD2026.Properties
 {
     internal class Resources
