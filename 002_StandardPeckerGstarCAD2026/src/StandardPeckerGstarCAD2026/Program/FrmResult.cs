@@ -46,9 +46,8 @@ namespace StandardPeckerGstarCAD2026.Program
             tbl.ReadOnly = true;
             foreach (Button s in GetRadioButtons())
             {
-                Control ctr = (Control)s;
-                ctr.Click += RadioButton_Click;
-                ctr.MouseDown += R1_MouseDown;
+                s.Click += RadioButton_Click;
+                s.MouseDown += R1_MouseDown;
             }
             FillRadioButtonsTEXT(new List<StandardInfo>());
         }
@@ -211,7 +210,7 @@ namespace StandardPeckerGstarCAD2026.Program
                 {
                     tbl.Rows[j - 1].Cells[0].Value = j;
                 }
-                zDy.Text = "未验证内容：" + ress.Count().ToString();
+                lblUnverifiedCount.Text = "未验证内容：" + ress.Count().ToString();
             }
             catch (System.Exception ex)
             {
@@ -265,7 +264,7 @@ namespace StandardPeckerGstarCAD2026.Program
                 r.Width =  t.Width + pad.Left + pad.Right+30;
                 left = left + r.Width + 3;
             }
-            zDy.Left = left + 50;
+            lblUnverifiedCount.Left = left + 50;
         }
 
         private int GetClosedTag(StandardInfo a)
@@ -522,7 +521,6 @@ namespace StandardPeckerGstarCAD2026.Program
                 try
                 {
                     var val = tbl.Rows[e.RowIndex].Cells[1].Value.ToString();
-                    var cell = tbl.Columns[e.ColumnIndex];
                     e.CellStyle.ForeColor = GetTagColor(val);
                 }
                 catch (System.Exception )
@@ -728,7 +726,6 @@ namespace StandardPeckerGstarCAD2026.Program
                 DataGridViewCell currentCell = tbl.Rows[e.RowIndex].Cells[e.ColumnIndex];
                 if (currentCell.Value.ToString().IndexOf("依据") > -1)
                 {
-                    var tt = tbl.Rows[e.RowIndex].Cells["Id"].Value;
                     return;
 
                 }

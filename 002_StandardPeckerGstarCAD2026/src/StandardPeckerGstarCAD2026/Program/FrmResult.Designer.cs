@@ -49,7 +49,7 @@ namespace StandardPeckerGstarCAD2026.Program
             Column31 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             Column41 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             txtMod = new System.Windows.Forms.TextBox();
-            zDy = new System.Windows.Forms.Label();
+            lblUnverifiedCount = new System.Windows.Forms.Label();
             dataGridViewRichTextBoxColumn1 = new DataGridViewColumns.DataGridViewRichTextBoxColumn();
             dataGridViewRichTextBoxColumn2 = new DataGridViewColumns.DataGridViewRichTextBoxColumn();
             dataGridViewRichTextBoxColumn3 = new DataGridViewColumns.DataGridViewRichTextBoxColumn();
@@ -91,7 +91,7 @@ namespace StandardPeckerGstarCAD2026.Program
             btnConcrete.Image = Properties.Resources.unknown;
             btnConcrete.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
             btnConcrete.Location = new System.Drawing.Point(589, 5);
-            btnConcrete.Name = "ROUTQIroUi";
+            btnConcrete.Name = "btnConcrete";
             btnConcrete.Size = new System.Drawing.Size(158, 31);
             btnConcrete.TabIndex = 76;
             btnConcrete.Tag = "混凝土结构";
@@ -106,7 +106,7 @@ namespace StandardPeckerGstarCAD2026.Program
             btnMasonry.Image = Properties.Resources.right;
             btnMasonry.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
             btnMasonry.Location = new System.Drawing.Point(451, 5);
-            btnMasonry.Name = "NV3TN5aWOP";
+            btnMasonry.Name = "btnMasonry";
             btnMasonry.Size = new System.Drawing.Size(116, 31);
             btnMasonry.TabIndex = 75;
             btnMasonry.Tag = "砌体结构";
@@ -121,7 +121,7 @@ namespace StandardPeckerGstarCAD2026.Program
             btnSteel.Image = Properties.Resources.alert;
             btnSteel.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
             btnSteel.Location = new System.Drawing.Point(313, 5);
-            btnSteel.Name = "RkDTxt3Hee";
+            btnSteel.Name = "btnSteel";
             btnSteel.Size = new System.Drawing.Size(132, 31);
             btnSteel.TabIndex = 74;
             btnSteel.Tag = "钢结构";
@@ -136,7 +136,7 @@ namespace StandardPeckerGstarCAD2026.Program
             btnGeneralStructure.Image = Properties.Resources.err21;
             btnGeneralStructure.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
             btnGeneralStructure.Location = new System.Drawing.Point(155, 5);
-            btnGeneralStructure.Name = "dlJTvDaGRX";
+            btnGeneralStructure.Name = "btnGeneralStructure";
             btnGeneralStructure.Size = new System.Drawing.Size(181, 31);
             btnGeneralStructure.TabIndex = 73;
             btnGeneralStructure.Tag = "通用结构";
@@ -151,7 +151,7 @@ namespace StandardPeckerGstarCAD2026.Program
             btnSurvey.Image = Properties.Resources.err3;
             btnSurvey.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
             btnSurvey.Location = new System.Drawing.Point(12, 5);
-            btnSurvey.Name = "mVnTgxgldh";
+            btnSurvey.Name = "btnSurvey";
             btnSurvey.Size = new System.Drawing.Size(186, 31);
             btnSurvey.TabIndex = 72;
             btnSurvey.Tag = "测量勘察岩土工程勘察";
@@ -284,14 +284,14 @@ namespace StandardPeckerGstarCAD2026.Program
             txtMod.TabIndex = 79;
             txtMod.Visible = false;
             // 
-            // zDy
+            // lblUnverifiedCount
             // 
-            zDy.AutoSize = true;
-            zDy.Location = new System.Drawing.Point(775, 16);
-            zDy.Name = "zDy";
-            zDy.Size = new System.Drawing.Size(37, 15);
-            zDy.TabIndex = 80;
-            zDy.Text = "0条";
+            lblUnverifiedCount.AutoSize = true;
+            lblUnverifiedCount.Location = new System.Drawing.Point(775, 16);
+            lblUnverifiedCount.Name = "lblUnverifiedCount";
+            lblUnverifiedCount.Size = new System.Drawing.Size(37, 15);
+            lblUnverifiedCount.TabIndex = 80;
+            lblUnverifiedCount.Text = "0条";
             // 
             // dataGridViewRichTextBoxColumn1
             // 
@@ -328,7 +328,7 @@ namespace StandardPeckerGstarCAD2026.Program
             AutoScaleDimensions = new System.Drawing.SizeF(8F, 15F);
             AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             ClientSize = new System.Drawing.Size(1570, 616);
-            Controls.Add(zDy);
+            Controls.Add(lblUnverifiedCount);
             Controls.Add(txtMod);
             Controls.Add(dwz);
             Controls.Add(lblTip);
@@ -353,7 +353,7 @@ namespace StandardPeckerGstarCAD2026.Program
 
         private System.Windows.Forms.DataGridView tbl;
         private System.Windows.Forms.TextBox txtMod;
-        private System.Windows.Forms.Label zDy;
+        private System.Windows.Forms.Label lblUnverifiedCount;
         private System.Windows.Forms.Label lblTip;
         private System.Windows.Forms.Button dwz;
         private System.Windows.Forms.Button btnConcrete;
