@@ -1,7 +1,7 @@
 namespace StandardPeckerCADAddIn.Program
 {
     /// <summary>
-    /// ucStdResult.xaml 的交互逻辑
+    /// ucStdResultWPF.xaml 的交互逻辑
     /// </summary>
     public partial class ucStdResultWPF : System.Windows.Controls.UserControl
     {
