@@ -1,11 +1,11 @@
 using System.Collections.Generic;
 
-namespace ELEpQd3KMYT3hf9t8Xx
+namespace StandardPeckerCADAddIn
 {
     /// <summary>
-    /// 混淆器的字符串表：ucStdResult.Designer.cs 按编号取回的文字（明文取自 008 ucStdResult.Designer.cs）
+    /// 字符串表：ucStdResult.Designer.cs 按编号取回的文字
     /// </summary>
-    internal static class GjCWy23jQyqdJZntyZU
+    internal static class StringTable
     {
         private static readonly Dictionary<int, string> strings = new Dictionary<int, string>
         {
@@ -23,7 +23,7 @@ namespace ELEpQd3KMYT3hf9t8Xx
             { 6664, "ucStdResult" },
         };
 
-        internal static string oaACpGPN6y(int id)
+        internal static string Get(int id)
         {
             return strings[id];
         }
