@@ -1,7 +1,7 @@
 namespace CadCommon
 {
     /// <summary>
-    /// 004 的部分：文字类型
+    /// AutoCAD 插件的部分：文字类型
     /// </summary>
     public partial class BlockResult
     {
