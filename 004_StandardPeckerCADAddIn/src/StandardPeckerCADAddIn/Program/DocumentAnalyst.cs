@@ -171,7 +171,7 @@ namespace StandardPeckerCADAddIn.Program
                     UserId = _currentUser.Id.GetValueOrDefault()
                 };
                 _dataService.InitFile(docEntity);
-                var msg = CXCZ(docEntity.Id);
+                var msg = ScanDrawing(docEntity.Id);
                 if (msg.IsNotNullOrWhiteSpace())
                 {
                     throw new Exception("分析文件内容成功,错误:" + msg);
@@ -187,36 +187,36 @@ namespace StandardPeckerCADAddIn.Program
         }
 
         /// <summary>
-        /// 函数式：查字字
+        /// 扫描当前空间的文字（含块内与天正文字），把其中的标准引用存库
         /// </summary>
-        public string CXCZ(string docId)
+        public string ScanDrawing(string docId)
         {
             var regStr = StandardHelper.GetHyperPattern();
-            ComandTZAbs theZhuComand;
-            var var = CADVersionHelper.GetAcadVersion();
-            if (var == "19")
+            ComandTZAbs tzCommand;
+            var version = CADVersionHelper.GetAcadVersion();
+            if (version == "19")
             {
-                theZhuComand = new CommandTZ19();
+                tzCommand = new CommandTZ19();
             }
-            else if (var == "20")
+            else if (version == "20")
             {
-                theZhuComand = new CommandTZ();
+                tzCommand = new CommandTZ();
             }
-            else if (var == "22")
+            else if (version == "22")
             {
-                theZhuComand = new CommandTZ22();
+                tzCommand = new CommandTZ22();
             }
-            else if (var == "23")
+            else if (version == "23")
             {
-                theZhuComand = new CommandTZ23();
+                tzCommand = new CommandTZ23();
             }
-            else if (var == "24")
+            else if (version == "24")
             {
-                theZhuComand = new CommandTZ24();
+                tzCommand = new CommandTZ24();
             }
             else
             {
-                theZhuComand = null;
+                tzCommand = null;
             }
             using (var tr = new DBTrans())
             {
@@ -286,7 +286,7 @@ namespace StandardPeckerCADAddIn.Program
                                     default:
                                         {
                                             var mtext = "";
-                                            if (theZhuComand != null && theZhuComand.GetTch_Text(ent.ObjectId, ref mtext))
+                                            if (tzCommand != null && tzCommand.GetTch_Text(ent.ObjectId, ref mtext))
                                             {
                                                 var values = Regex
                                         .Matches(mtext.Replace("<换行>", " ").Replace("<换行符>", " ")
@@ -365,7 +365,7 @@ namespace StandardPeckerCADAddIn.Program
                             {
                                 var mtext = "";
 
-                                if (theZhuComand != null && theZhuComand.GetTch_Text(entity.ObjectId, ref mtext))
+                                if (tzCommand != null && tzCommand.GetTch_Text(entity.ObjectId, ref mtext))
                                 {
                                     var values = Regex
                                         .Matches(mtext.Replace("<换行>", " ")
