@@ -107,7 +107,6 @@ namespace StandardPeckerCADAddIn
 
             try
             {
-                var dbDir = new DirectoryInfo(LorrazoGlobal.AppCurrentPath);
                 CreateDataBase();
                 DataProvider.InitDBOrm();
 

@@ -33,8 +33,7 @@ namespace StandardPeckerCADAddIn
 
         public static void StdCheck()
         {
-            var std_check = new StandardPeckerCADAddIn.Program.frmStandardStart();
-            std_check.ShowDialog();
+            new StandardPeckerCADAddIn.Program.frmStandardStart().ShowDialog();
         }
 
         public static void ViewPort()

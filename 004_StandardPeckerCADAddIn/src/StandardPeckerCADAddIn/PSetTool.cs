@@ -35,8 +35,7 @@ namespace StandardPeckerCADAddIn
 
         internal static void ShowResult()
         {
-            var frmResult = new StandardPeckerCADAddIn.Program.FrmResult();
-            frmResult.ShowDialog();
+            new StandardPeckerCADAddIn.Program.FrmResult().ShowDialog();
         }
     }
 }

@@ -44,7 +44,7 @@ namespace StandardPeckerCADAddIn.Program
             {
                 return a ?? string.Empty;
             }
-            var result = (string)a;
+            var result = a;
 
             try
             {
@@ -90,7 +90,7 @@ namespace StandardPeckerCADAddIn.Program
             //匹配标准编号到这条规则之后
             if (index < matchs.Count)
             {
-                return matchs[index].Value.ToString();
+                return matchs[index].Value;
             }
             else
                 return "";
@@ -99,11 +99,10 @@ namespace StandardPeckerCADAddIn.Program
         /// <summary>
         /// 是否有规则的标准编号
         /// </summary>
-        /// <param name="a"></param>
+        /// <param name="b"></param>
         /// <returns></returns>
-        private bool IsStandardContent(StandardInfo a)
+        private bool IsStandardContent(StandardInfo b)
         {
-            var b = a;
             var CodePrefix = Varaint.StartPreFix;
             if (b.Name.IndexOf("代替") > 0)
             {

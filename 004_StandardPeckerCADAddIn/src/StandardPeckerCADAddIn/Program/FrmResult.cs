@@ -295,8 +295,7 @@ namespace StandardPeckerCADAddIn.Program
 
         private IList<Button> GetAllButtons()
         {
-            var btns = new List<Button>() { btnTags2, btnTags1, btnTags3, btnTags4, btnTags5 };
-            return btns;
+            return new List<Button>() { btnTags2, btnTags1, btnTags3, btnTags4, btnTags5 };
         }
 
         private void Btn_Click(object sender, EventArgs e)
@@ -377,8 +376,7 @@ namespace StandardPeckerCADAddIn.Program
 
         private void FrmResult_FormClosing(object sender, FormClosingEventArgs e)
         {
-            var doc = Application.DocumentManager.MdiActiveDocument;
-            DocumentLock docLk = doc.LockDocument();
+            DocumentLock docLk = Application.DocumentManager.MdiActiveDocument.LockDocument();
             LayerTool.EraseLayer(HostApplicationServices.WorkingDatabase, tempLayerName);
             docLk.Dispose();
         }

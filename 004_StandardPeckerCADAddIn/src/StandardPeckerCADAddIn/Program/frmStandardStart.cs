@@ -61,9 +61,6 @@ namespace StandardPeckerCADAddIn.Program
             dataService = new DataService();
 
             this.timer.Enabled = false;
-
-
-            string AddinPath = System.AppDomain.CurrentDomain.BaseDirectory;
         }
 
 
