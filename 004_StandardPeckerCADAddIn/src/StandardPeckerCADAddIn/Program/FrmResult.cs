@@ -266,7 +266,7 @@ namespace StandardPeckerCADAddIn.Program
                 Database db = HostApplicationServices.WorkingDatabase;
                 LayerTool.EraseLayer(db, tempLayerName);
                 var r = LayerTool.AddLayer(db, tempLayerName);
-                if (r.statuts != 0)
+                if (r.statuts != OperationResult.Success)
                 {
                     docLk.Dispose();
                     return;
