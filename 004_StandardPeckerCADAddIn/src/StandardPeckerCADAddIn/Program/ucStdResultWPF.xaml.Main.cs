@@ -1,7 +1,0 @@
-namespace StandardPeckerCADAddIn.Program
-{
-    public partial class ucStdResultWPF : System.Windows.Controls.UserControl
-    {
-          
-    }
-}
