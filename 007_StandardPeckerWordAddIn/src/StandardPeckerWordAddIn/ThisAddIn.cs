@@ -17,7 +17,7 @@ namespace StandardPeckerWordAddIn
     public sealed class ThisAddIn : AddInBase
     {
         [EditorBrowsable(EditorBrowsableState.Never), DebuggerNonUserCode]
-        public ThisAddIn(ApplicationFactory factory, IServiceProvider serviceProvider) : base(factory, serviceProvider, OPOMdEhzw5YrSa30ldp.U8td99hdpqGHt30d96M.ecPAUQevTM(-47471057 ^ -47480021), OPOMdEhzw5YrSa30ldp.U8td99hdpqGHt30d96M.ecPAUQevTM(1952332261 ^ 1952324855))
+        public ThisAddIn(ApplicationFactory factory, IServiceProvider serviceProvider) : base(factory, serviceProvider, StringTable.Get(-47471057 ^ -47480021), StringTable.Get(1952332261 ^ 1952324855))
         {
             Globals.Factory = factory;
         }
@@ -45,7 +45,7 @@ namespace StandardPeckerWordAddIn
             }
             catch (Exception exception)
             {
-                Serilog.Log.Logger.Error(OPOMdEhzw5YrSa30ldp.U8td99hdpqGHt30d96M.ecPAUQevTM(1789058390 ^ 1789065588) + exception.Message);
+                Serilog.Log.Logger.Error(StringTable.Get(1789058390 ^ 1789065588) + exception.Message);
             }
         }
 
@@ -72,7 +72,7 @@ namespace StandardPeckerWordAddIn
         protected override void Initialize()
         {
             base.Initialize();
-            Application = this.GetHostItem<Microsoft.Office.Interop.Word.Application>(typeof(Microsoft.Office.Interop.Word.Application), OPOMdEhzw5YrSa30ldp.U8td99hdpqGHt30d96M.ecPAUQevTM(-926719097 ^ -926726481));
+            Application = this.GetHostItem<Microsoft.Office.Interop.Word.Application>(typeof(Microsoft.Office.Interop.Word.Application), StringTable.Get(-926719097 ^ -926726481));
             Globals.ThisAddIn = this;
             System.Windows.Forms.Application.EnableVisualStyles();
             this.InitializeCachedData();
@@ -144,8 +144,8 @@ namespace StandardPeckerWordAddIn
         [EditorBrowsable(EditorBrowsableState.Never), DebuggerNonUserCode, GeneratedCode("Microsoft.VisualStudio.Tools.Office.ProgrammingModel.dll", "17.0.0.0")]
         private void InitializeControls()
         {
-            this.CustomTaskPanes = Globals.Factory.CreateCustomTaskPaneCollection(null, null, OPOMdEhzw5YrSa30ldp.U8td99hdpqGHt30d96M.ecPAUQevTM(-2090897595 ^ -2090907129), OPOMdEhzw5YrSa30ldp.U8td99hdpqGHt30d96M.ecPAUQevTM(~686440204 ^ -686430799), this);
-            this.SmartTags = Globals.Factory.CreateSmartTagCollection(null, null, OPOMdEhzw5YrSa30ldp.U8td99hdpqGHt30d96M.ecPAUQevTM(680769676 ^ 680762856), OPOMdEhzw5YrSa30ldp.U8td99hdpqGHt30d96M.ecPAUQevTM(~-1288987777 ^ 1288978916), this);
+            this.CustomTaskPanes = Globals.Factory.CreateCustomTaskPaneCollection(null, null, StringTable.Get(-2090897595 ^ -2090907129), StringTable.Get(~686440204 ^ -686430799), this);
+            this.SmartTags = Globals.Factory.CreateSmartTagCollection(null, null, StringTable.Get(680769676 ^ 680762856), StringTable.Get(~-1288987777 ^ 1288978916), this);
         }
 
         [GeneratedCode("Microsoft.VisualStudio.Tools.Office.ProgrammingModel.dll", "17.0.0.0"), EditorBrowsable(EditorBrowsableState.Never), DebuggerNonUserCode]
@@ -174,28 +174,28 @@ namespace StandardPeckerWordAddIn
         {
             try
             {
-                Common.LorrazoGlobal.AppDataPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), OPOMdEhzw5YrSa30ldp.U8td99hdpqGHt30d96M.ecPAUQevTM(~943719734 ^ -943726849));
-                string clientType = Varaint.GetWindowsHwnd()?.IndexOf(OPOMdEhzw5YrSa30ldp.U8td99hdpqGHt30d96M.ecPAUQevTM(~-1180833395 ^ 1180841912)) > -1 ? OPOMdEhzw5YrSa30ldp.U8td99hdpqGHt30d96M.ecPAUQevTM(474476731 ^ 474468721) : OPOMdEhzw5YrSa30ldp.U8td99hdpqGHt30d96M.ecPAUQevTM(unchecked (1089996086 - 902928966) ^ 187059856);
+                Common.LorrazoGlobal.AppDataPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), StringTable.Get(~943719734 ^ -943726849));
+                string clientType = Varaint.GetWindowsHwnd()?.IndexOf(StringTable.Get(~-1180833395 ^ 1180841912)) > -1 ? StringTable.Get(474476731 ^ 474468721) : StringTable.Get(unchecked (1089996086 - 902928966) ^ 187059856);
                 var ver = this.Application.Version;
-                Common.LorrazoGlobal.LogInit(OPOMdEhzw5YrSa30ldp.U8td99hdpqGHt30d96M.ecPAUQevTM(-173128185 >> 4 ^ -10829808) + clientType);
+                Common.LorrazoGlobal.LogInit(StringTable.Get(-173128185 >> 4 ^ -10829808) + clientType);
                 CreateDataBase();
                 try
                 {
                     Varaint.ClientId = Common.HardwareInfo.GetClientId();
-                    Common.LorrazoGlobal.AppCurrentPath = Common.AppRegistor.RegRead(OPOMdEhzw5YrSa30ldp.U8td99hdpqGHt30d96M.ecPAUQevTM(-757093479 ^ -757100571));
+                    Common.LorrazoGlobal.AppCurrentPath = Common.AppRegistor.RegRead(StringTable.Get(-757093479 ^ -757100571));
                     if (Common.LorrazoGlobal.AppCurrentPath.IsNullOrWhiteSpace())
-                        Common.LorrazoGlobal.AppCurrentPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, OPOMdEhzw5YrSa30ldp.U8td99hdpqGHt30d96M.ecPAUQevTM(-1605094370 ^ -1605091908));
+                        Common.LorrazoGlobal.AppCurrentPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, StringTable.Get(-1605094370 ^ -1605091908));
                 }
                 catch (Exception exception)
                 {
-                    Serilog.Log.Error(OPOMdEhzw5YrSa30ldp.U8td99hdpqGHt30d96M.ecPAUQevTM(-1341768273 ^ -1341777613) + exception.Message);
+                    Serilog.Log.Error(StringTable.Get(-1341768273 ^ -1341777613) + exception.Message);
                 }
                 new DirectoryInfo(Common.LorrazoGlobal.AppCurrentPath);
                 try
                 {
                     string log = clientType;
                     if (!ver.IsNullOrWhiteSpace())
-                        log += OPOMdEhzw5YrSa30ldp.U8td99hdpqGHt30d96M.ecPAUQevTM(unchecked(-761835946 + -1407363411) ^ 2125758889) + ver.Replace(OPOMdEhzw5YrSa30ldp.U8td99hdpqGHt30d96M.ecPAUQevTM(-7417768 ^ -792469097 ^ 793580927), OPOMdEhzw5YrSa30ldp.U8td99hdpqGHt30d96M.ecPAUQevTM(-1855880733 << 1 ^ 583214956));
+                        log += StringTable.Get(unchecked(-761835946 + -1407363411) ^ 2125758889) + ver.Replace(StringTable.Get(-7417768 ^ -792469097 ^ 793580927), StringTable.Get(-1855880733 << 1 ^ 583214956));
                     CreateDataBase();
 
                     DataServices.DataProvider.InitDBOrm();
@@ -203,7 +203,7 @@ namespace StandardPeckerWordAddIn
                 }
                 catch (Exception exception)
                 {
-                    Serilog.Log.Error(OPOMdEhzw5YrSa30ldp.U8td99hdpqGHt30d96M.ecPAUQevTM(-1023316486 ^ -253140563 ^ 870852833) + exception.Message);
+                    Serilog.Log.Error(StringTable.Get(-1023316486 ^ -253140563 ^ 870852833) + exception.Message);
                 }
 
                 #region 获取标准库开始字典
@@ -224,7 +224,7 @@ namespace StandardPeckerWordAddIn
                         }
                         catch (Exception exception)
                         {
-                            Serilog.Log.Error(OPOMdEhzw5YrSa30ldp.U8td99hdpqGHt30d96M.ecPAUQevTM(unchecked (582054059 + 762800964) ^ 1344860277) + exception.Message);
+                            Serilog.Log.Error(StringTable.Get(unchecked (582054059 + 762800964) ^ 1344860277) + exception.Message);
                         }
                     });
 
@@ -239,21 +239,21 @@ namespace StandardPeckerWordAddIn
                         }
                         catch (Exception exception)
                         {
-                            Serilog.Log.Error(OPOMdEhzw5YrSa30ldp.U8td99hdpqGHt30d96M.ecPAUQevTM(~-1180833395 ^ 1180843440) + exception.Message);
+                            Serilog.Log.Error(StringTable.Get(~-1180833395 ^ 1180843440) + exception.Message);
                         }
                     });
                 }
                 catch (Exception exception)
                 {
-                    Serilog.Log.Logger.Error(OPOMdEhzw5YrSa30ldp.U8td99hdpqGHt30d96M.ecPAUQevTM(unchecked (1089996086 - 902928966) ^ 187059764) + exception.Message);
-                    System.Windows.Forms.MessageBox.Show(OPOMdEhzw5YrSa30ldp.U8td99hdpqGHt30d96M.ecPAUQevTM(1600795654 ^ 1600786654) + exception.Message);
+                    Serilog.Log.Logger.Error(StringTable.Get(unchecked (1089996086 - 902928966) ^ 187059764) + exception.Message);
+                    System.Windows.Forms.MessageBox.Show(StringTable.Get(1600795654 ^ 1600786654) + exception.Message);
                     throw exception;
                 }
                 #endregion
             }
             catch (Exception exception)
             {
-                throw new Exception(OPOMdEhzw5YrSa30ldp.U8td99hdpqGHt30d96M.ecPAUQevTM(unchecked (1089996086 - 902928966) ^ 187059718) + exception.Message);
+                throw new Exception(StringTable.Get(unchecked (1089996086 - 902928966) ^ 187059718) + exception.Message);
             }
         }
 

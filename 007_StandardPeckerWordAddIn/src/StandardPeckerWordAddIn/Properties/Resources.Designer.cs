@@ -49,7 +49,7 @@ namespace StandardPeckerWordAddIn.Properties
         {
             get
             {
-                return ((Bitmap) (ResourceManager.GetObject(OPOMdEhzw5YrSa30ldp.U8td99hdpqGHt30d96M.ecPAUQevTM(~943719734 ^ -943726773), resourceCulture)));
+                return ((Bitmap) (ResourceManager.GetObject(StringTable.Get(~943719734 ^ -943726773), resourceCulture)));
             }
         }
 
@@ -57,7 +57,7 @@ namespace StandardPeckerWordAddIn.Properties
         {
             get
             {
-                return ((Bitmap) (ResourceManager.GetObject(OPOMdEhzw5YrSa30ldp.U8td99hdpqGHt30d96M.ecPAUQevTM(1824372682 ^ 1824363098), resourceCulture)));
+                return ((Bitmap) (ResourceManager.GetObject(StringTable.Get(1824372682 ^ 1824363098), resourceCulture)));
             }
         }
 
@@ -65,7 +65,7 @@ namespace StandardPeckerWordAddIn.Properties
         {
             get
             {
-                return ((Bitmap) (ResourceManager.GetObject(OPOMdEhzw5YrSa30ldp.U8td99hdpqGHt30d96M.ecPAUQevTM(unchecked (-308795453 - -1599247284) ^ 1290444501), resourceCulture)));
+                return ((Bitmap) (ResourceManager.GetObject(StringTable.Get(unchecked (-308795453 - -1599247284) ^ 1290444501), resourceCulture)));
             }
         }
 
@@ -73,7 +73,7 @@ namespace StandardPeckerWordAddIn.Properties
         {
             get
             {
-                return ((Bitmap) (ResourceManager.GetObject(OPOMdEhzw5YrSa30ldp.U8td99hdpqGHt30d96M.ecPAUQevTM(-1023316486 ^ -253140563 ^ 870853115), resourceCulture)));
+                return ((Bitmap) (ResourceManager.GetObject(StringTable.Get(-1023316486 ^ -253140563 ^ 870853115), resourceCulture)));
             }
         }
 
@@ -81,7 +81,7 @@ namespace StandardPeckerWordAddIn.Properties
         {
             get
             {
-                return ((Bitmap) (ResourceManager.GetObject(OPOMdEhzw5YrSa30ldp.U8td99hdpqGHt30d96M.ecPAUQevTM(-1274028508 ^ -1274020964), resourceCulture)));
+                return ((Bitmap) (ResourceManager.GetObject(StringTable.Get(-1274028508 ^ -1274020964), resourceCulture)));
             }
         }
 
@@ -89,7 +89,7 @@ namespace StandardPeckerWordAddIn.Properties
         {
             get
             {
-                return ((Bitmap) (ResourceManager.GetObject(OPOMdEhzw5YrSa30ldp.U8td99hdpqGHt30d96M.ecPAUQevTM(unchecked (-(-394132775)) ^ 394133269), resourceCulture)));
+                return ((Bitmap) (ResourceManager.GetObject(StringTable.Get(unchecked (-(-394132775)) ^ 394133269), resourceCulture)));
             }
         }
 
@@ -98,7 +98,7 @@ namespace StandardPeckerWordAddIn.Properties
         {
             get
             {
-                return ((Bitmap) (ResourceManager.GetObject(OPOMdEhzw5YrSa30ldp.U8td99hdpqGHt30d96M.ecPAUQevTM(unchecked (555760222 - -1695199934) ^ -2044016424), resourceCulture)));
+                return ((Bitmap) (ResourceManager.GetObject(StringTable.Get(unchecked (555760222 - -1695199934) ^ -2044016424), resourceCulture)));
             }
         }
 
@@ -106,7 +106,7 @@ namespace StandardPeckerWordAddIn.Properties
         {
             get
             {
-                return ((Bitmap) (ResourceManager.GetObject(OPOMdEhzw5YrSa30ldp.U8td99hdpqGHt30d96M.ecPAUQevTM(1299701712 ^ 1299708420), resourceCulture)));
+                return ((Bitmap) (ResourceManager.GetObject(StringTable.Get(1299701712 ^ 1299708420), resourceCulture)));
             }
         }
 
@@ -114,7 +114,7 @@ namespace StandardPeckerWordAddIn.Properties
         {
             get
             {
-                return ((Bitmap) (ResourceManager.GetObject(OPOMdEhzw5YrSa30ldp.U8td99hdpqGHt30d96M.ecPAUQevTM(1741587335 ^ 1741596257), resourceCulture)));
+                return ((Bitmap) (ResourceManager.GetObject(StringTable.Get(1741587335 ^ 1741596257), resourceCulture)));
             }
         }
 
@@ -122,7 +122,7 @@ namespace StandardPeckerWordAddIn.Properties
         {
             get
             {
-                return ((Bitmap) (ResourceManager.GetObject(OPOMdEhzw5YrSa30ldp.U8td99hdpqGHt30d96M.ecPAUQevTM(-1660242906 ^ -1660251612), resourceCulture)));
+                return ((Bitmap) (ResourceManager.GetObject(StringTable.Get(-1660242906 ^ -1660251612), resourceCulture)));
             }
         }
 
@@ -130,7 +130,7 @@ namespace StandardPeckerWordAddIn.Properties
         {
             get
             {
-                return ((Bitmap) (ResourceManager.GetObject(OPOMdEhzw5YrSa30ldp.U8td99hdpqGHt30d96M.ecPAUQevTM(unchecked (-1455982512 - -1242805200) ^ -213186000), resourceCulture)));
+                return ((Bitmap) (ResourceManager.GetObject(StringTable.Get(unchecked (-1455982512 - -1242805200) ^ -213186000), resourceCulture)));
             }
         }
 
@@ -138,25 +138,25 @@ namespace StandardPeckerWordAddIn.Properties
         {
             get
             {
-                return ((Bitmap) (ResourceManager.GetObject(OPOMdEhzw5YrSa30ldp.U8td99hdpqGHt30d96M.ecPAUQevTM(unchecked (1089996086 - 902928966) ^ 187059408), resourceCulture)));
+                return ((Bitmap) (ResourceManager.GetObject(StringTable.Get(unchecked (1089996086 - 902928966) ^ 187059408), resourceCulture)));
             }
         }
 
 
         internal static Bitmap 企业标准查询 =>
-            (Bitmap) ResourceManager.GetObject(OPOMdEhzw5YrSa30ldp.U8td99hdpqGHt30d96M.ecPAUQevTM(-578387969 ^ -578397747), resourceCulture);
+            (Bitmap) ResourceManager.GetObject(StringTable.Get(-578387969 ^ -578397747), resourceCulture);
 
 
         internal static Bitmap 企业标准查询2 =>
-            (Bitmap) ResourceManager.GetObject(OPOMdEhzw5YrSa30ldp.U8td99hdpqGHt30d96M.ecPAUQevTM(-401357777 ^ -401350035), resourceCulture);
+            (Bitmap) ResourceManager.GetObject(StringTable.Get(-401357777 ^ -401350035), resourceCulture);
 
         internal static Bitmap 企业标准查询Y =>
-            (Bitmap) ResourceManager.GetObject(OPOMdEhzw5YrSa30ldp.U8td99hdpqGHt30d96M.ecPAUQevTM(-1127573831 ^ -1127567123), resourceCulture);
+            (Bitmap) ResourceManager.GetObject(StringTable.Get(-1127573831 ^ -1127567123), resourceCulture);
 
         internal static Bitmap 文本查找 =>
-            (Bitmap) ResourceManager.GetObject(OPOMdEhzw5YrSa30ldp.U8td99hdpqGHt30d96M.ecPAUQevTM(-2121561043 << 6 ^ 1659055398), resourceCulture);
+            (Bitmap) ResourceManager.GetObject(StringTable.Get(-2121561043 << 6 ^ 1659055398), resourceCulture);
 
         internal static Bitmap 查询文档 =>
-            (Bitmap) ResourceManager.GetObject(OPOMdEhzw5YrSa30ldp.U8td99hdpqGHt30d96M.ecPAUQevTM(1952332261 ^ 1952325527), resourceCulture);
+            (Bitmap) ResourceManager.GetObject(StringTable.Get(1952332261 ^ 1952325527), resourceCulture);
     }
 }

@@ -1,11 +1,11 @@
 using System.Collections.Generic;
 
-namespace OPOMdEhzw5YrSa30ldp
+namespace StandardPeckerWordAddIn
 {
     /// <summary>
-    /// 混淆器的字符串表：参数为表内偏移（每条为 int32 长度 + UTF-16 字符）
+    /// 字符串表：参数为表内偏移（每条为 int32 长度 + UTF-16 字符）
     /// </summary>
-    internal static class U8td99hdpqGHt30d96M
+    internal static class StringTable
     {
         private static readonly Dictionary<int, string> strings = new Dictionary<int, string>
         {
@@ -49,7 +49,7 @@ namespace OPOMdEhzw5YrSa30ldp
             [11202] = "检查客户端更新失败：",
         };
 
-        internal static string ecPAUQevTM(int offset)
+        internal static string Get(int offset)
         {
             return strings[offset];
         }
