@@ -144,7 +144,7 @@ namespace StandardPeckerWordAddIn
         {
             try
             {
-                Globals.ThisAddIn.wdaplication.ScreenUpdating = false;
+                Globals.ThisAddIn.Application.ScreenUpdating = false;
                 int start = p.Range.Start;
                 int end = p.Range.End;
                 string text = p.Range.Text.Replace("宋体（中文正文）", "");
@@ -194,7 +194,7 @@ namespace StandardPeckerWordAddIn
             }
             finally
             {
-                Globals.ThisAddIn.wdaplication.ScreenUpdating = true;
+                Globals.ThisAddIn.Application.ScreenUpdating = true;
             }
         }
 
@@ -202,7 +202,7 @@ namespace StandardPeckerWordAddIn
         {
             try
             {
-                Globals.ThisAddIn.wdaplication.ScreenUpdating = false;
+                Globals.ThisAddIn.Application.ScreenUpdating = false;
                 string text = p.Range.Text.Replace("宋体（中文正文）", "");
                 text.Split(new char[]
                 {
@@ -231,7 +231,7 @@ namespace StandardPeckerWordAddIn
             }
             finally
             {
-                Globals.ThisAddIn.wdaplication.ScreenUpdating = true;
+                Globals.ThisAddIn.Application.ScreenUpdating = true;
             }
         }
 
@@ -435,7 +435,7 @@ namespace StandardPeckerWordAddIn
                 }
                 else
                 {
-                    wdapp = Globals.ThisAddIn.wdaplication;
+                    wdapp = Globals.ThisAddIn.Application;
                     if (wdapp == null)
                     {
                         MessageBox.Show("未能创建自检报告，可能是Word不响应导致的", "错误", MessageBoxButtons.OK, MessageBoxIcon.Hand);
@@ -530,7 +530,7 @@ namespace StandardPeckerWordAddIn
             {
                 try
                 {
-                    Word.Application application = Globals.ThisAddIn.wdaplication;
+                    Word.Application application = Globals.ThisAddIn.Application;
                     if (application != null)
                     {
                         application.ScreenUpdating = true;

@@ -26,8 +26,6 @@ namespace StandardPeckerWordAddIn
         internal Microsoft.Office.Interop.Word.Application Application;
         [GeneratedCode("Microsoft.VisualStudio.Tools.Office.ProgrammingModel.dll", "17.0.0.0")]
         private object missing = Type.Missing;
-        internal Microsoft.Office.Interop.Word.Application wdaplication => Application;
-        internal static Microsoft.Office.Interop.Word.Application Ref_AddInInstance => Globals.ThisAddIn?.Application;
 
         public static void CreateDataBase(bool isnew = false)
         {

@@ -14,7 +14,7 @@ namespace StandardPeckerWordAddIn
 
         #region 任务窗格静态参数
         //任务窗格存储在此字典中，Key 为 WPS Application 的 name+hwd
-        private static Microsoft.Office.Interop.Word.Application wps_app = ThisAddIn.Ref_AddInInstance;
+        private static Microsoft.Office.Interop.Word.Application wps_app = Globals.ThisAddIn?.Application;
 
         static Varaint()
         {
@@ -78,14 +78,14 @@ namespace StandardPeckerWordAddIn
                 }
                 else
                 {
-                    var verArr = Convert.ToInt32(ThisAddIn.Ref_AddInInstance.Version.Split('.')[0]);
+                    var verArr = Convert.ToInt32(Globals.ThisAddIn.Application.Version.Split('.')[0]);
                     if (verArr <= 14) // Office 2010 及以下
                     {
-                        return "Word" + ThisAddIn.Ref_AddInInstance.ActiveDocument.Name; //名称不变
+                        return "Word" + Globals.ThisAddIn.Application.ActiveDocument.Name; //名称不变
                     }
                     else
                     {
-                        return "Word" + ThisAddIn.Ref_AddInInstance.ActiveWindow.Hwnd.ToString();
+                        return "Word" + Globals.ThisAddIn.Application.ActiveWindow.Hwnd.ToString();
                     }
                 }
             }
