@@ -51,7 +51,7 @@ namespace StandardPeckerWordAddIn
                         return;
                     }
                     Varaint.StartData_STD = DateTime.Now;
-                    startDate = vThumb.Visible ? vThumb.Value : (DateTime?)DateTime.Now.Date;
+                    startDate = vThumb.Visible ? vThumb.Value : DateTime.Now.Date;
                     LoadingMsgLabel.Visible = true;
                     pBar.Visible = true;
                     btnStart.Text = "停止分析";

@@ -260,7 +260,7 @@ namespace StandardPeckerWordAddIn
         {
             try
             {
-                ((DataServices.IDataService)new DataServices.DataService()).ClearAll();
+                new DataServices.DataService().ClearAll();
             }
             catch
             {
