@@ -145,8 +145,6 @@ namespace StandardPeckerWordAddIn
             try
             {
                 Globals.ThisAddIn.Application.ScreenUpdating = false;
-                int start = p.Range.Start;
-                int end = p.Range.End;
                 string text = p.Range.Text.Replace("宋体（中文正文）", "");
                 foreach (string text2 in text.Split(new char[]
                 {
@@ -155,8 +153,7 @@ namespace StandardPeckerWordAddIn
                 {
                     if (!string.IsNullOrWhiteSpace(text2))
                     {
-                        string text3 = text2;
-                        text3 = RemoveStdCode(text3);
+                        string text3 = RemoveStdCode(text2);
                         text3 = text3.Trim(new char[]
                         {
                             '\n'
@@ -462,8 +459,7 @@ namespace StandardPeckerWordAddIn
                                     num += item.Value;
                                 }
                             }
-                            int num2 = num;
-                            string str2 = (!(num2 > 0)) ? "短：符合" : "";
+                            string str2 = (!(num > 0)) ? "短：符合" : "";
                             Dictionary<string, string> dictionary = new Dictionary<string, string>
                             {
                                 {

@@ -73,8 +73,7 @@ namespace StandardPeckerWordAddIn
             {
                 if (Application.ProductName.ToUpper().IndexOf("WPS WORD") > -1)
                 {
-                    string hwnd_wps = "WPS";
-                    return hwnd_wps;
+                    return "WPS";
                 }
                 else
                 {

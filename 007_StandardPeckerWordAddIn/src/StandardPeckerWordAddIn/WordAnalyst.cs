@@ -48,10 +48,9 @@ namespace StandardPeckerWordAddIn
         public string GetByRegex(string text, string pattern, int index = 0)
         {
             MatchCollection mc = Regex.Matches(text, pattern);
-            var list = new List<string>();
             if (index < mc.Count)
             {
-                return mc[index].Value.ToString();
+                return mc[index].Value;
             }
             return "";
         }

@@ -338,7 +338,7 @@ namespace StandardPeckerWordAddIn
             {
                 return 3;
             }
-            if (std.Tags.ToString().IndexOf("#红色#") > -1 || std.Tags.ToString().IndexOf("#中黑体#") > -1)
+            if (std.Tags.IndexOf("#红色#") > -1 || std.Tags.IndexOf("#中黑体#") > -1)
             {
                 return 0;
             }
@@ -480,7 +480,6 @@ namespace StandardPeckerWordAddIn
                 try
                 {
                     string strtags = dgvResult.Rows[e.RowIndex].Cells[1].Value.ToString();
-                    var column = dgvResult.Columns[e.ColumnIndex];
                     e.CellStyle.ForeColor = GetColor(strtags);
 
                 }
@@ -793,7 +792,7 @@ namespace StandardPeckerWordAddIn
                 int i = 0;
                 for (int m = 0; m < lst.Count; m++)
                 {
-                    StandardInfo item = lst[m]; ;
+                    StandardInfo item = lst[m];
                     if (
                         item.Tags.IndexOf("中文排版") < 0 &&
                         item.Tags.IndexOf("合规性检验") < 0 &&
