@@ -140,7 +140,7 @@ namespace StandardPeckerWordAddIn
             return text;
         }
 
-        public void Re(Paragraph p)
+        public void MarkParagraph(Paragraph p)
         {
             try
             {
@@ -195,7 +195,7 @@ namespace StandardPeckerWordAddIn
             }
         }
 
-        public void Re2(Paragraph p)
+        public void CleanParagraph(Paragraph p)
         {
             try
             {
@@ -247,7 +247,7 @@ namespace StandardPeckerWordAddIn
             }
             foreach (Paragraph item in list)
             {
-                Re(item);
+                MarkParagraph(item);
             }
         }
 
@@ -266,7 +266,7 @@ namespace StandardPeckerWordAddIn
             }
             foreach (Paragraph item in list)
             {
-                Re2(item);
+                CleanParagraph(item);
             }
         }
 
@@ -425,10 +425,10 @@ namespace StandardPeckerWordAddIn
             try
             {
                 MessageBox.Show("正在创建自检报告，请稍后...", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                string text = System.IO.Path.Combine(LorrazoGlobal.AppCurrentPath, "com", "tar", "t_o");
-                if (!File.Exists(text))
+                string templatePath = System.IO.Path.Combine(LorrazoGlobal.AppCurrentPath, "com", "tar", "t_o");
+                if (!File.Exists(templatePath))
                 {
-                    MessageBox.Show("自检报告模板缺失，请联系管理员：" + text, "错误", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    MessageBox.Show("自检报告模板缺失，请联系管理员：" + templatePath, "错误", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 }
                 else
                 {
@@ -444,13 +444,13 @@ namespace StandardPeckerWordAddIn
                         DateTime now = DateTime.Now;
                         try
                         {
-                            document = wdapp.Documents.Open(text, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, false, Missing.Value, Missing.Value, Missing.Value, Missing.Value);
+                            document = wdapp.Documents.Open(templatePath, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, false, Missing.Value, Missing.Value, Missing.Value, Missing.Value);
                             if ((DateTime.Now - now).TotalSeconds > 30.0)
                             {
                                 throw new TimeoutException("初始化自检报告超时");
                             }
-                            string text2 = Path.GetFileNameWithoutExtension(activeDocument.FullName);
-                            string str = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+                            string docName = Path.GetFileNameWithoutExtension(activeDocument.FullName);
+                            string reportTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
                             int num = 0;
                             foreach (KeyValuePair<string, int> item in Varaint.ErrCount)
                             {
@@ -459,16 +459,16 @@ namespace StandardPeckerWordAddIn
                                     num += item.Value;
                                 }
                             }
-                            string str2 = (!(num > 0)) ? "短：符合" : "";
+                            string verdict = (!(num > 0)) ? "短：符合" : "";
                             Dictionary<string, string> dictionary = new Dictionary<string, string>
                             {
                                 {
                                     "#文档名称#",
-                                    text2
+                                    docName
                                 },
                                 {
                                     "#时间#",
-                                    str
+                                    reportTime
                                 },
                                 {
                                     "#开始扫描时间#",
@@ -480,7 +480,7 @@ namespace StandardPeckerWordAddIn
                                 },
                                 {
                                     "#OverAllDeIden#",
-                                    str2
+                                    verdict
                                 }
                             };
                             foreach (KeyValuePair<string, string> item2 in dictionary)
@@ -494,7 +494,7 @@ namespace StandardPeckerWordAddIn
                             wdapp.ScreenUpdating = true;
                             SaveFileDialog saveFileDialog = new SaveFileDialog();
                             saveFileDialog.Filter = "Word文档|*.docx";
-                            saveFileDialog.FileName = $"{text2}_自检报告_{DateTime.Now:yyyyMMdd_HHmmss}";
+                            saveFileDialog.FileName = $"{docName}_自检报告_{DateTime.Now:yyyyMMdd_HHmmss}";
                             saveFileDialog.DefaultExt = ".docx";
                             if (saveFileDialog.ShowDialog() == DialogResult.OK)
                             {
@@ -600,14 +600,14 @@ namespace StandardPeckerWordAddIn
                 else
                 {
                     ApiResponse<LoginCodeData> apiResponse = JsonConvert.DeserializeObject<ApiResponse<LoginCodeData>>(text);
-                    string a = apiResponse?.Data?.Code;
-                    if (apiResponse == null || !apiResponse.IsSuccess || string.IsNullOrWhiteSpace(a))
+                    string loginCode = apiResponse?.Data?.Code;
+                    if (apiResponse == null || !apiResponse.IsSuccess || string.IsNullOrWhiteSpace(loginCode))
                     {
                         MessageBox.Show(apiResponse?.Message ?? "获取登录码失败");
                     }
                     else
                     {
-                        string url = "http://portal.example/member/?loginCode=" + Uri.EscapeDataString(a);
+                        string url = "http://portal.example/member/?loginCode=" + Uri.EscapeDataString(loginCode);
                         this.OpenUrl(url);
                     }
                 }
@@ -628,15 +628,15 @@ namespace StandardPeckerWordAddIn
                 return;
             }
             ApiResponse<LoginCodeData> apiResponse = JsonConvert.DeserializeObject<ApiResponse<LoginCodeData>>(text);
-            string a = (apiResponse != null) ? apiResponse.Data?.Code : null;
-            if (apiResponse == null || !apiResponse.IsSuccess || string.IsNullOrWhiteSpace(a))
+            string loginCode = (apiResponse != null) ? apiResponse.Data?.Code : null;
+            if (apiResponse == null || !apiResponse.IsSuccess || string.IsNullOrWhiteSpace(loginCode))
             {
                 MessageBox.Show(apiResponse?.Message ?? "获取登录码失败");
             }
             else
             {
-                string text2 = "http://portal.example/member/index.php?m=person&c=index&a=login&loginCode=" + Uri.EscapeDataString(a) + "&tip=1";
-                this.OpenUrl(text2);
+                string url = "http://portal.example/member/index.php?m=person&c=index&a=login&loginCode=" + Uri.EscapeDataString(loginCode) + "&tip=1";
+                this.OpenUrl(url);
             }
         }
 

@@ -100,15 +100,15 @@ namespace StandardPeckerWordAddIn
             newrow.Cells[2].Value = std.Content;
             if (std.NextId > 0)
             {
-                var aa = service.Get(std.NextId.Value);
+                var nextStd = service.Get(std.NextId.Value);
                 if (std.Content.IndexOf("<,") > -1)
                 {
-                    newrow.Cells[2].Value = std.Content + "<label>\r\n " + aa.Code + " \"\"";
+                    newrow.Cells[2].Value = std.Content + "<label>\r\n " + nextStd.Code + " \"\"";
                 }
                 else
                 {
 
-                    newrow.Cells[2].Value = aa.Name + "<label>" + std.Code + "  \"\"";
+                    newrow.Cells[2].Value = nextStd.Name + "<label>" + std.Code + "  \"\"";
 
                 }
 
