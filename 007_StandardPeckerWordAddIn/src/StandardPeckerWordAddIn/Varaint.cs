@@ -108,14 +108,14 @@ namespace StandardPeckerWordAddIn
             {
                 var hwnd = GetWindowsHwnd();
                 if (type.IsNotNullOrWhiteSpace()) hwnd = type + "_" + hwnd;
-                if (CustomTaskPaneData.Keys.Any(x => x == (hwnd.ToString())))
+                if (CustomTaskPaneData.Keys.Any(x => x == hwnd))
                 {
                     GetCustomTaskPane(type).Visible = false;
                     pane.DockPosition = MsoCTPDockPosition.msoCTPDockPositionBottom;
                     pane.Height = 350;
                     //去掉工作界面左右上下四周不停窜动的就是窗口不能固定的问题,固定窗口的客户端大小，禁止修改任务窗格的值
                     pane.DockPositionRestrict = MsoCTPDockPositionRestrict.msoCTPDockPositionRestrictNoChange;
-                    CustomTaskPaneData[hwnd.ToString()] = pane;
+                    CustomTaskPaneData[hwnd] = pane;
                 }
                 else
                 {
@@ -123,7 +123,7 @@ namespace StandardPeckerWordAddIn
                     pane.Height = 350;
                     //去掉工作界面左右上下四周不停窜动的就是窗口不能固定的问题,固定窗口的客户端大小，禁止修改任务窗格的值
                     pane.DockPositionRestrict = MsoCTPDockPositionRestrict.msoCTPDockPositionRestrictNoChange;
-                    CustomTaskPaneData.Add(hwnd.ToString(), pane);
+                    CustomTaskPaneData.Add(hwnd, pane);
                 }
 
                 return pane;

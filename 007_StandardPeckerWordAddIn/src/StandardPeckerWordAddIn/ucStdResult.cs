@@ -212,7 +212,7 @@ namespace StandardPeckerWordAddIn
                             bool ispassCheck = false;
                             if (checkstrs.Count() > 0)
                             {
-                                ispassCheck = HideAllSources.Contains((checkstrs).ElementAt(0));
+                                ispassCheck = HideAllSources.Contains(checkstrs.ElementAt(0));
                             }
 
 
