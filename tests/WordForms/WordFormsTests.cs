@@ -11,7 +11,7 @@ using static StandardPecker.Tests.Word.WordFixture;
 
 namespace StandardPecker.Tests.WordForms
 {
-    /// <summary>The forms the Word ribbon and result pane open (issue 9), in the Word host stand-in against the server stand-in.</summary>
+    /// <summary>The forms the Word ribbon and result pane open, in the Word host stand-in against the server stand-in.</summary>
     public class WordFormsTests
     {
         private static DataGridView Grid(Control c) => All(c).OfType<DataGridView>().Single();
