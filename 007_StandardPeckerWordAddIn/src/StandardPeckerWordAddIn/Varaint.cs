@@ -14,7 +14,7 @@ namespace StandardPeckerWordAddIn
 
         #region 任务窗格静态参数
         //任务窗格存储在此字典中，Key 为 WPS Application 的 name+hwd
-        private static Microsoft.Office.Interop.Word.Application wps_app = ThisAddIn.Ref_AddInInstance;
+        private static Microsoft.Office.Interop.Word.Application wps_app = Globals.ThisAddIn?.Application;
 
         static Varaint()
         {
@@ -73,19 +73,18 @@ namespace StandardPeckerWordAddIn
             {
                 if (Application.ProductName.ToUpper().IndexOf("WPS WORD") > -1)
                 {
-                    string hwnd_wps = "WPS";
-                    return hwnd_wps;
+                    return "WPS";
                 }
                 else
                 {
-                    var verArr = Convert.ToInt32(ThisAddIn.Ref_AddInInstance.Version.Split('.')[0]);
+                    var verArr = Convert.ToInt32(Globals.ThisAddIn.Application.Version.Split('.')[0]);
                     if (verArr <= 14) // Office 2010 及以下
                     {
-                        return "Word" + ThisAddIn.Ref_AddInInstance.ActiveDocument.Name; //名称不变
+                        return "Word" + Globals.ThisAddIn.Application.ActiveDocument.Name; //名称不变
                     }
                     else
                     {
-                        return "Word" + ThisAddIn.Ref_AddInInstance.ActiveWindow.Hwnd.ToString();
+                        return "Word" + Globals.ThisAddIn.Application.ActiveWindow.Hwnd.ToString();
                     }
                 }
             }
@@ -109,14 +108,14 @@ namespace StandardPeckerWordAddIn
             {
                 var hwnd = GetWindowsHwnd();
                 if (type.IsNotNullOrWhiteSpace()) hwnd = type + "_" + hwnd;
-                if (CustomTaskPaneData.Keys.Any(x => x == (hwnd.ToString())))
+                if (CustomTaskPaneData.Keys.Any(x => x == hwnd))
                 {
                     GetCustomTaskPane(type).Visible = false;
                     pane.DockPosition = MsoCTPDockPosition.msoCTPDockPositionBottom;
                     pane.Height = 350;
                     //去掉工作界面左右上下四周不停窜动的就是窗口不能固定的问题,固定窗口的客户端大小，禁止修改任务窗格的值
                     pane.DockPositionRestrict = MsoCTPDockPositionRestrict.msoCTPDockPositionRestrictNoChange;
-                    CustomTaskPaneData[hwnd.ToString()] = pane;
+                    CustomTaskPaneData[hwnd] = pane;
                 }
                 else
                 {
@@ -124,7 +123,7 @@ namespace StandardPeckerWordAddIn
                     pane.Height = 350;
                     //去掉工作界面左右上下四周不停窜动的就是窗口不能固定的问题,固定窗口的客户端大小，禁止修改任务窗格的值
                     pane.DockPositionRestrict = MsoCTPDockPositionRestrict.msoCTPDockPositionRestrictNoChange;
-                    CustomTaskPaneData.Add(hwnd.ToString(), pane);
+                    CustomTaskPaneData.Add(hwnd, pane);
                 }
 
                 return pane;
