@@ -17,7 +17,7 @@ namespace System.Runtime.CompilerServices
 		{
 			if (transformNames == null)
 			{
-				throw new ArgumentNullException(ResourceText.cPKjyCWXrStBrsghZAq.N9VCmC5HMr(unchecked(-138340125 + -30720479) ^ -169052472));
+				throw new ArgumentNullException(ResourceText.Decoder.GetString(unchecked(-138340125 + -30720479) ^ -169052472));
 			}
 			this.transformNames = transformNames;
 		}
@@ -243,6 +243,6 @@ namespace App.Data.Changes
 	[GeneratedCode("PropertyChanged.Fody", "4.1.0.0")]
 	internal static class PropertyChangedArgsCache
 	{
-		internal static readonly PropertyChangedEventArgs PropertyChangedArgs = new PropertyChangedEventArgs(ResourceText.cPKjyCWXrStBrsghZAq.N9VCmC5HMr(804290065 ^ -1246319761 ^ -1706625902));
+		internal static readonly PropertyChangedEventArgs PropertyChangedArgs = new PropertyChangedEventArgs(ResourceText.Decoder.GetString(804290065 ^ -1246319761 ^ -1706625902));
 	}
 }

@@ -25,7 +25,7 @@ internal static class CadCommands
 		ProcessStartInfo val = new ProcessStartInfo(url)
 		{
 			UseShellExecute = true,
-			Verb = ResourceText.cPKjyCWXrStBrsghZAq.N9VCmC5HMr(1582442820 ^ 1582440646)
+			Verb = ResourceText.Decoder.GetString(1582442820 ^ 1582440646)
 		};
 		Process.Start(val);
 	}

@@ -3,16 +3,16 @@ using System.Collections.Generic;
 namespace ResourceText
 {
     /// <summary>
-    /// 混淆器的字符串表：按编号取回字符串
+    /// 字符串表：按编号取回字符串
     /// </summary>
-    internal static class cPKjyCWXrStBrsghZAq
+    internal static class Decoder
     {
         private static readonly Dictionary<int, string> Strings = new Dictionary<int, string>
         {
             { 2434, "open" },
         };
 
-        internal static string N9VCmC5HMr(int id)
+        internal static string GetString(int id)
         {
             return Strings[id];
         }
