@@ -42,13 +42,11 @@ namespace StandardPeckerZWCADAddIn.Program
             try
             {
                 query.CheckTime = _uc.startDate;
-                
-                string cmd = $@"StandardCheck";
 
                 WebApiClient.Token = LorrazoGlobal.GetToken()?.AccessToken;
                 WebApiClient.ClientId = Varaint.ClientId; 
 
-                var dtoResult = WebApiClient.PostDataAsync(cmd, query);
+                var dtoResult = WebApiClient.PostDataAsync("StandardCheck", query);
                 var result = JsonConvert.DeserializeObject<ApiResponse<IList<StandardQueryResultDTO>>>(dtoResult);
 
                 if (!result.IsSuccess)

@@ -64,54 +64,52 @@ namespace StandardPeckerZWCADAddIn.Program
         public string GetByRegex(string text, string pattern, int index = 0)
         {
             MatchCollection mc = Regex.Matches(text, pattern);
-            IList<string> matches = new List<string>();
 
             if (index < mc.Count)
             {
-                return mc[index].Value.ToString();
+                return mc[index].Value;
             }
             return "";
         }
 
         private bool CheckPiece(StandardInfo std)
         {
-            var tm = std;
             IList<string> prefix = Varaint.StartPreFix;
-            if (tm.Name.IndexOf("☆") > 0)
+            if (std.Name.IndexOf("☆") > 0)
             {
                 return false;
             }
-            if (tm.Name.EndsWith("校对"))
+            if (std.Name.EndsWith("校对"))
             {
                 return false;
             }
-            if (tm.Name.EndsWith("更改条文"))
-            {
-                return false;
-            }
-
-            if (tm.Name.EndsWith("审核"))
-            {
-                return false;
-            }
-            if (tm.Code.IndexOf("复印") > -1)
-            {
-                return false;
-            }
-            if (tm.Code.IndexOf("试验方案") > -1)
+            if (std.Name.EndsWith("更改条文"))
             {
                 return false;
             }
 
-            if (tm.Code.Length > 2 && !Regex.IsMatch(tm.Code.Substring(0, 2), @"[A-Z]{1}"))
+            if (std.Name.EndsWith("审核"))
             {
                 return false;
             }
-            if (tm.Code.Length > 2 && prefix.FirstOrDefault(X => X.StartsWith(tm.Code.Substring(0, 2))) == null)
+            if (std.Code.IndexOf("复印") > -1)
             {
                 return false;
             }
-            if (tm.Code.Length < 3)
+            if (std.Code.IndexOf("试验方案") > -1)
+            {
+                return false;
+            }
+
+            if (std.Code.Length > 2 && !Regex.IsMatch(std.Code.Substring(0, 2), @"[A-Z]{1}"))
+            {
+                return false;
+            }
+            if (std.Code.Length > 2 && prefix.FirstOrDefault(X => X.StartsWith(std.Code.Substring(0, 2))) == null)
+            {
+                return false;
+            }
+            if (std.Code.Length < 3)
             {
                 return false;
             }
@@ -151,7 +149,7 @@ namespace StandardPeckerZWCADAddIn.Program
 
         public string ScanDrawingEntities(string docId)
         {
-            var PreFix = StandardHelper.GetHyperPattern();
+            var pattern = StandardHelper.GetHyperPattern();
             using (DBTrans tr = new DBTrans())
             {
                 var objects = tr.CurrentSpace.Cast<ObjectId>().GetObject<Entity>(OpenMode.ForRead, false, false);
@@ -166,7 +164,7 @@ namespace StandardPeckerZWCADAddIn.Program
                             {
                                 try
                                 {
-                                    var backs = Regex.Matches(dt.TextString, PreFix).Cast<Match>().Select(m => m.Value);
+                                    var backs = Regex.Matches(dt.TextString, pattern).Cast<Match>().Select(m => m.Value);
                                     if (!backs.Any()) return;
                                     var pts = dt.GeometricExtents.GetPoints().Select(p => p.TransformBy(mt)).Select(p => p.Point2d());
                                     result.Add(new BlockResult() { Type = 0, Keys = backs, ptList1 = pts.ToList() });
@@ -182,7 +180,7 @@ namespace StandardPeckerZWCADAddIn.Program
                             {
                                 try
                                 {
-                                    var backs = Regex.Matches(this.Clean(mt2.Contents ?? string.Empty), PreFix).Cast<Match>().Select(m => m.Value);
+                                    var backs = Regex.Matches(this.Clean(mt2.Contents ?? string.Empty), pattern).Cast<Match>().Select(m => m.Value);
                                     if (!backs.Any()) return;
                                     var pts = mt2.GeometricExtents.GetPoints().Select(p => p.TransformBy(mt)).Select(p => p.Point2d());
                                     result.Add(new BlockResult() { Type = 1, Keys = backs, ptList1 = pts.ToList() });
@@ -201,7 +199,7 @@ namespace StandardPeckerZWCADAddIn.Program
                         {
                             try
                             {
-                                var backs = Regex.Matches(dt.TextString, PreFix).Cast<Match>().Select(m => m.Value);
+                                var backs = Regex.Matches(dt.TextString, pattern).Cast<Match>().Select(m => m.Value);
                                 if (!backs.Any()) continue;
                                 result.Add(new BlockResult() { Type = 0, Keys = backs, ptList1 = dt.GeometricExtents.GetPoints().Select(p => p.Point2d()).ToList() });
                                 continue;
@@ -219,7 +217,7 @@ namespace StandardPeckerZWCADAddIn.Program
                             {
                                 if (string.IsNullOrWhiteSpace(mt2.Contents))
                                     continue;
-                                var backs = Regex.Matches(this.Clean(mt2.Contents ?? string.Empty), PreFix).Cast<Match>().Select(m => m.Value);
+                                var backs = Regex.Matches(this.Clean(mt2.Contents ?? string.Empty), pattern).Cast<Match>().Select(m => m.Value);
                                 if (!backs.Any()) continue;
                                 result.Add(new BlockResult() { Type = 1, Keys = backs, ptList1 = mt2.GeometricExtents.GetPoints().Select(p => p.Point2d()).ToList() });
                             }

@@ -22,7 +22,6 @@ namespace StandardPeckerZWCADAddIn.Program
             InitializeComponent();
             _dataService = new DataService();
             timerComplier.Enabled = false;
-            string baseDir = AppDomain.CurrentDomain.BaseDirectory;            
         }
         private void StartButtonOnClick(object sender, EventArgs e)
         {
