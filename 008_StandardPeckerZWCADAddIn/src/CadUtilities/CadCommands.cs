@@ -22,12 +22,12 @@ internal static class CadCommands
 {
 	public static void OpenUrl(string url)
 	{
-		ProcessStartInfo val = new ProcessStartInfo(url)
+		ProcessStartInfo startInfo = new ProcessStartInfo(url)
 		{
 			UseShellExecute = true,
 			Verb = ResourceText.Decoder.GetString(1582442820 ^ 1582440646)
 		};
-		Process.Start(val);
+		Process.Start(startInfo);
 	}
 
     public static void ShowNotice()

@@ -271,7 +271,7 @@ namespace StandardPeckerZWCADAddIn.Program
             {
                 return 3;
             }
-            else if (a.Tags.ToString().IndexOf("CIGRE") > -1 || a.Tags.ToString().IndexOf("IEC") > -1)
+            else if (a.Tags.IndexOf("CIGRE") > -1 || a.Tags.IndexOf("IEC") > -1)
             {
                 return 0;
             }
@@ -337,12 +337,12 @@ namespace StandardPeckerZWCADAddIn.Program
 
         public void SearchTextV2(string key)
         {
-            var resultSex = IFoxCAD.Cad.Env.Editor.SelectAll().Value;
+            var selection = IFoxCAD.Cad.Env.Editor.SelectAll().Value;
 
             using (Transaction trans = HostApplicationServices.WorkingDatabase.TransactionManager.StartTransaction())
             {
                 DocumentLock docLk = ZwSoft.ZwCAD.ApplicationServices.Application.DocumentManager.MdiActiveDocument.LockDocument();
-                foreach (var id in resultSex.GetObjectIds())
+                foreach (var id in selection.GetObjectIds())
                 {
                     var dbObj = trans.GetObject(id, OpenMode.ForWrite);
                     string content = "";
@@ -515,7 +515,6 @@ namespace StandardPeckerZWCADAddIn.Program
                 try
                 {
                     var c = dataGridView1.Rows[e.RowIndex].Cells[1].Value.ToString();
-                    var curColumn = dataGridView1.Columns[e.ColumnIndex];
                     e.CellStyle.ForeColor = GetTagColor(c);
                 }
                 catch { }
@@ -560,8 +559,7 @@ namespace StandardPeckerZWCADAddIn.Program
 
         private IList<Button> GetAllButtons()
         {
-            var btns = new List<Button>() { btnTags2, btnTags1, btnTags3, btnTags4, btnTags5 };
-            return btns;
+            return new List<Button>() { btnTags2, btnTags1, btnTags3, btnTags4, btnTags5 };
         }
         private void Btn_Click(object sender, EventArgs e)
         {
@@ -714,8 +712,6 @@ namespace StandardPeckerZWCADAddIn.Program
                 var curCell = dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex];
                 if (curCell.Value.ToString().IndexOf("适用条文") > -1)
                 {
-
-                    var content = dataGridView1.Rows[e.RowIndex].Cells["Column3"].Value;
                     return;
                 }
                 txbContent.Location = new Point(rect.X + dataGridView1.Location.X, rect.Y + dataGridView1.Location.Y);
