@@ -1,7 +1,7 @@
 namespace CadCommon
 {
     /// <summary>
-    /// 008 的部分：文字类型 0 = DBText，1 = MText
+    /// 本插件的部分：文字类型 0 = DBText，1 = MText
     /// </summary>
     public partial class BlockResult
     {

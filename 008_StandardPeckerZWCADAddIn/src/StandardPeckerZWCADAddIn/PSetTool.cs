@@ -83,8 +83,8 @@ public static class PSetTool
     [CommandMethod(nameof(StdBZPLC))]
     public static void StdBZPLC()
     {
-        using var frmsnTp = new FrmMiniProgramPoster();
-        frmsnTp.ShowDialog();
+        using var poster = new FrmMiniProgramPoster();
+        poster.ShowDialog();
     }
 
     internal static void ShowResult()
