@@ -59,7 +59,7 @@ public class Init : IExtensionApplication
                 LorrazoGlobal.AppCurrentPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "StandardZW");
             }
 
-            LorrazoGlobal.LogInit(Path.Combine(Path.Combine(Environment.GetFolderPath(SysEnvDir.ApplicationData), "StandardPecker")));
+            LorrazoGlobal.LogInit(Path.Combine(Environment.GetFolderPath(SysEnvDir.ApplicationData), "StandardPecker"));
             Log.Information($@"初始化开始，{LorrazoGlobal.AppCurrentPath}");
         }
         catch (Exception ex)
