@@ -480,7 +480,7 @@ namespace StandardPeckerZWCADAddIn.Program
                     Database db = HostApplicationServices.WorkingDatabase;
                     LayerTool.EraseLayer(db, tempLayerName);
                     var r = LayerTool.AddLayer(db, tempLayerName);
-                    if (r.statuts != 0)
+                    if (r.statuts != OperationResult.Success)
                     {
                         docLk.Dispose();
                         return;
