@@ -42,13 +42,11 @@ namespace StandardPeckerZWCADAddIn.Program
             try
             {
                 query.CheckTime = _uc.startDate;
-                
-                string cmd = $@"StandardCheck";
 
                 WebApiClient.Token = LorrazoGlobal.GetToken()?.AccessToken;
                 WebApiClient.ClientId = Varaint.ClientId; 
 
-                var dtoResult = WebApiClient.PostData(cmd, query);
+                var dtoResult = WebApiClient.PostData("StandardCheck", query);
                 var result = JsonConvert.DeserializeObject<ApiResponse<IList<StandardQueryResultDTO>>>(dtoResult);
 
                 if (!result.IsSuccess)
