@@ -198,7 +198,7 @@ namespace StandardPecker.Tests.AutoCad
             Assert.Equal(rows.Count, grid.Rows.Count);
             AssertRecommendationShownPlain(grid);
             Assert.Equal(Enumerable.Range(1, rows.Count), grid.Rows.Cast<DataGridViewRow>().Select(r => (int)r.Cells[0].Value));
-            Assert.Equal("核查总数：" + rows.Count, Find<Label>(frm, "fileName").Text);
+            Assert.Equal("核查总数：" + rows.Count, Find<Label>(frm, "lblTotalCount").Text);
 
             // tag buttons: a click keeps the rows whose first tag is the button's, a right click toggles it off
             var gb = Find<Button>(frm, "btnTags1");

@@ -287,7 +287,7 @@ namespace StandardPecker.Tests.ZwCad
             Assert.Equal(5, grid.Rows.Count);
             AssertRecommendationShownPlain(grid);
             Assert.Equal(new[] { 1, 2, 3, 4, 5 }, grid.Rows.Cast<DataGridViewRow>().Select(r => (int)r.Cells[0].Value));
-            Assert.Equal("核查总数：5", Find<Label>(frm, "fileName").Text);
+            Assert.Equal("核查总数：5", Find<Label>(frm, "lblTotalCount").Text);
             Assert.Equal("国家标准 1", Find<Button>(frm, "btnTags1").Text);
 
             // tag buttons: a left click keeps the rows of its tag, a right click adds or removes a button

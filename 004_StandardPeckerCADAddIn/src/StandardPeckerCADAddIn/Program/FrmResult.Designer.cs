@@ -33,7 +33,7 @@ namespace StandardPeckerCADAddIn.Program
             this.colSpare1 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.colSpare2 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.txbContent = new System.Windows.Forms.TextBox();
-            this.fileName = new System.Windows.Forms.Label();
+            this.lblTotalCount = new System.Windows.Forms.Label();
             ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).BeginInit();
             this.SuspendLayout();
             // 
@@ -250,21 +250,21 @@ namespace StandardPeckerCADAddIn.Program
             this.txbContent.TabIndex = 79;
             this.txbContent.Visible = false;
             // 
-            // fileName
+            // lblTotalCount
             // 
-            this.fileName.AutoSize = true;
-            this.fileName.Location = new System.Drawing.Point(775, 16);
-            this.fileName.Name = "fileName";
-            this.fileName.Size = new System.Drawing.Size(37, 15);
-            this.fileName.TabIndex = 80;
-            this.fileName.Text = "核查总数";
+            this.lblTotalCount.AutoSize = true;
+            this.lblTotalCount.Location = new System.Drawing.Point(775, 16);
+            this.lblTotalCount.Name = "lblTotalCount";
+            this.lblTotalCount.Size = new System.Drawing.Size(37, 15);
+            this.lblTotalCount.TabIndex = 80;
+            this.lblTotalCount.Text = "核查总数";
             // 
             // FrmResult
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(8F, 15F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(1570, 616);
-            this.Controls.Add(this.fileName);
+            this.Controls.Add(this.lblTotalCount);
             this.Controls.Add(this.txbContent);
             this.Controls.Add(this.lblTip);
             this.Controls.Add(this.btnTags5);
@@ -290,7 +290,7 @@ namespace StandardPeckerCADAddIn.Program
         private System.Windows.Forms.Button btnTags2;
         private System.Windows.Forms.DataGridView dataGridView1;
         private System.Windows.Forms.TextBox txbContent;
-        private System.Windows.Forms.Label fileName;
+        private System.Windows.Forms.Label lblTotalCount;
         private System.Windows.Forms.DataGridViewTextBoxColumn colIndex;
         private System.Windows.Forms.DataGridViewTextBoxColumn colTags;
         private System.Windows.Forms.DataGridViewTextBoxColumn colContent;

@@ -211,7 +211,7 @@ namespace StandardPeckerZWCADAddIn.Program
                 {
                     dataGridView1.Rows[row_id - 1].Cells[0].Value = row_id;
                 }
-                fileName.Text = "核查总数：" + result.Count.ToString();
+                lblTotalCount.Text = "核查总数：" + result.Count.ToString();
             }
             catch (Exception ex)
             {
@@ -256,7 +256,7 @@ namespace StandardPeckerZWCADAddIn.Program
                 button.Width = size.Width + padding.Left + padding.Right + 30;
                 left += button.Width + 3;
             }
-            fileName.Left = left + 50;
+            lblTotalCount.Left = left + 50;
         }
 
         private int ImageIndex(StandardInfo a)
