@@ -99,50 +99,50 @@ namespace StandardPeckerCADAddIn.Program
         /// <summary>
         /// 是否有规则的标准编号
         /// </summary>
-        /// <param name="b"></param>
+        /// <param name="std"></param>
         /// <returns></returns>
-        private bool IsStandardContent(StandardInfo b)
+        private bool IsStandardContent(StandardInfo std)
         {
             var CodePrefix = Varaint.StartPreFix;
-            if (b.Name.IndexOf("代替") > 0)
+            if (std.Name.IndexOf("代替") > 0)
             {
                 return false;
             }
 
-            if (b.Name.EndsWith("）"))
+            if (std.Name.EndsWith("）"))
             {
                 return false;
             }
-            if (b.Name.EndsWith(")"))
+            if (std.Name.EndsWith(")"))
             {
                 return false;
             }
-            if (b.Name.EndsWith("）-"))
+            if (std.Name.EndsWith("）-"))
             {
                 return false;
             }
-            if (b.Code.IndexOf("—") > -1)
+            if (std.Code.IndexOf("—") > -1)
             {
                 return false;
             }
-            if (b.Code.IndexOf("/") > -1)
+            if (std.Code.IndexOf("/") > -1)
             {
                 return false;
             }
 
-            if (b.Code.Length > 2)
+            if (std.Code.Length > 2)
             {
-                if (!Regex.IsMatch(b.Code.Substring(0, 2), @"[a-zA-Z]"))
+                if (!Regex.IsMatch(std.Code.Substring(0, 2), @"[a-zA-Z]"))
                 {
                     return false;
                 }
             }
-            if (b.Code.Length > 2 && CodePrefix.FirstOrDefault(X => X.StartsWith(b.Code.Substring(0, 2))) == null)
+            if (std.Code.Length > 2 && CodePrefix.FirstOrDefault(X => X.StartsWith(std.Code.Substring(0, 2))) == null)
             {
                 return false;
             }
 
-            if (b.Code.Length < 3)
+            if (std.Code.Length < 3)
             {
                 return false;
             }
