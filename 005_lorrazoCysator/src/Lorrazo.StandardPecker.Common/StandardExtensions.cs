@@ -29,7 +29,7 @@ namespace Lorrazo.StandardPecker.Common
         /// <returns></returns>
         public static string GetStdYearVersion(this string text)
         {
-            return GetByRegex(text, @"(?!<[A-Z][a-z]\d*)\d{2,4}");
+            return GetByRegex(text, @"(?<![A-Z][a-z]\d*)\d{2,4}");
         }
 
         /// <summary>
@@ -76,7 +76,7 @@ namespace Lorrazo.StandardPecker.Common
 
             if (value.StartsWith("/T"))
             {
-                value = "T" + value.Substring(3, value.Length - 3);
+                value = "T" + value.Substring(2, value.Length - 2);
             }
             return value;
         }
@@ -164,7 +164,7 @@ namespace Lorrazo.StandardPecker.Common
             string pattern = @"[-_T]\d{4}($|[\(\[])";
             if (Regex.IsMatch(stdCode, pattern))
             {
-                return stdCode.Substring(stdCode.LastIndexOf('-') + 1, 4);//取得最后一个“-”或"_"后边的四位数
+                return stdCode.Substring(Regex.Match(stdCode, pattern).Index + 1, 4);//取得“-”、"_"或"T"后边的四位数
             }
             else
             {

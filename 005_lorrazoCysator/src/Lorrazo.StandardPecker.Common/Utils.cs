@@ -174,7 +174,7 @@ namespace Lorrazo.StandardPecker.Common
         /// <returns></returns>
         public static string GetFriendlyTime(this DateTime dateTime)
         {
-            TimeSpan span = DateTime.Now - dateTime;
+            TimeSpan span = DateTime.Now.Date - dateTime.Date;
             if (span.TotalDays < 1)
             {
                 return $"今天";

@@ -199,8 +199,9 @@ namespace Lorrazo.StandardPecker.Common
                 }
                 return null;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Log.Logger.Error(ex, "获取企业设置失败");
                 return null;
             }
         }
