@@ -37,6 +37,8 @@ namespace AutoLoad
             kzRkey.SetValue("LOADCTRLS", 2, RegistryValueKind.DWord); // 2表示只要加载DWG文件即启动
             kzRkey.SetValue("LOADER", filePath, RegistryValueKind.String);
             kzRkey.SetValue("MANAGED", 1, RegistryValueKind.DWord); // 1表示托管（.dll文件）
+            kzRkey.Close();
+            installRkey.Close();
 
             return true;
         }

@@ -93,7 +93,7 @@ namespace StandardPeckerGstarCAD2025
         internal static void ShowResultForm()
         {
             //检查对话框
-            FrmResult result = new FrmResult();
+            using FrmResult result = new FrmResult();
             //界面显示
             result.ShowDialog();
         }

@@ -126,7 +126,7 @@ namespace StandardPeckerGstarCAD2025.Program
         {
             var dataList = Varaint.StartPreFix;
 
-            if (a.Name.IndexOf("本标准") > 0) return false;
+            if (a.Name.IndexOf("本标准") > -1) return false;
             if (a.Name.EndsWith("的")) return false;
             if (a.Name.EndsWith("灌")) return false;
             if (a.Name.EndsWith("海")) return false;
@@ -181,7 +181,7 @@ namespace StandardPeckerGstarCAD2025.Program
 
                 _frm.BeginInvoke(_updateProgress, new ProgressMessage<int, string>(10, "数据整理合并"));
 
-                Console.WriteLine("标准分析耗时", stopWatch.ElapsedMilliseconds);
+                Console.WriteLine("标准分析耗时{0}", stopWatch.ElapsedMilliseconds);
 
                 _frm.BeginInvoke(_taskCallBack, true, "");
             }
@@ -340,7 +340,7 @@ namespace StandardPeckerGstarCAD2025.Program
                         var parsed = StandardHelper.GetStandardCodeAndName(si.Content, null, false);
                         if (!parsed.IsSuccess)
                         {
-                            break;
+                            continue;
                         }
                         si.Name = parsed.Name;
                         si.Code = parsed.Code;

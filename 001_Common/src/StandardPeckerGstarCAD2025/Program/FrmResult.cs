@@ -106,7 +106,7 @@ public partial class FrmResult : Form
         {
             return Color.FromArgb(230, 153, 0);
         }
-        else if (a.ToString()?.IndexOf("QR") > -1 && a.ToString()?.IndexOf("JGQR") < 0)
+        else if (a.ToString()?.IndexOf("QR") > -1 && a.ToString()?.IndexOf("JGQR") < 0 && a.ToString()?.IndexOf("ZFQR") < 0)
         {
             return Color.Green;
         }
@@ -243,7 +243,7 @@ public partial class FrmResult : Form
         {
             return (int)ShapeCategoryType.标识类编码;
         }
-        else if (info.Tags.IndexOf("QR") > -1 && info.Tags.IndexOf("JGQR") < 0)
+        else if (info.Tags.IndexOf("QR") > -1 && info.Tags.IndexOf("JGQR") < 0 && info.Tags.IndexOf("ZFQR") < 0)
         {
             return (int)ShapeCategoryType.标识类编码;
         }
@@ -313,6 +313,7 @@ public partial class FrmResult : Form
     public void SearchTextV2(string key)
     {
         Gssoft.Gscad.EditorInput.SelectionSet? ss = Env.Editor.SelectAll().Value;
+        if (ss == null) return;// 图中没有可选实体
         using (var tran = HostApplicationServices.WorkingDatabase.TransactionManager.StartTransaction())
         {
             var dl = Application.DocumentManager.MdiActiveDocument.LockDocument();
@@ -493,7 +494,7 @@ public partial class FrmResult : Form
         {
             Rectangle cellRectangle = dataGridView.GetCellDisplayRectangle(e.ColumnIndex, e.RowIndex, true);
             DataGridViewCell cell = dataGridView.Rows[e.RowIndex].Cells[e.ColumnIndex];
-            if (cell.Value.ToString()!.IndexOf("提示规则") > -1)
+            if (cell.Value?.ToString()!.IndexOf("提示规则") > -1)
             {
                 return;
             }
@@ -507,7 +508,7 @@ public partial class FrmResult : Form
             txtIUnderline.Height = cellRectangle.Height;
             txtIUnderline.BackColor = cell.Style.BackColor;
             txtIUnderline.ForeColor = cell.Style.ForeColor;
-            txtIUnderline.Text = cell.Value.ToString()!.Replace("推荐:<Text Name=\"", "").Replace("\" />", "");
+            txtIUnderline.Text = cell.Value?.ToString()!.Replace("推荐:<Text Name=\"", "").Replace("\" />", "");
             txtIUnderline.Visible = true;
         }
         if (e.ColumnIndex == 4)
@@ -524,7 +525,7 @@ public partial class FrmResult : Form
             txtIUnderline.Height = cellRectangle.Height;
             txtIUnderline.BackColor = cell.Style.BackColor;
             txtIUnderline.ForeColor = cell.Style.ForeColor;
-            txtIUnderline.Text = cell.Value.ToString();
+            txtIUnderline.Text = cell.Value?.ToString();
             txtIUnderline.Visible = true;
         }
         
@@ -646,6 +647,7 @@ public partial class FrmResult : Form
         if (dataGridView.SelectedRows.Count > 1)
         {
             MessageBox.Show("修复功能不支持批量操作");
+            return;
         }
 
         for (var i = 0; i < dataGridView.SelectedRows.Count; i++)
