@@ -75,7 +75,7 @@ namespace StandardPeckerGstarCAD2026
 
         internal static void ShowResult()
         {
-            var form = new FrmResult();
+            using var form = new FrmResult();
             form.ShowDialog();
         }
 

@@ -97,7 +97,7 @@ namespace StandardPeckerGstarCAD2026.Program
         {
             IList<string> varaints = Varaint.StartPreFix;
 
-            if (std.Name.IndexOf(".") > 0) return false;
+            if (std.Name.IndexOf(".") > -1) return false;
             if (std.Name.EndsWith("证审")) return false;
             if (std.Name.EndsWith("参审")) return false;
             if (std.Name.EndsWith("审定")) return false;
@@ -139,7 +139,7 @@ namespace StandardPeckerGstarCAD2026.Program
                 uc.BeginInvoke(updateProgress, new object[] {
                     new { Position = 10, Message = "读取标准列表..." }
                 });
-                Console.WriteLine("AnalysisFromDwg.time:", sw.ElapsedMilliseconds);
+                Console.WriteLine("AnalysisFromDwg.time:{0}", sw.ElapsedMilliseconds);
 
                 uc.BeginInvoke(taskCallBack, new object[] { true, "" });
             }
@@ -284,7 +284,7 @@ namespace StandardPeckerGstarCAD2026.Program
 
                         if (!res.IsSuccess)
                         {
-                            break;
+                            continue;
                         }
                         sinfo.Name = res.Name;
                         sinfo.Code = res.Code;

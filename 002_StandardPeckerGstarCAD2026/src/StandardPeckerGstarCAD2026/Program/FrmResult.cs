@@ -357,6 +357,7 @@ namespace StandardPeckerGstarCAD2026.Program
         public void SearchTextV2(string key)
         {
             SelectionSet b = IFoxCAD.Cad.Env.Editor.SelectAll().Value;
+            if (b == null) return;// 图中没有可选实体
             Database db = HostApplicationServices.WorkingDatabase;
             using (var tran = db.TransactionManager.StartTransaction()) // 启动事务
             {
@@ -661,6 +662,7 @@ namespace StandardPeckerGstarCAD2026.Program
             if (tbl.SelectedRows.Count > 1)
             {
                 MessageBox.Show("仅支持单项替换");
+                return;
             }
             for (int i = 0; i < tbl.SelectedRows.Count; i++)
             {
@@ -724,7 +726,7 @@ namespace StandardPeckerGstarCAD2026.Program
             {
                 Rectangle cellBounds = tbl.GetCellDisplayRectangle(e.ColumnIndex, e.RowIndex, true);
                 DataGridViewCell currentCell = tbl.Rows[e.RowIndex].Cells[e.ColumnIndex];
-                if (currentCell.Value.ToString().IndexOf("依据") > -1)
+                if (currentCell.Value?.ToString().IndexOf("依据") > -1)
                 {
                     return;
 
@@ -734,7 +736,7 @@ namespace StandardPeckerGstarCAD2026.Program
                 txtMod.Height = cellBounds.Height;
                 txtMod.BackColor = currentCell.Style.BackColor;
                 txtMod.ForeColor = currentCell.Style.ForeColor;
-                txtMod.Text = currentCell.Value.ToString().Replace("【", "").Replace("】", "");
+                txtMod.Text = currentCell.Value?.ToString().Replace("【", "").Replace("】", "");
                 txtMod.Visible = true;
             }
             if (e.ColumnIndex == 4)
@@ -746,7 +748,7 @@ namespace StandardPeckerGstarCAD2026.Program
                 txtMod.Height = cellBounds1.Height;
                 txtMod.BackColor = currentCell1.Style.BackColor;
                 txtMod.ForeColor = currentCell1.Style.ForeColor;
-                txtMod.Text = currentCell1.Value.ToString();
+                txtMod.Text = currentCell1.Value?.ToString();
                 txtMod.Visible = true;
             }
         }
