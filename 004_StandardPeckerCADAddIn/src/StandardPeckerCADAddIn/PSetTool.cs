@@ -35,7 +35,8 @@ namespace StandardPeckerCADAddIn
 
         internal static void ShowResult()
         {
-            new StandardPeckerCADAddIn.Program.FrmResult().ShowDialog();
+            using var frmResult = new StandardPeckerCADAddIn.Program.FrmResult();
+            frmResult.ShowDialog();
         }
     }
 }

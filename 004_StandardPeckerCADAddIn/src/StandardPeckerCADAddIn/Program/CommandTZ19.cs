@@ -46,7 +46,7 @@ namespace StandardPeckerCADAddIn.Program
             {
                 return false;
             }
-            ResultBuffer resultBuffer = new ResultBuffer();
+            using ResultBuffer resultBuffer = new ResultBuffer();
             resultBuffer.Add(new TypedValue(5005, "TEXTSTY"));
             acdbGetAdsName(out var name, oid);
             IntPtr ptr = acdbEntGetX(name, resultBuffer.UnmanagedObject);

@@ -104,7 +104,7 @@ namespace StandardPeckerCADAddIn.Program
         private bool IsStandardContent(StandardInfo std)
         {
             var CodePrefix = Varaint.StartPreFix;
-            if (std.Name.IndexOf("代替") > 0)
+            if (std.Name.IndexOf("代替") > -1)
             {
                 return false;
             }
@@ -176,7 +176,7 @@ namespace StandardPeckerCADAddIn.Program
                     throw new Exception("分析文件内容成功,错误:" + msg);
                 }
                 _frmParent.BeginInvoke(this._updateProgress, new object[] { new { Progress = 10, Message = "分析文件成功" } });
-                Console.WriteLine("检测时间:", stopWatch.ElapsedMilliseconds);
+                Console.WriteLine("检测时间:{0}", stopWatch.ElapsedMilliseconds);
                 _frmParent.BeginInvoke(this._callback, new object[] { true, "" });
             }
             catch (Exception e)
@@ -367,7 +367,7 @@ namespace StandardPeckerCADAddIn.Program
                                 if (tzCommand != null && tzCommand.GetTch_Text(entity.ObjectId, ref mtext))
                                 {
                                     var values = Regex
-                                        .Matches(mtext.Replace("<换行>", " ")
+                                        .Matches(mtext.Replace("<换行>", " ").Replace("<换行符>", " ")
                                         , regStr).Cast<Match>()
                                     .Select((Match m) => m.Value);
                                     if (!values.Any())
@@ -421,7 +421,7 @@ namespace StandardPeckerCADAddIn.Program
                         var msg = StandardHelper.GetStandardCodeAndName(stdEnt.Content);
                         if (!msg.IsSuccess)
                         {
-                            break;
+                            continue;
                         }
                         stdEnt.Name = msg.Name;
                         stdEnt.Code = msg.Code;

@@ -393,7 +393,7 @@ namespace StandardPeckerCADAddIn.Program
             {
                 Rectangle rect = dataGridView1.GetCellDisplayRectangle(e.ColumnIndex, e.RowIndex, true);
                 var curCell = dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex];
-                if (curCell.Value.ToString().IndexOf("适用条文") > -1)
+                if (curCell.Value?.ToString().IndexOf("适用条文") > -1)
                 {
                     return;
                 }
@@ -402,7 +402,7 @@ namespace StandardPeckerCADAddIn.Program
                 txbContent.Height = rect.Height;
                 txbContent.BackColor = curCell.Style.BackColor;
                 txbContent.ForeColor = curCell.Style.ForeColor;
-                txbContent.Text = curCell.Value.ToString().Replace("适用条文：", "").Replace("适用条款：", "");
+                txbContent.Text = curCell.Value?.ToString().Replace("适用条文：", "").Replace("适用条款：", "");
                 txbContent.Visible = true;
             }
             if (e.ColumnIndex == 4)
@@ -415,7 +415,7 @@ namespace StandardPeckerCADAddIn.Program
                 txbContent.Height = rect.Height;
                 txbContent.BackColor = curCell.Style.BackColor;
                 txbContent.ForeColor = curCell.Style.ForeColor;
-                txbContent.Text = curCell.Value.ToString();
+                txbContent.Text = curCell.Value?.ToString();
                 txbContent.Visible = true;
             }
         }

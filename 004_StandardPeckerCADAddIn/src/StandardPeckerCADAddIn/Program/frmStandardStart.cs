@@ -146,6 +146,7 @@ namespace StandardPeckerCADAddIn.Program
                     btnStartAddin.Text = "启动扫描器";
                     btnStartAddin.BackColor = System.Drawing.Color.DodgerBlue;
                     timer.Enabled = false;
+                    progress.Value = 0;
 
                     if (thread != null)
                     {
