@@ -206,7 +206,8 @@ namespace StandardPecker.Tests.Word
                 Assert.True(WordHost.Program.Click("标准查询"));
                 // with the server's log-in code the page opens by Process.Start of the URL: no browser on this machine
                 Assert.Equal("登录网站异常，请稍后重试", Messages.Single());
-                Assert.Throws<System.ComponentModel.Win32Exception>(() => WordHost.Program.Click("查询文档"));
+                Assert.True(WordHost.Program.Click("查询文档"));
+                Assert.Equal("查询文档异常，请稍后重试", Messages.Last());
             });
         }
     }

@@ -72,6 +72,8 @@ namespace StandardPeckerWordAddIn
                     btnStart.Text = "开始扫描";
                     btnStart.BackColor = Color.DodgerBlue;
                     mThread?.Abort();
+                    mThread_data?.Abort();
+                    timer1.Enabled = false;
                 }
             }
             catch (Exception ex)

@@ -412,7 +412,7 @@ namespace StandardPeckerWordAddIn
             {
                 if (item.Key == "红色" || item.Key == "橙色" || item.Key == "灰色")
                 {
-                    errorcount_HTMLstr.Append(string.Format("{0}：{1}", item.Key, item.Value));
+                    errorcount_HTMLstr.Append(string.Format("{0}：{1}；", item.Key, item.Value));
                 }
             }
             BuildReport(errorcount_HTMLstr.ToString());
@@ -621,22 +621,30 @@ namespace StandardPeckerWordAddIn
 
         private void btnDocQuery_Click(object sender, RibbonControlEventArgs e)
         {
-            string text = WebApiClient.Get(LorrazoGlobal.AppSettings.ServerPath + "/api/appNews/GetLoginCodeByUserName", null);
-            if (string.IsNullOrWhiteSpace(text))
+            try
             {
-                MessageBox.Show("连接服务器失败，请稍后重试");
-                return;
+                string text = WebApiClient.Get(LorrazoGlobal.AppSettings.ServerPath + "/api/appNews/GetLoginCodeByUserName", null);
+                if (string.IsNullOrWhiteSpace(text))
+                {
+                    MessageBox.Show("连接服务器失败，请稍后重试");
+                    return;
+                }
+                ApiResponse<LoginCodeData> apiResponse = JsonConvert.DeserializeObject<ApiResponse<LoginCodeData>>(text);
+                string loginCode = (apiResponse != null) ? apiResponse.Data?.Code : null;
+                if (apiResponse == null || !apiResponse.IsSuccess || string.IsNullOrWhiteSpace(loginCode))
+                {
+                    MessageBox.Show(apiResponse?.Message ?? "获取登录码失败");
+                }
+                else
+                {
+                    string url = "http://portal.example/member/index.php?m=person&c=index&a=login&loginCode=" + Uri.EscapeDataString(loginCode) + "&tip=1";
+                    this.OpenUrl(url);
+                }
             }
-            ApiResponse<LoginCodeData> apiResponse = JsonConvert.DeserializeObject<ApiResponse<LoginCodeData>>(text);
-            string loginCode = (apiResponse != null) ? apiResponse.Data?.Code : null;
-            if (apiResponse == null || !apiResponse.IsSuccess || string.IsNullOrWhiteSpace(loginCode))
+            catch (Exception ex)
             {
-                MessageBox.Show(apiResponse?.Message ?? "获取登录码失败");
-            }
-            else
-            {
-                string url = "http://portal.example/member/index.php?m=person&c=index&a=login&loginCode=" + Uri.EscapeDataString(loginCode) + "&tip=1";
-                this.OpenUrl(url);
+                Log.Logger.Error(ex, "查询文档失败");
+                MessageBox.Show("查询文档异常，请稍后重试");
             }
         }
 

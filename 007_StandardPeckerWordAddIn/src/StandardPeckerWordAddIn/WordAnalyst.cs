@@ -57,7 +57,7 @@ namespace StandardPeckerWordAddIn
         private bool Check(StandardInfo std)
         {
             var StartPreFix = Varaint.StartPreFix;
-            if (std.Name.IndexOf("编辑") > 0)
+            if (std.Name.IndexOf("编辑") > -1)
             {
                 return false;
             }
@@ -127,7 +127,7 @@ namespace StandardPeckerWordAddIn
                         StandardStructResult p_title = StandardHelper.GetStandardCodeAndName(std.Content, Varaint.EnterpriseSettings, uc is FrmPrivateStart);
                         if (!p_title.IsSuccess)
                         {
-                            break;
+                            continue;
                         }
                         std.Name = p_title.Name;
                         std.Code = p_title.Code;
@@ -239,7 +239,7 @@ namespace StandardPeckerWordAddIn
                     throw new Exception("标准分析出错，错误原因请联系管理人员");
                 }
                 uc.BeginInvoke(_updateProgress, new { Progress = 10, Message = "结构化数据录入完成" });
-                Console.WriteLine("标准分析结束", stopwatch.ElapsedMilliseconds);
+                Console.WriteLine("标准分析结束:{0}", stopwatch.ElapsedMilliseconds);
                 uc.BeginInvoke(_taskCallBack, true, "");
             }
             catch (Exception e)

@@ -599,6 +599,7 @@ namespace StandardPeckerWordAddIn
             if (dgvResult.SelectedRows.Count > 1)
             {
                 MessageBox.Show("只能同时修改一条数据");
+                return;
             }
             for (int i = 0; i < dgvResult.SelectedRows.Count; i++)
             {
@@ -790,21 +791,27 @@ namespace StandardPeckerWordAddIn
 
                 var lst = service.GetResult(SecurityUtil.MD5(Varaint.wdapp.ActiveDocument.FullName));
                 int i = 0;
-                for (int m = 0; m < lst.Count; m++)
+                try
                 {
-                    StandardInfo item = lst[m];
-                    if (
-                        item.Tags.IndexOf("中文排版") < 0 &&
-                        item.Tags.IndexOf("合规性检验") < 0 &&
-                        item.Tags != "未明确" &&
-                        item.Tags != "术语一致性"
-                        )
+                    for (int m = 0; m < lst.Count; m++)
                     {
-                        MarkSingle(item, true);
-                        i++;
+                        StandardInfo item = lst[m];
+                        if (
+                            item.Tags.IndexOf("中文排版") < 0 &&
+                            item.Tags.IndexOf("合规性检验") < 0 &&
+                            item.Tags != "未明确" &&
+                            item.Tags != "术语一致性"
+                            )
+                        {
+                            MarkSingle(item, true);
+                            i++;
+                        }
                     }
                 }
-                Globals.ThisAddIn.Application.ScreenUpdating = true;
+                finally
+                {
+                    Globals.ThisAddIn.Application.ScreenUpdating = true;
+                }
                 MessageBox.Show($"已经在当前文档进行 {i} 次替换");
             }
         }
