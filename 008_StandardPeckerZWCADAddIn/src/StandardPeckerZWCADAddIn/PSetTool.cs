@@ -89,7 +89,7 @@ public static class PSetTool
 
     internal static void ShowResult()
     {
-        var frmResult = new FrmResult();
+        using var frmResult = new FrmResult();
         frmResult.ShowDialog();
     }
 }

@@ -75,7 +75,7 @@ namespace StandardPeckerZWCADAddIn.Program
         private bool CheckPiece(StandardInfo std)
         {
             IList<string> prefix = Varaint.StartPreFix;
-            if (std.Name.IndexOf("☆") > 0)
+            if (std.Name.IndexOf("☆") > -1)
             {
                 return false;
             }
@@ -253,7 +253,7 @@ namespace StandardPeckerZWCADAddIn.Program
                         var resultStdList = StandardHelper.GetStandardCodeAndName(std.Content);
                         if (!resultStdList.IsSuccess)
                         {
-                            break;
+                            continue;
                         }
                         std.Name = resultStdList.Name;
                         std.Code = resultStdList.Code;

@@ -338,6 +338,7 @@ namespace StandardPeckerZWCADAddIn.Program
         public void SearchTextV2(string key)
         {
             var selection = IFoxCAD.Cad.Env.Editor.SelectAll().Value;
+            if (selection == null) return;// 图中没有可选实体
 
             using (Transaction trans = HostApplicationServices.WorkingDatabase.TransactionManager.StartTransaction())
             {
@@ -642,6 +643,7 @@ namespace StandardPeckerZWCADAddIn.Program
             if (dataGridView1.SelectedRows.Count > 1)
             {
                 MessageBox.Show("只能提供一行数据进行修改");
+                return;
             }
 
             for (int i = 0; i < dataGridView1.SelectedRows.Count; i++)
@@ -710,7 +712,7 @@ namespace StandardPeckerZWCADAddIn.Program
             {
                 Rectangle rect = dataGridView1.GetCellDisplayRectangle(e.ColumnIndex, e.RowIndex, true);
                 var curCell = dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex];
-                if (curCell.Value.ToString().IndexOf("适用条文") > -1)
+                if (curCell.Value?.ToString().IndexOf("适用条文") > -1)
                 {
                     return;
                 }
@@ -719,7 +721,7 @@ namespace StandardPeckerZWCADAddIn.Program
                 txbContent.Height = rect.Height;
                 txbContent.BackColor = curCell.Style.BackColor;
                 txbContent.ForeColor = curCell.Style.ForeColor;
-                txbContent.Text = curCell.Value.ToString().Replace("适用条文：", "").Replace("适用条款：", "");
+                txbContent.Text = curCell.Value?.ToString().Replace("适用条文：", "").Replace("适用条款：", "");
                 txbContent.Visible = true;
             }
             if (e.ColumnIndex == 4)
@@ -732,7 +734,7 @@ namespace StandardPeckerZWCADAddIn.Program
                 txbContent.Height = rect.Height;
                 txbContent.BackColor = curCell.Style.BackColor;
                 txbContent.ForeColor = curCell.Style.ForeColor;
-                txbContent.Text = curCell.Value.ToString();
+                txbContent.Text = curCell.Value?.ToString();
                 txbContent.Visible = true;
             }
         }

@@ -64,6 +64,7 @@ namespace StandardPeckerZWCADAddIn.Program
                 startButton.Text = "开始";
                 startButton.BackColor = Color.DodgerBlue;
                 timerComplier.Enabled = false;
+                progressBar.Value = 0;
 
                 if (_analystData != null)
                 {
@@ -125,8 +126,11 @@ namespace StandardPeckerZWCADAddIn.Program
                 {
                     System.Windows.Forms.MessageBox.Show("发生错误：" + msg);
                 }
-                this.progressBar.Value = 100;
-                this.lblStatus.Text = "成功命中图纸数据。";
+                else
+                {
+                    this.progressBar.Value = 100;
+                    this.lblStatus.Text = "成功命中图纸数据。";
+                }
                 System.Threading.Thread.Sleep(1000);
                 if (flag)
                 {
