@@ -47,7 +47,7 @@ namespace StandardPeckerGstarCAD2025.Program
             }
             catch (Exception ex)
             {
-                _view.BeginInvoke(_taskCallBack, false, ex.Message);
+                if (_view.IsHandleCreated) _view.BeginInvoke(_taskCallBack, false, ex.Message);// 窗体已关闭时不再回调
             }
         }
     }

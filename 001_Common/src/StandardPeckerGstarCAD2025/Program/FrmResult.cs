@@ -430,7 +430,7 @@ public partial class FrmResult : Form
             var result = service.Get(id);
             try
             {
-                var pts = result.Points?.Split('|');
+                var pts = result?.Points?.Split('|');
                 if (pts == null) return;
                 var p = pts.Select(x => new Point2d(double.Parse(x.Split(',')[0]), double.Parse(x.Split(',')[1]))).ToList();
                 Polyline pline = p.ToPolyline(0, true);
