@@ -196,6 +196,16 @@ BLOCK 图签 300 10
         }
 
         [Fact]
+        public void DataComAfterTheDialogIsClosedKeepsTheVerdicts()
+        {
+            var frm = NewStart();
+            var rows = Analyse(frm);
+            frm.Dispose();   // the user closed the dialog while the check ran on its thread
+            new DataCom(frm, rows, (f, m) => throw new InvalidOperationException("no call back to a closed dialog")).AnalysisDataByAPI();
+            Assert.All(service.GetResult(docId), r => Assert.False(string.IsNullOrEmpty(r.Tags)));
+        }
+
+        [Fact]
         public void ResultGridFiltersHighlightsShowsTextSortsAndCleansUp()
         {
             using var start = NewStart();

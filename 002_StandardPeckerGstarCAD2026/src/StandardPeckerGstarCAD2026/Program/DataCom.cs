@@ -49,7 +49,7 @@ namespace StandardPeckerGstarCAD2026.Program
             }
             catch (System.Exception ex)
             {
-                _uc.BeginInvoke(_taskCallBack, false, ex.Message);
+                if (_uc.IsHandleCreated) _uc.BeginInvoke(_taskCallBack, false, ex.Message);// 窗体已关闭时不再回调
             }
         }
     }

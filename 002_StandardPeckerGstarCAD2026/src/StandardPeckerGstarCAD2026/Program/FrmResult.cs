@@ -480,7 +480,7 @@ namespace StandardPeckerGstarCAD2026.Program
                 var std = _dataService.Get(Id);
                 try
                 {
-                    var ptstr = std.Points?.Split('|');
+                    var ptstr = std?.Points?.Split('|');
                     if (ptstr == null)
                     {
                         return;
