@@ -177,6 +177,17 @@ namespace StandardPecker.Tests.AutoCad
         }
 
         [Fact]
+        public void DataComAfterTheDialogIsClosedKeepsTheVerdicts()
+        {
+            var frm = new frmStandardStart();
+            _ = frm.Handle;
+            var rows = Analyse(frm);
+            frm.Dispose();   // the user closed the dialog while the check ran on its thread
+            new DataCom(frm, rows, (f, m) => throw new InvalidOperationException("no call back to a closed dialog")).AnalysisDataByAPI();
+            Assert.All(service.GetResult(docId), r => Assert.False(string.IsNullOrEmpty(r.Tags)));
+        }
+
+        [Fact]
         public void StopEndsTheProgressAndAnAnalysisEndingAfterItStartsNoCheck()
         {
             using var frm = new frmStandardStart();

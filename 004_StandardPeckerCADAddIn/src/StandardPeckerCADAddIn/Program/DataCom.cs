@@ -75,8 +75,8 @@ namespace StandardPeckerCADAddIn.Program
             }
             catch (System.Exception ex)
             {
-                _view.BeginInvoke(_taskCallBack,  false,
-                    ex.Message);
+                if (_view.IsHandleCreated) _view.BeginInvoke(_taskCallBack,  false,
+                    ex.Message);// 窗体已关闭时不再回调
             }
         }
     }

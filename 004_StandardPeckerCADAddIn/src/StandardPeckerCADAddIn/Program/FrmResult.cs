@@ -248,7 +248,7 @@ namespace StandardPeckerCADAddIn.Program
                 }
                 long stdInfoId = long.Parse(stdId);
                 var stdInfo = _service.Get(stdInfoId);
-                var points = stdInfo.Points?.Split('|');
+                var points = stdInfo?.Points?.Split('|');
                 if (points == null)
                 {
                     docLk.Dispose();
