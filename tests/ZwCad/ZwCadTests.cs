@@ -175,6 +175,18 @@ namespace StandardPecker.Tests.ZwCad
             Assert.StartsWith(StandardName.StandardNotFound, byCode["GB 50017-2017"].Tags);     // not in the catalogue
         }
 
+        [Fact]
+        public void DataComAfterTheDialogIsClosedKeepsTheVerdicts()
+        {
+            Load();
+            var frm = new frmStandardStart();
+            _ = frm.Handle;
+            var rows = Analyse(frm);
+            frm.Dispose();   // the user closed the dialog while the check ran on its thread
+            new DataCom(frm, rows, (f, m) => throw new InvalidOperationException("no call back to a closed dialog")).AnalysisDataByAPI();
+            Assert.All(service.GetResult(docId), r => Assert.False(string.IsNullOrEmpty(r.Tags)));
+        }
+
         [Theory]
         [InlineData(false, "接口不存在")]
         [InlineData(true, "无法连接服务器")]

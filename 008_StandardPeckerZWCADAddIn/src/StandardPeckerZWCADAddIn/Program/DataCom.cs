@@ -64,7 +64,7 @@ namespace StandardPeckerZWCADAddIn.Program
             }
             catch (Exception ex)
             {
-                _uc.BeginInvoke(_taskCallBack, false, ex.Message);
+                if (_uc.IsHandleCreated) _uc.BeginInvoke(_taskCallBack, false, ex.Message);// 窗体已关闭时不再回调
             }
         }
 

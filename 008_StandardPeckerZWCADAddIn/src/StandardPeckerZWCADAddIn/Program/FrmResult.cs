@@ -463,7 +463,7 @@ namespace StandardPeckerZWCADAddIn.Program
                 var stdInfo = _service.Get(stdInfoId);
                 try
                 {
-                    var points = stdInfo.Points?.Split('|');
+                    var points = stdInfo?.Points?.Split('|');
                     if (points == null)
                     {
                         docLk.Dispose();
