@@ -78,7 +78,7 @@ namespace StandardPeckerWordAddIn
             {
                 Log.Error("Word分析出错：" + e.Message);
                 Globals.ThisAddIn.Application.ScreenUpdating = true;
-                Uc.BeginInvoke(CallBack, new object[] { false, e.Message });
+                if (Uc.IsHandleCreated) Uc.BeginInvoke(CallBack, new object[] { false, e.Message });// 窗体已关闭时不再回调
 
             }
         }

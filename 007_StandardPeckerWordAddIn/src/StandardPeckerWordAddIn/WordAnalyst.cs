@@ -244,7 +244,7 @@ namespace StandardPeckerWordAddIn
             }
             catch (Exception e)
             {
-                uc.BeginInvoke(_taskCallBack, false, e.Message);
+                if (uc.IsHandleCreated) uc.BeginInvoke(_taskCallBack, false, e.Message);// 窗体已关闭时不再回调
                 Varaint.wdapp.ScreenUpdating = true;
 
 
