@@ -236,6 +236,13 @@ namespace StandardPecker.Tests.AutoCad
             Assert.Equal(26.25, view.CenterPoint.Y, 6);
             Assert.True(view.Width > rect.GeometricExtents.MaxPoint.X - 305);
 
+            // a row whose record a new check of the drawing removed selects nothing
+            var removed = grid.Rows.Cast<DataGridViewRow>().Last(r => r != target);
+            var removedId = (long)removed.Cells[5].Value;
+            DataProvider.fsql.Select<StandardInfo>().Where(x => x.Id == removedId).ToDelete().ExecuteAffrows();
+            grid.ClearSelection();
+            removed.Selected = true;
+
             // double-click on the explanation shows its full text over the cell (on a column header nothing); a click hides it
             var overlay = Find<TextBox>(frm, "txbContent");
             typeof(FrmResult).GetMethod("dataGridView1_CellDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(frm, new object[] { grid, new DataGridViewCellEventArgs(4, -1) });

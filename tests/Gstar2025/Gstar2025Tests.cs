@@ -214,6 +214,13 @@ namespace StandardPecker.Tests.Gstar2025
             Assert.Equal(26.25, view.CenterPoint.Y, 6);
             Assert.True(view.Width > rect.GeometricExtents.MaxPoint.X - 305);
 
+            // a row whose record a new check of the drawing removed selects nothing
+            var removed = grid.Rows.Cast<DataGridViewRow>().Last(r => r != target);
+            var removedId = (long)removed.Cells[5].Value;
+            DataProvider.fsql.Select<StandardInfo>().Where(x => x.Id == removedId).ToDelete().ExecuteAffrows();
+            grid.ClearSelection();
+            removed.Selected = true;
+
             // a search zooms to the text it finds in a block, though other texts of the block follow it
             frm.SearchTextV3("工程名称");
             Assert.Equal(41.5, CadApp.DocumentManager.MdiActiveDocument.Editor.GetCurrentView().CenterPoint.Y, 6);

@@ -247,6 +247,13 @@ BLOCK 图签 300 10
             Assert.Equal(27.5, rect.GeometricExtents.MaxPoint.Y, 6);
             Assert.Equal(26.25, CadApp.DocumentManager.MdiActiveDocument.Editor.GetCurrentView().CenterPoint.Y, 6);
 
+            // a row whose record a new check of the drawing removed selects nothing
+            var removed = grid.Rows.Cast<DataGridViewRow>().Last(r => r != target);
+            var removedId = (long)removed.Cells["Id"].Value;
+            DataProvider.fsql.Select<StandardInfo>().Where(x => x.Id == removedId).ToDelete().ExecuteAffrows();
+            grid.ClearSelection();
+            removed.Selected = true;
+
             // double-click: the full text over the cell; on the header row nothing happens
             Call(frm, "tbl_CellDoubleClick", grid, new DataGridViewCellEventArgs(4, -1));
             var overlay = Field<TextBox>(frm, "txtMod");

@@ -330,6 +330,13 @@ namespace StandardPecker.Tests.ZwCad
             Assert.Equal(26.25, view.CenterPoint.Y, 6);
             Assert.True(view.Width > rect.GeometricExtents.MaxPoint.X - 305);
 
+            // a row whose record a new check of the drawing removed selects nothing
+            var removed = grid.Rows.Cast<DataGridViewRow>().Last(r => r != target);
+            var removedId = (long)removed.Cells["Column3"].Value;
+            DataProvider.fsql.Select<StandardInfo>().Where(x => x.Id == removedId).ToDelete().ExecuteAffrows();
+            grid.ClearSelection();
+            removed.Selected = true;
+
             // a search zooms to the text it finds in a block, though other texts of the block follow it
             frm.SearchTextV3("工程名称");
             Assert.Equal(41.5, CadApp.DocumentManager.MdiActiveDocument.Editor.GetCurrentView().CenterPoint.Y, 6);
