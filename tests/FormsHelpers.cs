@@ -1,11 +1,13 @@
 // Test helpers for the forms of every plug-in: pump the UI thread, find a control, raise a protected event handler,
-// cancel a start dialog, the 推荐 column of a row checked under a wrong title.
+// cancel a start dialog, a check after its dialog closed, the 推荐 column of a row checked under a wrong title, a row
+// whose record is gone.
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using Lorrazo.StandardPecker.DataServices;
 using Lorrazo.StandardPecker.DataServices.Entity;
 using Xunit;
 
@@ -57,6 +59,17 @@ namespace StandardPecker.Tests
             Assert.False(progress.Enabled);
         }
 
+        /// <summary>
+        /// The user closed the start dialog while check (DataCom on its thread) ran: it calls nothing back to the closed
+        /// dialog, and the verdicts are stored all the same.
+        /// </summary>
+        public static void AssertCheckAfterTheDialogClosedKeepsTheVerdicts(Form frm, Action<Func<bool, string, string>> check, Func<IList<StandardInfo>> stored)
+        {
+            frm.Dispose();
+            check((f, m) => throw new InvalidOperationException("no call back to a closed dialog"));
+            Assert.All(stored(), r => Assert.False(string.IsNullOrEmpty(r.Tags)));
+        }
+
         /// <summary>Cites GB 50016-2014 under a wrong title, so its recommendation carries CompareStr's colour marks.</summary>
         public static IList<StandardInfo> WithWrongTitle(IList<StandardInfo> rows)
         {
@@ -70,6 +83,16 @@ namespace StandardPecker.Tests
             var shown = grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[3]).Single(c => $"{c.Value}".Contains("'#ff0000'>")).FormattedValue.ToString();
             Assert.StartsWith("建筑设计防火规范GB 50016-2014", shown);
             Assert.DoesNotContain("'#", shown);
+        }
+    
+        /// <summary>Selects a row other than target whose record a new check of the drawing removed (its id in idColumn).</summary>
+        public static void SelectARowWhoseRecordIsGone(DataGridView grid, DataGridViewRow target, string idColumn)
+        {
+            var removed = grid.Rows.Cast<DataGridViewRow>().Last(r => r != target);
+            var removedId = (long)removed.Cells[idColumn].Value;
+            DataProvider.fsql.Select<StandardInfo>().Where(x => x.Id == removedId).ToDelete().ExecuteAffrows();
+            grid.ClearSelection();
+            removed.Selected = true;
         }
     }
 }

@@ -182,9 +182,7 @@ namespace StandardPecker.Tests.AutoCad
             var frm = new frmStandardStart();
             _ = frm.Handle;
             var rows = Analyse(frm);
-            frm.Dispose();   // the user closed the dialog while the check ran on its thread
-            new DataCom(frm, rows, (f, m) => throw new InvalidOperationException("no call back to a closed dialog")).AnalysisDataByAPI();
-            Assert.All(service.GetResult(docId), r => Assert.False(string.IsNullOrEmpty(r.Tags)));
+            AssertCheckAfterTheDialogClosedKeepsTheVerdicts(frm, back => new DataCom(frm, rows, back).AnalysisDataByAPI(), () => service.GetResult(docId));
         }
 
         [Fact]
@@ -237,11 +235,7 @@ namespace StandardPecker.Tests.AutoCad
             Assert.True(view.Width > rect.GeometricExtents.MaxPoint.X - 305);
 
             // a row whose record a new check of the drawing removed selects nothing
-            var removed = grid.Rows.Cast<DataGridViewRow>().Last(r => r != target);
-            var removedId = (long)removed.Cells[5].Value;
-            DataProvider.fsql.Select<StandardInfo>().Where(x => x.Id == removedId).ToDelete().ExecuteAffrows();
-            grid.ClearSelection();
-            removed.Selected = true;
+            SelectARowWhoseRecordIsGone(grid, target, "Column3");
 
             // double-click on the explanation shows its full text over the cell (on a column header nothing); a click hides it
             var overlay = Find<TextBox>(frm, "txbContent");

@@ -124,9 +124,7 @@ namespace StandardPecker.Tests.Gstar2025
             var frm = new frmStandardStart();
             _ = frm.Handle;
             var rows = Analyse(frm);
-            frm.Dispose();   // the user closed the dialog while the check ran on its thread
-            new DataCom(frm, rows, (f, m) => throw new InvalidOperationException("no call back to a closed dialog")).AnalysisDataByAPI();
-            Assert.All(service.GetResult(docId), r => Assert.False(string.IsNullOrEmpty(r.Tags)));
+            AssertCheckAfterTheDialogClosedKeepsTheVerdicts(frm, back => new DataCom(frm, rows, back).AnalysisDataByAPI(), () => service.GetResult(docId));
         }
 
         [Fact]
@@ -215,11 +213,7 @@ namespace StandardPecker.Tests.Gstar2025
             Assert.True(view.Width > rect.GeometricExtents.MaxPoint.X - 305);
 
             // a row whose record a new check of the drawing removed selects nothing
-            var removed = grid.Rows.Cast<DataGridViewRow>().Last(r => r != target);
-            var removedId = (long)removed.Cells[5].Value;
-            DataProvider.fsql.Select<StandardInfo>().Where(x => x.Id == removedId).ToDelete().ExecuteAffrows();
-            grid.ClearSelection();
-            removed.Selected = true;
+            SelectARowWhoseRecordIsGone(grid, target, "dataGridViewTextBoxColumn2");
 
             // a search zooms to the text it finds in a block, though other texts of the block follow it
             frm.SearchTextV3("工程名称");

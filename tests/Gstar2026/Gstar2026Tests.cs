@@ -200,9 +200,7 @@ BLOCK 图签 300 10
         {
             var frm = NewStart();
             var rows = Analyse(frm);
-            frm.Dispose();   // the user closed the dialog while the check ran on its thread
-            new DataCom(frm, rows, (f, m) => throw new InvalidOperationException("no call back to a closed dialog")).AnalysisDataByAPI();
-            Assert.All(service.GetResult(docId), r => Assert.False(string.IsNullOrEmpty(r.Tags)));
+            AssertCheckAfterTheDialogClosedKeepsTheVerdicts(frm, back => new DataCom(frm, rows, back).AnalysisDataByAPI(), () => service.GetResult(docId));
         }
 
         [Fact]
@@ -248,11 +246,7 @@ BLOCK 图签 300 10
             Assert.Equal(26.25, CadApp.DocumentManager.MdiActiveDocument.Editor.GetCurrentView().CenterPoint.Y, 6);
 
             // a row whose record a new check of the drawing removed selects nothing
-            var removed = grid.Rows.Cast<DataGridViewRow>().Last(r => r != target);
-            var removedId = (long)removed.Cells["Id"].Value;
-            DataProvider.fsql.Select<StandardInfo>().Where(x => x.Id == removedId).ToDelete().ExecuteAffrows();
-            grid.ClearSelection();
-            removed.Selected = true;
+            SelectARowWhoseRecordIsGone(grid, target, "Id");
 
             // double-click: the full text over the cell; on the header row nothing happens
             Call(frm, "tbl_CellDoubleClick", grid, new DataGridViewCellEventArgs(4, -1));
