@@ -162,9 +162,10 @@ namespace Lorrazo.StandardPecker.Common
                 return null;
             }
             string pattern = @"[-_T]\d{4}($|[\(\[])";
-            if (Regex.IsMatch(stdCode, pattern))
+            Match match = Regex.Match(stdCode, pattern);
+            if (match.Success)
             {
-                return stdCode.Substring(Regex.Match(stdCode, pattern).Index + 1, 4);//取得“-”、"_"或"T"后边的四位数
+                return stdCode.Substring(match.Index + 1, 4);//取得“-”、"_"或"T"后边的四位数
             }
             else
             {
